@@ -1,0 +1,95 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Button5 : MonoBehaviour
+{
+	public GameObject button;
+	public GameObject brigerot;
+	public float PressedHeight;
+	public float ReleasedHeight;
+	public float FirstMovement;
+	public float SecondMovement;
+	public float x;
+	public float y;
+	public float z;
+	private UnityEngine.Object @object;
+	public GameObject show;
+	public Vector3 pos;
+	public bool enter;
+	private bool ones;
+	private bool two;
+	public CameraAnimation1 cutscene;
+	private Animation[] anim;
+
+	public Button5() : base()
+	{
+		PressedHeight = (float)-1.98107910;
+		ReleasedHeight = (float)-0.204833984;
+		FirstMovement = (float)972.892;
+		SecondMovement = (float)903.4747;
+		ones = (bool)true;
+	}
+
+	public virtual void Start()
+	{
+		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		anim = brigerot.GetComponentsInChildren<Animation>();
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)PressedHeight;
+		button.transform.localPosition = localPosition;
+		if (((((UnityEngine.Component)other)).gameObject.layer == 8))
+		{
+			if (ones)
+			{
+				ones = (bool)false;
+				foreach (Animation animationComponent in anim)
+				{
+					animationComponent.Play();
+				}
+				enter = (bool)true;
+				two = (bool)true;
+			}
+			UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		Component[] anims;
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)ReleasedHeight;
+		button.transform.localPosition = localPosition;
+		if (two)
+		{
+			anims = brigerot.GetComponentsInChildren(typeof(Animation));
+			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(((UnityEngine.Component)this).animation);
+			while (enumerator.MoveNext())
+			{
+				AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+				animationState.speed = (float)-0.5;
+				UnityRuntimeServices.Update(enumerator, animationState);
+			}
+			foreach (Component animationComponent in anims)
+			{
+				((Animation)animationComponent).Play();
+			}
+			two = (bool)false;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

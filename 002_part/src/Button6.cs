@@ -1,0 +1,97 @@
+using System;
+
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Button6 : MonoBehaviour
+{
+	public GameObject button;
+	public GameObject brigerot;
+	public GameObject brige;
+	public AudioClip sound;
+	public AudioClip sound1;
+	public float PressedHeight;
+	public float ReleasedHeight;
+	public float FirstMovement;
+	public float SecondMovement;
+	public float x;
+	public float y;
+	public float z;
+	private UnityEngine.Object @object;
+	public GameObject show;
+	public Vector3 pos;
+	public bool enter;
+	private bool ones;
+	public CameraAnimation1 cutscene;
+	public float animationspeed;
+	private bool down;
+	private Animation[] anim;
+
+	public Button6() : base()
+	{
+		PressedHeight = (float)-1.98107910;
+		ReleasedHeight = (float)-0.204833984;
+		FirstMovement = (float)972.892;
+		SecondMovement = (float)903.4747;
+		ones = (bool)true;
+		animationspeed = (float)1;
+	}
+
+	public virtual void Start()
+	{
+		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		anim = brigerot.GetComponentsInChildren<Animation>();
+	}
+
+	public virtual void Update()
+	{
+		if (down)
+		{
+			if ((brige.transform.position.y >= (float)-74.67468))
+			{
+				Vector3 position = brige.transform.position;
+				position.y = (float)(brige.transform.position.y - (float)(4 * Time.deltaTime) / (float)100);
+				brige.transform.position = position;
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)PressedHeight;
+		button.transform.localPosition = localPosition;
+		if (((((UnityEngine.Component)other)).gameObject.layer == 8))
+		{
+			audio.PlayOneShot(sound);
+			if (ones)
+			{
+				ones = (bool)false;
+				down = (bool)false;
+				audio.PlayOneShot(sound1);
+				foreach (Animation animationComponent in anim)
+				{
+					animationComponent.Play();
+				}
+				enter = (bool)true;
+			}
+			UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+		}
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		down = (bool)true;
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)ReleasedHeight;
+		button.transform.localPosition = localPosition;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

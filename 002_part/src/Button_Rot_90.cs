@@ -1,0 +1,71 @@
+using System;
+
+using UnityEngine;
+
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Button_Rot_90 : MonoBehaviour
+{
+	public GameObject button;
+	public GameObject brigerot;
+	public float pos1;
+	public float pos2;
+	public float x;
+	public float y;
+	public float z;
+	private UnityEngine.Object @object;
+	public GameObject show;
+	private bool ones;
+	public AudioClip sound;
+	public AudioClip sound1;
+	public Vector3 pos;
+
+	public virtual void Start()
+	{
+		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)pos2;
+		button.transform.localPosition = localPosition;
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		ones = (bool)true;
+		UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)pos1;
+		button.transform.localPosition = localPosition;
+	}
+
+	public virtual void OnTriggerExit(Collider other)
+	{
+		Vector3 localPosition = button.transform.localPosition;
+		localPosition.y = (float)pos2;
+		button.transform.localPosition = localPosition;
+	}
+
+	public virtual void Update()
+	{
+		if (ones)
+		{
+			if ((brigerot.transform.localRotation.x <= (float)0.707000017166138))
+			{
+				Quaternion localRotation = brigerot.transform.localRotation;
+				localRotation.x = (float)(brigerot.transform.localRotation.x + Time.deltaTime);
+				brigerot.transform.localRotation = localRotation;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Button_Rot_90() : base()
+	{
+	}
+
+}

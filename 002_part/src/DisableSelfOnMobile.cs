@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DisableSelfOnMobile : MonoBehaviour {
+
+	public virtual void Start () {
+
+	}
+	public virtual void Main(){}
+}

@@ -1,0 +1,32 @@
+/*
+ * Spawns Objec at this transform once on start, then again whenever SpawnTimer reaches
+ * SpawnInterval; the timer grows at twice real time, so an interval of 10 gives a spawn every 5
+ * seconds.
+ */
+using UnityEngine;
+
+[System.Serializable]
+public class Generator : MonoBehaviour
+{
+	public GameObject Objec;
+	public float SpawnInterval;
+	public float SpawnTimer;
+	private object powerbooster;
+
+	public virtual void  Start ()
+	{
+		powerbooster = Instantiate(Objec, transform.position, transform.rotation);
+	}
+
+	public virtual void  Update ()
+	{
+		SpawnTimer = SpawnTimer + (2 * Time.deltaTime);
+				if (!(SpawnTimer < SpawnInterval))
+				{
+			powerbooster = Instantiate(Objec, transform.position, transform.rotation);
+						SpawnTimer = 0;
+				}
+		}
+	
+	public virtual void  Main (){}
+}

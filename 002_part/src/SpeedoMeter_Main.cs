@@ -1,0 +1,50 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SpeedoMeter_Main : MonoBehaviour
+{
+    public int temp1;
+
+    public int temp2;
+
+    public Texture2D[] speedometertexture;
+
+    public Texture2D speedometertexture1;
+
+    private int temp3;
+	
+	private int temp4;
+
+    public SpeedoMeter_Main()
+    {
+        temp3 = 200;
+		temp4 = 200;
+    }
+
+    public virtual void Awake()
+    {
+        this.gameObject.active = false;
+    }
+
+    public virtual void Start()
+    {
+        this.useGUILayout = false;
+        this.guiTexture.texture = this.speedometertexture[4];
+    }
+
+    public virtual void Update()
+    {
+        if (Blackbox.gameplayDisplayInfo != 0)
+        {
+            this.transform.position = new Vector3(0f, 0f, 0.5f);
+            this.transform.localScale = Vector3.zero;
+            this.guiTexture.texture = this.speedometertexture[Blackbox.getCustomSpeedometer()];
+            this.guiTexture.pixelInset = new Rect((Screen.width - this.temp1), (Screen.height - (Screen.height + this.temp2)), temp3, temp4);
+        }
+        else
+        {
+            this.guiTexture.texture = this.speedometertexture1;
+        }
+    }
+
+}

@@ -1,0 +1,72 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SwkingRod : MonoBehaviour
+{
+	public bool shouldDestroyWaterWhenPlayerTouchesIt = true;
+	public GameObject Rod;
+	public float scaleZ=5.053642f;
+	public bool enablescale;
+	public GameObject @object;
+	bool ones=true;
+	float d;
+	public bool create;
+	bool twos=true;
+	bool onesstruck=true;
+	
+	private	EndofControl endOfControl;
+	
+	public void Start ()
+	{
+		endOfControl = FindObjectOfType(typeof(EndofControl)) as EndofControl;
+		
+	}
+	
+	public void Update ()
+	{
+		if (!endOfControl || (endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint == 0)) {
+			return ;
+		}
+		
+		if(create&&twos)
+		{
+			twos=false;
+			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+			if (!shouldDestroyWaterWhenPlayerTouchesIt) {
+				FloatableWater floatableWater = @object.GetComponent(typeof(FloatableWater)) as FloatableWater;
+				if (floatableWater) {
+					floatableWater.shouldDestroyWaterWhenPlayerTouchesIt = false;
+				}
+			}
+			@object.transform.parent=transform;
+			if(enablescale)
+			{
+				Vector3 scale = @object.transform.localScale;
+				scale.z=scaleZ;
+				@object.transform.localScale=scale;
+			}
+		}
+		if(!endOfControl.isRetryButtonPressed())
+			ones=true;
+		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&ones&&create)
+		{
+			ones=false;
+			if(shouldDestroyWaterWhenPlayerTouchesIt) {
+				Destroy(@object);
+				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+				@object.transform.parent=transform;
+			}
+		}
+		if(Blackbox.gamePlayPlayerIsStuck && create && onesstruck )
+		{
+			onesstruck=false;
+			ones=false;
+			if(shouldDestroyWaterWhenPlayerTouchesIt) {
+				Destroy(@object);
+				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+			}
+		}
+		if(!Blackbox.gamePlayPlayerIsStuck)
+			onesstruck=true;
+	}
+}

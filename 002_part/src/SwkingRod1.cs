@@ -1,0 +1,39 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SwkingRod1 : MonoBehaviour
+{
+	public GameObject Rod;
+	public object @object;
+	bool ones=true;
+	float d;
+	
+	private	EndofControl endOfControl;
+	
+	public void Start ()
+	{
+		endOfControl = FindObjectOfType(typeof(EndofControl)) as EndofControl;
+		@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+	}
+	
+	public void Update ()
+	{
+		if(endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint == 0 ) {
+			return ;
+		}
+		if(!endOfControl.isRetryButtonPressed())
+			ones=true;
+		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&ones)
+		{
+			ones=false;
+			Destroy((@object as Object));
+			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+		}
+			if(Blackbox.gamePlayPlayerIsStuck && ones && Blackbox.gameplayAlreadyTriggeredACheckpoint==0 )
+	    {
+			ones=false;
+			Destroy((@object as Object));
+			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+		}
+	}
+}

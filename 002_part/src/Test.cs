@@ -1,0 +1,9 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Test : MonoBehaviour
+{
+	public void Start ()
+	{
+	}
+}

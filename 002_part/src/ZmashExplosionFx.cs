@@ -1,0 +1,26 @@
+/*
+ * Removes its explosion object 0.3 seconds after it starts; the other methods do nothing.
+ */
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ZmashExplosionFx : MonoBehaviour
+{
+    public ZmashExplosionFx()
+    {
+    }
+
+    public virtual void Start()
+    {
+        UnityEngine.Object.Destroy(gameObject, (float)0.3);
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    public virtual void Main()
+    {
+    }
+}
