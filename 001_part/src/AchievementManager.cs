@@ -10,7 +10,7 @@ public delegate void AchievementProgressedDelegate(Achievement theAchievement);
 /// 
 /// Tracks achievement progress. Handles loading and saving to different formats.
 /// </summary>
-public class AchievementManager : MonoBehaviour
+public partial class AchievementManager : MonoBehaviour
 {
     #region Fields
 

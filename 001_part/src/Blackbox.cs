@@ -28,7 +28,9 @@ public class Blackbox : MonoBehaviour
 	  Android,
         Xbox360,
         PS3,
-        PSVita
+        PSVita,
+        googleplay, appstore, facebook, win32, osx, ios, android, ps3, xbox360,
+        Stimunation64bits, Live, Desktop, AppStore, iPhone, iPad
     }
 
 	public enum TouchControlsType 

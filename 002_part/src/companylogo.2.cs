@@ -49,6 +49,8 @@ public class CompanyLogo : MonoBehaviour
         Blackbox.gameSettingsMasterVolume = 1f;
         Blackbox.gameSettingsMusicVolume = 1f;
         Blackbox.gameSettingsMusicVolume1 = 1f;
+        if ((object)Blackbox.chosenPlayerProfile != null)
+        {
         Blackbox.setChosenCarBodyColorRed(0);
         Blackbox.setChosenCarBodyColorGreen(0);
         Blackbox.setChosenCarBodyColorBlue(0);
@@ -58,6 +60,7 @@ public class CompanyLogo : MonoBehaviour
         Blackbox.setChosenCarBody(2);
         Blackbox.chosenWheelsIndex = 1;
         Blackbox.setChosenCarFlames(121);
+        }
         if (QualitySettings.currentLevel == QualityLevel.Fastest)
         {
             Blackbox.gameSettingsQualitySetting = 0;
@@ -97,14 +100,17 @@ public class CompanyLogo : MonoBehaviour
                 }
             }
         }
+        if ((object)Blackbox.chosenPlayerProfile != null)
+        {
         Blackbox.setChosenCarNationalFlag(0);
         Blackbox.setChosenCarNumbers(-1);
+        }
         Blackbox.uni_postprocessing = 1;
         Blackbox.profilemenu = 1;
         this.Mastervolume = Blackbox.gameSettingsMasterVolume;
         this.Musicvolume = Blackbox.gameSettingsMusicVolume;
         Blackbox.chosenWheelsIndex = 1;
-        if (Blackbox.getChosenCarIndex() == null)
+        if ((object)Blackbox.chosenPlayerProfile != null && Blackbox.getChosenCarIndex() == null)
         {
             Blackbox.setChosenCarIndex(1);
         }

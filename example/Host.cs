@@ -1,0 +1,81 @@
+// The host's command loop: frames, input, physics contacts, level loads and the screen print.
+using System;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+
+namespace Example
+{
+    public class Host
+    {
+        public void Start(string scene)
+        {
+            Engine.Reset();
+            Application.levels = Scenes.Names;
+            Engine.SceneBuilder = Scenes.Build;
+            Engine.LoadNow(scene);
+        }
+
+        static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>Runs one command line; false when the host should end.</summary>
+        public bool Run(string line)
+        {
+            string[] p = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (p.Length == 0 || p[0].StartsWith("#")) return true;
+            string arg = p.Length > 1 ? p[1] : "";
+            switch (p[0])
+            {
+                case "frames":
+                    int n = int.Parse(arg, CultureInfo.InvariantCulture);
+                    for (int i = 0; i < n && !Engine.QuitRequested; i++) Engine.Frame();
+                    Screen();
+                    break;
+                case "key": Input.HoldKey(Input.KeyByName(arg)); break;
+                case "release": Input.ReleaseKey(Input.KeyByName(arg)); break;
+                case "button": Input.HoldButton(arg); break;
+                case "unbutton": Input.ReleaseButton(arg); break;
+                case "axis":
+                    int cut = arg.LastIndexOf(' ');
+                    Input.SetAxis(arg.Substring(0, cut), F(arg.Substring(cut + 1)));
+                    break;
+                case "click":
+                    string[] xy = arg.Split(' ');
+                    Input.Click(F(xy[0]), F(xy[1]));
+                    Engine.Frame();
+                    break;
+                case "type": GUI.Type(arg); break;
+                case "touch":
+                    string[] ab = arg.Split(' ');
+                    Touch(ab[0], ab[1]);
+                    break;
+                case "load": Application.LoadLevel(arg); Engine.Frame(); break;
+                case "screen": Screen(); break;
+                case "quit": return false;
+                default: Console.WriteLine("unknown command: " + p[0]); break;
+            }
+            return !Engine.QuitRequested;
+        }
+
+        static void Touch(string a, string b)
+        {
+            GameObject ga = GameObject.Find(a), gb = GameObject.Find(b);
+            if (ga == null || gb == null) { Console.WriteLine("touch: no object " + (ga == null ? a : b)); return; }
+            Collider ca = ga.GetComponentInChildren<Collider>(), cb = gb.GetComponentInChildren<Collider>();
+            if (ca == null || cb == null) { Console.WriteLine("touch: no collider"); return; }
+            ca.gameObject.SendMessage("OnTriggerEnter", cb, SendMessageOptions.DontRequireReceiver);
+            if (!cb.destroyed()) cb.gameObject.SendMessage("OnTriggerEnter", ca, SendMessageOptions.DontRequireReceiver);
+        }
+
+        public static void Screen()
+        {
+            Console.WriteLine("screen: " + Application.loadedLevelName + " t=" + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
+            foreach (DrawnControl c in GUI.Drawn) Console.WriteLine("  " + c);
+        }
+    }
+
+    static class ObjectExtensions
+    {
+        public static bool destroyed(this UnityEngine.Object o) { return o == null; }
+    }
+}
