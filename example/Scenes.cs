@@ -20,9 +20,20 @@ namespace Example
                 case "CompanyLogo": CompanyLogoScene(); break;
                 case "Car_Customize": CarCustomizeScene(); break;
                 case "bareBonesLoadingScene": new GameObject("Loader").AddComponent<bareBonesLoadingScene>(); break;
-                default: Console.WriteLine("host: no scene " + name); break;
+                case "testSceneLoadGlobalScores": GlobalScoresScene(); break;
+                default:
+                    if (name.StartsWith("Level")) LevelScene(name);
+                    else SampleScene(name);
+                    break;
             }
         }
+
+        // Each scene group is built in a file of its own.
+        static partial void LevelScene(string name);
+        static partial void LevelObjects(string name);
+        static partial void GlobalScoresScene();
+        static partial void SampleScene(string name);
+        static partial void Garage(customize_menu_camera menu);
 
         /// <summary>Gives each empty art, sound or skin field of a component a blank placeholder named after the field; arrays get arrayLength entries.</summary>
         public static T Art<T>(T c, int arrayLength = 26) where T : Component
@@ -120,6 +131,7 @@ namespace Example
             cmc.mainCam = cam.GetComponent<Camera>();
             cmc.mainMenu3DObjectsContainer = garage;
             cmc.newsURL = "http://news.example/news.php";
+            Garage(cmc);
         }
     }
 }

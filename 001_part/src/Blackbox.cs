@@ -36,7 +36,8 @@ public class Blackbox : MonoBehaviour
 	public enum TouchControlsType 
 	{
 		TiltSteering,
-		VirtualDPadSteering
+		VirtualDPadSteering,
+		ClassicdPad
 	}
 	
 	public static int gameID                                = 3;

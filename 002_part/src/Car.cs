@@ -974,7 +974,7 @@ public class Car : MonoBehaviour
         {
             if (!playerIsInDeepIcyWater && !Blackbox.gamePlayPlayerIsStuck)
             {
-                endOfControl.previousFrameBreathingAirLeftAmount = 0f;
+                endOfControl.previousFrameBreathingAirLeftAmount = 0;
                 playerIsInDeepIcyWater = isInIt;
                 InvokeRepeating("depletePlayerBreathingAirLeft", 1f, 0.17f);
             }

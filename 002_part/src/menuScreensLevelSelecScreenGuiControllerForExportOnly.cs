@@ -45,7 +45,7 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
     private AudioSource audioSource;
     private int targetCurrentPageVar;
     public GUISkin GlobalGUISkinNoIconButton;
-    public Array levelButtonsPositions;
+    public UnityScript.Lang.Array levelButtonsPositions;
     public Texture bgTexture;
     public Texture levelSelectButtonsG;
     public Texture labelHeaderPuzzleMode;
@@ -83,7 +83,7 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
         this.pageWidthHalf = 240;
         this.pagingCircleWidth = 8;
         this.pagingCircleSpacing = 15;
-        this.levelButtonsPositions = new Array();
+        this.levelButtonsPositions = new UnityScript.Lang.Array();
         this.pagingCircleRect = new Rect(5f, 300f, 105f, 40f);
         this.currentGameMode = "puzzle";
         this.totalPagesPuzzleMode = 5;

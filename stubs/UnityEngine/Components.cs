@@ -22,6 +22,8 @@ namespace UnityEngine
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public void Apply() { }
+        public void Apply(bool updateMipmaps) { }
+        public void Compress(bool highQuality) { }
         public void ReadPixels(Rect source, int x, int y) { }
         public void ReadPixels(Rect source, int x, int y, bool mip) { }
         public Color GetPixel(int x, int y) { return Color.white; }
@@ -30,6 +32,9 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         public RenderTexture(int w, int h, int depth) { width = w; height = h; }
+        public bool isPowerOfTwo;
+        public bool Create() { return true; }
+        public void DiscardContents() { }
         public static RenderTexture active;
         public static RenderTexture GetTemporary(int w, int h) { return new RenderTexture(w, h, 0); }
         public static RenderTexture GetTemporary(int w, int h, int d) { return new RenderTexture(w, h, d); }
@@ -77,7 +82,12 @@ namespace UnityEngine
         public int passCount { get { return 1; } }
         public bool SetPass(int p) { return true; }
     }
-    public class PhysicMaterial : Object { public float dynamicFriction, staticFriction, bounciness; }
+    public enum PhysicMaterialCombine { Average, Multiply, Minimum, Maximum }
+    public class PhysicMaterial : Object
+    {
+        public float dynamicFriction = 0.6f, staticFriction = 0.6f, dynamicFriction2, staticFriction2, bounciness;
+        public PhysicMaterialCombine frictionCombine, bounceCombine;
+    }
 
     public class Renderer : Component
     {
@@ -196,7 +206,7 @@ namespace UnityEngine
     }
     public class EllipsoidParticleEmitter : ParticleEmitter { }
     public class MeshParticleEmitter : ParticleEmitter { }
-    public class ParticleAnimator : Component { public bool autodestruct, doesAnimateColor; public Vector3 force, worldRotationAxis; public float damping; }
+    public class ParticleAnimator : Component { public Color[] colorAnimation = new Color[5]; public bool autodestruct, doesAnimateColor; public Vector3 force, worldRotationAxis; public float damping; }
     public class ParticleSystem : Component
     {
         public bool isPlaying;
@@ -374,5 +384,17 @@ namespace UnityEngine
                     }
             }
         }
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>Editor-only drawing of gizmos; nothing is drawn here.</summary>
+    public static class Gizmos
+    {
+        public static Color color;
+        public static void DrawRay(Vector3 from, Vector3 direction) { }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawLine(Vector3 a, Vector3 b) { }
     }
 }

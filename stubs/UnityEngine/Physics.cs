@@ -85,7 +85,9 @@ namespace UnityEngine
         bool on = true;
         public bool enabled { get { return on; } set { on = value; } }
         public bool isTrigger;
-        public PhysicMaterial material, sharedMaterial;
+        PhysicMaterial mat = new PhysicMaterial();
+        public PhysicMaterial material { get { return mat; } set { mat = value; } }
+        public PhysicMaterial sharedMaterial { get { return mat; } set { mat = value; } }
         public Rigidbody attachedRigidbody { get { for (Transform t = transform; t != null; t = t.parent) { Rigidbody r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; } }
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.Scale(transform.lossyScale, Vector3.one)); } }
         public Vector3 ClosestPointOnBounds(Vector3 p) { Bounds b = bounds; return Vector3.Max(b.min, Vector3.Min(b.max, p)); }
@@ -183,7 +185,9 @@ namespace UnityEngine
     {
         public static Terrain activeTerrain { get { return (Terrain)Object.FindObjectOfType(typeof(Terrain)); } }
         public static Terrain[] activeTerrains { get { return Object.FindObjectsOfType(typeof(Terrain)).Cast<Terrain>().ToArray(); } }
-        public float treeDistance = 2000, treeBillboardDistance = 50, detailObjectDistance = 80, detailObjectDensity = 1, heightmapPixelError = 5, basemapDistance = 1000;
+        public bool castShadows;
+        public int treeMaximumFullLODCount = 50, heightmapMaximumLOD;
+        public float treeCrossFadeLength = 5, treeDistance = 2000, treeBillboardDistance = 50, detailObjectDistance = 80, detailObjectDensity = 1, heightmapPixelError = 5, basemapDistance = 1000;
         public TerrainData terrainData = new TerrainData();
         public float SampleHeight(Vector3 p) { return transform.position.y; }
     }
@@ -202,10 +206,11 @@ namespace UnityEngine
         public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
-    public class LayerMask
+    public struct LayerMask
     {
         public int value;
         public static implicit operator int(LayerMask m) { return m.value; }
+        public static implicit operator LayerMask(int v) { return new LayerMask { value = v }; }
         public static int NameToLayer(string n) { return 0; }
     }
 
