@@ -130,6 +130,7 @@ namespace Example
             cmc.rotateSceneController = drag;
             cmc.mainCam = cam.GetComponent<Camera>();
             cmc.mainMenu3DObjectsContainer = garage;
+            cmc.mainMenu3DObjectsContainer2 = new GameObject("Garage2");
             cmc.newsURL = "http://news.example/news.php";
             Garage(cmc);
         }

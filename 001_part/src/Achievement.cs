@@ -150,6 +150,7 @@ public class Achievement
 
     public void IncrementProgress(float progressAmount)
     {
+        SetProgress(progress + progressAmount);
     }
 
     /// <summary>

@@ -169,6 +169,9 @@ public partial class AchievementManager : MonoBehaviour
         }
         
         allAchievements = new Dictionary<int, Achievement>();
+        totalScore = 0;
+        score = 0;
+        earnedCount = 0;
 
         // add those to the dictionary and count interesting things
 

@@ -825,13 +825,13 @@ public class Blackbox : MonoBehaviour
 			}
 
 			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carcolor_red", 9);
-			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carcolor_red", 10);
+			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carcolor_green", 10);
 			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carcolor_blue", 69);
 			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carcolor_green", 0);
-			PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_Body", 7);
-			PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_flames", 125);
-			PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carnationalflag", 0);
-			PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_numbers", -1);
+			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_Body", 7);
+			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_flames", 125);
+			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_carnationalflag", 0);
+			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_numbers", -1);
 
 			uni_postprocessing = 1;
 			
@@ -848,7 +848,7 @@ public class Blackbox : MonoBehaviour
 		else
 			postprocess = false;
 		
-		gameSettingsQualitySetting = PlayerPrefsEvolved.GetFloat(chosenPlayerProfile.uniqueIndexId + "uni_qualitysetting");
+		gameSettingsQualitySetting = PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "uni_qualitysetting");
 
 		if (PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") == 0)
 		{
@@ -870,7 +870,7 @@ public class Blackbox : MonoBehaviour
 			PlayerPrefsEvolved.SetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "ChosenWheelsIndex", chosenWheelsIndex);
 		}
 
-		carnumbers = (int) PlayerPrefsEvolved.GetFloat(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_numbers");
+		carnumbers = PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car" + PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") + "uni_numbers");
 		
 		if (PlayerPrefsEvolved.GetInt(chosenPlayerProfile.uniqueIndexId + "car") == 0)
 		{

@@ -206,14 +206,48 @@ public class PlayerPrefsEvolved : MonoBehaviour {
 	// load and save of file storage
 	//
 	public static void loadFileStorage(string paramDataPathWithFileName, string callbackFNName, GameObject callbackFNTarget) {
-
-
-
-
+		// The file holds a line per value: its type (i, f or s), the key and the value, separated by tabs.
+		dataPathWithFileName = paramDataPathWithFileName;
+		IntStorage.Clear();
+		FloatStorage.Clear();
+		StringStorage.Clear();
+		if(System.IO.File.Exists(dataPathWithFileName)) {
+			foreach(string line in System.IO.File.ReadAllLines(dataPathWithFileName)) {
+				string[] parts = line.Split('\t');
+				if(parts.Length != 3) {
+					continue;
+				}
+				string key = System.Uri.UnescapeDataString(parts[1]);
+				string value = System.Uri.UnescapeDataString(parts[2]);
+				if(parts[0] == "i") {
+					IntStorage[key] = int.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+				} else if(parts[0] == "f") {
+					FloatStorage[key] = float.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+				} else {
+					StringStorage[key] = value;
+				}
+			}
+		}
+		if(callbackFNTarget != null) {
+			callbackFNTarget.SendMessage(callbackFNName, SendMessageOptions.DontRequireReceiver);
+		}
 	}
 	
 	private static void SaveFileStorage() {
-
+		if(dataPathWithFileName == string.Empty) {
+			return;
+		}
+		List<string> lines = new List<string>();
+		foreach(KeyValuePair<string, int> kv in IntStorage) {
+			lines.Add("i\t" + System.Uri.EscapeDataString(kv.Key) + "\t" + kv.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+		foreach(KeyValuePair<string, float> kv in FloatStorage) {
+			lines.Add("f\t" + System.Uri.EscapeDataString(kv.Key) + "\t" + kv.Value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
+		}
+		foreach(KeyValuePair<string, string> kv in StringStorage) {
+			lines.Add("s\t" + System.Uri.EscapeDataString(kv.Key) + "\t" + System.Uri.EscapeDataString(kv.Value));
+		}
+		System.IO.File.WriteAllLines(dataPathWithFileName, lines.ToArray());
 	}
 
 } // end of PlayerPrefsEvolved

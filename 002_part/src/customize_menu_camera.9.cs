@@ -94,12 +94,12 @@ public partial class customize_menu_camera : MonoBehaviour
     public MonoBehaviour rotateSceneController;
     public TouchScreenKeyboard keyboard;
 
-    public string[] badWordsList;
+    public string[] badWordsList = new string[] { "idiot", "stupid", "crap", "damn" };
     public string[] carbody;
     public string[] carbody1;
     public string[] carchicks;
     public string[] carflames;
-    public string[] carinstruction;
+    public string[] carinstruction = new string[] { "Level Details", "Controls", "Achievements", "Profiles", "Credits" };
     public string[] carmonsters;
     public string[] carnationalflags;
     public string[] carNumberStickerLabels;
@@ -109,8 +109,8 @@ public partial class customize_menu_camera : MonoBehaviour
     public string[] carwheel;
     public string[] CustomizeMyCarBodyMenu;
     public string[] CustomizeMyCarMenu;
-    public string[] playerprofilename;
-    public string[] startmenu;
+    public string[] playerprofilename = new string[] { "PlayerProfile0Name", "PlayerProfile1Name", "PlayerProfile2Name", "PlayerProfile3Name", "PlayerProfile4Name", "PlayerProfile5Name", "PlayerProfile6Name", "PlayerProfile7Name", "PlayerProfile8Name", "PlayerProfile9Name" };
+    public string[] startmenu = new string[] { "Select Level", "Customize Truck", "Buy Truck", "Settings", "Help", "Quit" };
     public string[] vinylsmenu1;
     public int[] cars_Price = new int[] { 0, 2000, 3000, 4000 };
 
@@ -132,7 +132,7 @@ public partial class customize_menu_camera : MonoBehaviour
     public string activationname = string.Empty;
     public string activationserialcode = string.Empty;
     public string playersprofilename = string.Empty;
-    public string badWordUsedWarningMessage;
+    public string badWordUsedWarningMessage = "Please choose another name.";
     public string MainMenuState;
     public string previousMenuState;
     public string instructionmenustate;

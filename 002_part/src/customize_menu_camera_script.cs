@@ -409,7 +409,7 @@ public partial class customize_menu_camera : MonoBehaviour
 					else
 					{
 						shouldShowBadWordUsedWarning = false;
-						if (!returnkey && !(Time.time <= lastTimeEnterWasPressed + 1f))
+						if (!returnkey)
 						{
 							displayprofile = 0;
 							returnkey = true;
