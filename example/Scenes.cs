@@ -102,7 +102,9 @@ namespace Example
             manager.achievementDataLoader = achievements.AddComponent<AchievementLoaderXMLResources>();
             manager.achivementProgressStorage = achievements.AddComponent<AchievementProgressStorageUserPrefsUserProfileSpecific>();
 
+            GameObject menu = new GameObject("MenuController");
             GameObject music = new GameObject("MusicManager");
+            music.transform.parent = menu.transform;
             music.AddComponent<AudioSource>();
             MusicManager musicManager = Art(music.AddComponent<MusicManager>(), 4);
             musicManager.playlistItems = new[] { "Track 1", "Track 2", "Track 3", "Track 4" };
@@ -112,7 +114,6 @@ namespace Example
             garage.AddComponent<Rigidbody>().useGravity = false;
             DragRotateObject drag = garage.AddComponent<DragRotateObject>();
 
-            GameObject menu = new GameObject("MenuController");
             menu.AddComponent<AudioSource>();
             GUIInertiaList list = menu.AddComponent<GUIInertiaList>();
             list.defaultGUISkin = Skin("listSkin", Row("defaultRectangularButtonSmallScreenHDTouchDevices"),

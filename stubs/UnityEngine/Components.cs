@@ -239,7 +239,13 @@ namespace UnityEngine
         /// <summary>The clips started by PlayOneShot in this source's lifetime (the host prints them).</summary>
         public readonly List<AudioClip> oneShots = new List<AudioClip>();
         public bool isPlaying { get { return playing; } }
-        public void Play() { playing = clip != null; time = 0; }
+        AudioClip lastPrinted;
+        /// <summary>Starts the clip; the host prints "play: OBJECT CLIP" when a source starts a clip other than its last.</summary>
+        public void Play()
+        {
+            playing = clip != null; time = 0;
+            if (playing && clip != lastPrinted) { lastPrinted = clip; Console.WriteLine("play: " + name + " " + clip.name); }
+        }
         public void Play(ulong delay) { Play(); }
         public void Stop() { playing = false; }
         public void Pause() { playing = false; }

@@ -156,7 +156,7 @@ namespace UnityEngine
         static bool Pressed(Rect r) { if (Event.current != null && Event.current.type == EventType.MouseUp && Hit(r)) { Event.current.Use(); changed = true; return true; } return false; }
 
         /// <summary>Types text into the focused text field (or, with none focused, the first one drawn).</summary>
-        public static void Type(string text) { pendingText = (pendingText ?? "") + text; }
+        public static void Type(string text) { if (text.Length > 0) pendingText = (pendingText ?? "") + text; }
 
         public static void Label(Rect r, string t) { Record("Label", r, C(t)); }
         public static void Label(Rect r, Texture t) { Record("Label", r, C(t)); }
@@ -303,7 +303,7 @@ namespace UnityEngine
                     if (e.type == EventType.Layout && !b.useGUILayout) continue;
                     Event.current = new Event { type = e.type, mousePosition = m, keyCode = e.keyCode, character = e.character, clickCount = e.clickCount };
                     skinValue = null; color = backgroundColor = contentColor = Color.white; enabled = true; matrix = Matrix4x4.identity; depth = 0;
-                    offsets.Clear(); GUILayout.Reset();
+                    offsets.Clear(); GUILayout.Reset(); GUIUtility.ResetIds();
                     onGui(b);
                     if (Event.current.type == EventType.Used) e.type = EventType.Used;
                 }
@@ -384,6 +384,8 @@ namespace UnityEngine
     {
         public static int hotControl, keyboardControl;
         static int ids;
+        /// <summary>Control ids count from the start of each OnGUI call, so a control keeps its id across the passes of a frame.</summary>
+        internal static void ResetIds() { ids = 0; }
         public static int GetControlID(FocusType f) { return ++ids; }
         public static int GetControlID(int hint, FocusType f) { return ++ids; }
         public static int GetControlID(FocusType f, Rect r) { return ++ids; }
