@@ -130,6 +130,10 @@ namespace Example
             cmc.rotateSceneController = drag;
             cmc.mainCam = cam.GetComponent<Camera>();
             cmc.mainMenu3DObjectsContainer = garage;
+            cmc.mainMenu3DObjectsContainer2 = new GameObject("Garage2");
+            cmc.badWordsList = new string[0];
+            cmc.playerprofilename = Enumerable.Range(0, 10).Select(i => "playerprofilename" + i).ToArray();
+            cmc.startmenu = new[] { "Levels", "Customize", "Buy Truck", "Settings", "Help", "Quit" };
             cmc.newsURL = "http://news.example/news.php";
             Garage(cmc);
         }

@@ -303,7 +303,7 @@ namespace UnityEngine
                     if (e.type == EventType.Layout && !b.useGUILayout) continue;
                     Event.current = new Event { type = e.type, mousePosition = m, keyCode = e.keyCode, character = e.character, clickCount = e.clickCount };
                     skinValue = null; color = backgroundColor = contentColor = Color.white; enabled = true; matrix = Matrix4x4.identity; depth = 0;
-                    offsets.Clear(); GUILayout.Reset();
+                    offsets.Clear(); GUILayout.Reset(); GUIUtility.ids = 0;
                     onGui(b);
                     if (Event.current.type == EventType.Used) e.type = EventType.Used;
                 }
@@ -383,7 +383,7 @@ namespace UnityEngine
     public static class GUIUtility
     {
         public static int hotControl, keyboardControl;
-        static int ids;
+        internal static int ids; // restarts at each OnGUI call, so a control keeps its id across the events of a frame
         public static int GetControlID(FocusType f) { return ++ids; }
         public static int GetControlID(int hint, FocusType f) { return ++ids; }
         public static int GetControlID(FocusType f, Rect r) { return ++ids; }
