@@ -41,7 +41,9 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
         public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type t) { return Engine.FindAll(t).ToArray(); }
+        /// <summary>As Unity's, the array's run-time type is an array of the asked type, so callers may cast it.</summary>
+        public static Object[] FindObjectsOfType(Type t) { return (Object[])Typed(Engine.FindAll(t), t); }
+        internal static Array Typed<E>(List<E> items, Type t) { Array a = Array.CreateInstance(t, items.Count); for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i); return a; }
 
         internal virtual Object CloneShallow() { return (Object)MemberwiseClone(); }
         internal void ResetIdentity() { id = ++nextId; destroyed = false; keepOnLoad = false; }
@@ -91,7 +93,7 @@ namespace UnityEngine
         public Component GetComponent(Type t) { foreach (Component c in components) if (!c.destroyed && t.IsInstanceOfType(c)) return c; return null; }
         public Component GetComponent(string typeName) { Type t = Engine.TypeByName(typeName); return t == null ? null : GetComponent(t); }
         public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
-        public Component[] GetComponents(Type t) { return components.FindAll(c => !c.destroyed && t.IsInstanceOfType(c)).ToArray(); }
+        public Component[] GetComponents(Type t) { return (Component[])Typed(components.FindAll(c => !c.destroyed && t.IsInstanceOfType(c)), t); }
         public T[] GetComponents<T>() where T : Component { return Array.ConvertAll(GetComponents(typeof(T)), c => (T)c); }
         public Component GetComponentInChildren(Type t)
         {
@@ -104,7 +106,7 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type t) { return GetComponentsInChildren(t, false); }
         public Component[] GetComponentsInChildren(Type t, bool includeInactive)
         {
-            List<Component> list = new List<Component>(); CollectInChildren(t, includeInactive, list); return list.ToArray();
+            List<Component> list = new List<Component>(); CollectInChildren(t, includeInactive, list); return (Component[])Typed(list, t);
         }
         internal void CollectInChildren(Type t, bool includeInactive, List<Component> list)
         {
