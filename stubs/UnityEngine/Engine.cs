@@ -385,6 +385,7 @@ namespace UnityEngine
         /// <summary>Forgets every object and all state, for a fresh start in the same process.</summary>
         public static void Reset()
         {
+            foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             objects.Clear(); awoken.Clear(); started.Clear(); pendingDestroy.Clear(); routines.Clear(); invokes.Clear();
             building = 0; pendingLevel = null; fixedClock = 0; QuitRequested = false;
             Time.Reset(); Input.Reset(); GUI.Reset(); Application.loadedLevelName = "";
