@@ -221,6 +221,12 @@ public class ZmashZombie : PumpkinBehaviour {
 	public virtual void StuckStart() {
 		SetState("FindTarget");
 	}
+
+	// FindTarget: take the player as the target again and hunt it.
+	public virtual void FindTargetStart() {
+		m_Target = GameObject.Find("Player");
+		SetState("FollowPlayer");
+	}
 	
 	
 	public virtual void AttackPlayerStart() {

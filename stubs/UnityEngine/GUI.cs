@@ -156,7 +156,9 @@ namespace UnityEngine
         static bool Pressed(Rect r) { if (Event.current != null && Event.current.type == EventType.MouseUp && Hit(r)) { Event.current.Use(); changed = true; return true; } return false; }
 
         /// <summary>Types text into the focused text field (or, with none focused, the first one drawn).</summary>
-        public static void Type(string text) { pendingText = (pendingText ?? "") + text; }
+        /// <summary>Takes typed text first when it returns true (uniSWF's focused text field).</summary>
+        public static Func<string, bool> typedElsewhere;
+        public static void Type(string text) { if (typedElsewhere != null && typedElsewhere(text)) return; pendingText = (pendingText ?? "") + text; }
 
         public static void Label(Rect r, string t) { Record("Label", r, C(t)); }
         public static void Label(Rect r, Texture t) { Record("Label", r, C(t)); }

@@ -72,6 +72,8 @@ namespace UnityEngine
         internal static void EndFrame() { }
         internal static void Reset() { keys.Clear(); buttons.Clear(); axes.Clear(); frameKeys.Clear(); frameKeysBefore.Clear(); frameButtons.Clear(); frameButtonsBefore.Clear(); clickPending = clicking = false; }
         internal static bool Clicking { get { return clicking; } }
+        /// <summary>The host's click (press and release in this frame), for stand-ins outside this assembly (uniSWF's stage).</summary>
+        public static bool clickedThisFrame { get { return clicking; } }
         internal static IEnumerable<KeyCode> KeysDownThisFrame { get { return frameKeys.Where(k => !frameKeysBefore.Contains(k)); } }
 
         public static KeyCode KeyByName(string name)

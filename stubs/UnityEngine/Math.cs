@@ -226,6 +226,17 @@ namespace UnityEngine
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
         public Vector3 GetPoint(float d) { return origin + direction * d; }
     }
+    public struct Plane
+    {
+        public Vector3 normal; public float distance;
+        public void SetNormalAndPosition(Vector3 n, Vector3 p) { normal = n.normalized; distance = -Vector3.Dot(normal, p); }
+        public bool Raycast(Ray ray, out float enter)
+        {
+            float d = Vector3.Dot(ray.direction, normal);
+            enter = Mathf.Abs(d) < 1e-6f ? 0 : -(Vector3.Dot(ray.origin, normal) + distance) / d;
+            return Mathf.Abs(d) >= 1e-6f && enter > 0;
+        }
+    }
 
     public struct Matrix4x4
     {

@@ -41,7 +41,14 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
         public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type t) { return Engine.FindAll(t).ToArray(); }
+        /// <summary>As Unity's, the array is of the asked type, so callers may cast it (e.g. to ZmashZombie[]).</summary>
+        public static Object[] FindObjectsOfType(Type t)
+        {
+            List<Object> found = Engine.FindAll(t);
+            Object[] a = (Object[])Array.CreateInstance(typeof(Object).IsAssignableFrom(t) ? t : typeof(Object), found.Count);
+            found.CopyTo(a);
+            return a;
+        }
 
         internal virtual Object CloneShallow() { return (Object)MemberwiseClone(); }
         internal void ResetIdentity() { id = ++nextId; destroyed = false; keepOnLoad = false; }

@@ -307,7 +307,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < all.Length; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    if (a.transform.root == b.transform.root) continue;
+                    if (a.transform.root == b.transform.root && a.attachedRigidbody == b.attachedRigidbody) continue;
                     if (a.attachedRigidbody == null && b.attachedRigidbody == null && !(a is CharacterController) && !(b is CharacterController)) continue;
                     Bounds ba = a.bounds, bb = b.bounds;
                     if (!a.isTrigger && !b.isTrigger) { ba.size += Vector3.one * 0.02f; }
