@@ -236,7 +236,9 @@ namespace Example
             GameObject wings = Thing("Wings", position);
             wings.transform.parent = gull.transform;
             wings.AddComponent<Animation>();
-            Art(gull.AddComponent<SeagullAI>(), 3).anim = wings;
+            SeagullAI ai = gull.AddComponent<SeagullAI>();
+            ai.sounds = new[] { new AudioClip { name = "gull1" }, new AudioClip { name = "gull2" } };
+            ai.anim = wings;
             return gull;
         }
     }
