@@ -155,9 +155,9 @@ namespace UnityEngine
         static Vector2 Engine_MouseGui() { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); }
         static bool Pressed(Rect r) { if (Event.current != null && Event.current.type == EventType.MouseUp && Hit(r)) { Event.current.Use(); changed = true; return true; } return false; }
 
-        /// <summary>Types text into the focused text field (or, with none focused, the first one drawn).</summary>
         /// <summary>Takes typed text first when it returns true (uniSWF's focused text field).</summary>
         public static Func<string, bool> typedElsewhere;
+        /// <summary>Types text into the focused text field (or, with none focused, the first one drawn).</summary>
         public static void Type(string text) { if (typedElsewhere != null && typedElsewhere(text)) return; pendingText = (pendingText ?? "") + text; }
 
         public static void Label(Rect r, string t) { Record("Label", r, C(t)); }
