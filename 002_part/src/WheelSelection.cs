@@ -61,6 +61,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
             // state is set back to 1.
             wheel1State = 2;
             wheel2State = 1;
+            wheel3State = 1;
             wheel4State = 1;
         }
         if (Blackbox.chosenWheelsIndex == 2 && wheel2State == 1)
@@ -80,6 +81,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
             wheel2State = 2;
             wheel1State = 1;
             wheel3State = 1;
+            wheel4State = 1;
         }
         if (Blackbox.chosenWheelsIndex == 3 && wheel3State == 1)
         {
@@ -98,6 +100,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
             wheel3State = 2;
             wheel4State = 1;
             wheel2State = 1;
+            wheel1State = 1;
         }
         if (Blackbox.chosenWheelsIndex == 4 && wheel4State == 1)
         {
@@ -116,6 +119,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
             wheel4State = 2;
             wheel1State = 1;
             wheel3State = 1;
+            wheel2State = 1;
         }
     }
 

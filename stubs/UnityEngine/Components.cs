@@ -24,8 +24,10 @@ namespace UnityEngine
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public void Compress(bool highQuality) { }
-        public void ReadPixels(Rect source, int x, int y) { }
-        public void ReadPixels(Rect source, int x, int y, bool mip) { }
+        /// <summary>What was drawn into this texture (ReadPixels from a render target), bottom layer first.</summary>
+        public readonly List<Texture> layers = new List<Texture>();
+        public void ReadPixels(Rect source, int x, int y) { layers.Clear(); if (RenderTexture.active != null) layers.AddRange(RenderTexture.active.layers); }
+        public void ReadPixels(Rect source, int x, int y, bool mip) { ReadPixels(source, x, y); }
         public Color GetPixel(int x, int y) { return Color.white; }
         public void SetPixel(int x, int y, Color c) { }
     }
@@ -33,6 +35,8 @@ namespace UnityEngine
     {
         public RenderTexture(int w, int h, int depth) { width = w; height = h; }
         public bool isPowerOfTwo;
+        /// <summary>The textures that cameras drew into this target since it was last cleared, bottom layer first.</summary>
+        public readonly List<Texture> layers = new List<Texture>();
         public bool Create() { return true; }
         public void DiscardContents() { }
         public static RenderTexture active;
@@ -149,7 +153,14 @@ namespace UnityEngine
         public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
         public Ray ScreenPointToRay(Vector3 s) { Vector3 p = ScreenToWorldPoint(new Vector3(s.x, s.y, 1)); return new Ray(transform.position, p - transform.position); }
         public Ray ViewportPointToRay(Vector3 v) { return ScreenPointToRay(new Vector3(v.x * Screen.width, v.y * Screen.height, 0)); }
-        public void Render() { }
+        /// <summary>Draws into targetTexture (cleared unless clearFlags is Depth or Nothing) the enabled GUITextures, if this camera has a GUILayer.</summary>
+        public void Render()
+        {
+            if (targetTexture == null) return;
+            if (clearFlags != CameraClearFlags.Depth && clearFlags != CameraClearFlags.Nothing) targetTexture.layers.Clear();
+            if (GetComponent<GUILayer>() == null) return;
+            foreach (GUITexture g in Engine.FindAll(typeof(GUITexture))) if (g.texture != null) targetTexture.layers.Add(g.texture);
+        }
         public void RenderWithShader(Shader s, string tag) { }
         public void ResetAspect() { }
     }
