@@ -563,6 +563,7 @@ public partial class customize_menu_camera : MonoBehaviour
         else if(menuName == "buyedcarmenu")
 		{		
 			chosenCarIndexWhenEnteringMenu = Blackbox.getChosenCarIndex();
+			buycarmenuselectionitemroll = chosenCarIndexWhenEnteringMenu - 1;
 			Blackbox.setChosenCarIndexTemporary(Blackbox.getChosenCarIndex());
 
            inertiaList.initialize( new Rect(0, 64, 200, Screen.height-128), cars, onSelectedItemChangeCarSelectionFromFirstCarCustomizeMenu, true );

@@ -353,7 +353,7 @@ namespace UnityEngine
             foreach (Component c in Live()) if (started.Contains(c)) Message(c, "LateUpdate");
             foreach (Component c in Live()) if (c is Animation) ((Animation)c).Advance(Time.deltaTime);
             foreach (Component c in Live()) if (c is AudioSource) ((AudioSource)c).Advance(Time.deltaTime);
-            GUI.RunFrame(Live().OfType<MonoBehaviour>().Where(b => started.Contains(b) && Find(b.GetType(), "OnGUI", 0) != null).ToList(), b => Message(b, "OnGUI"));
+            GUI.RunFrame(Live().OfType<MonoBehaviour>().Where(b => started.Contains(b) && Find(b.GetType(), "OnGUI", 0) != null).ToList(), b => { GUI.changed = false; Message(b, "OnGUI"); });
             foreach (Routine r in routines.ToArray()) if (r.wait is WaitForEndOfFrame && routines.Contains(r)) Step(r);
             foreach (KeyValuePair<Object, float> p in pendingDestroy.ToArray())
                 if (Time.time >= p.Value) { pendingDestroy.Remove(p); DestroyNow(p.Key); }

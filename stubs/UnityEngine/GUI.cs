@@ -151,7 +151,9 @@ namespace UnityEngine
         }
         static GUIContent C(string t) { return new GUIContent(t); }
         static GUIContent C(Texture t) { return new GUIContent(t); }
-        static bool Hit(Rect r) { return enabled && Event.current != null && Abs(r).Contains(Engine_MouseGui()); }
+        static bool Hit(Rect r) { return enabled && Event.current != null && Abs(r).Contains(Engine_MouseGui()) && clips.All(c => c.Contains(Engine_MouseGui())); }
+        /// <summary>The visible rects of the open scroll views: a click outside one does not reach the controls inside it.</summary>
+        static readonly Stack<Rect> clips = new Stack<Rect>();
         static Vector2 Engine_MouseGui() { return new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y); }
         static bool Pressed(Rect r) { if (Event.current != null && Event.current.type == EventType.MouseUp && Hit(r)) { Event.current.Use(); changed = true; return true; } return false; }
 
@@ -261,10 +263,11 @@ namespace UnityEngine
         {
             Rect a = Abs(position);
             offsets.Push(new Vector2(a.x - scroll.x - view.x, a.y - scroll.y - view.y));
+            clips.Push(a);
             return scroll;
         }
         public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view, GUIStyle hs, GUIStyle vs) { return BeginScrollView(position, scroll, view); }
-        public static void EndScrollView() { if (offsets.Count > 0) offsets.Pop(); }
+        public static void EndScrollView() { if (offsets.Count > 0) offsets.Pop(); if (clips.Count > 0) clips.Pop(); }
         public static void EndScrollView(bool handle) { EndScrollView(); }
         public static Rect Window(int id, Rect r, WindowFunction f, string title) { return Window(id, r, f, C(title), null); }
         public static Rect Window(int id, Rect r, WindowFunction f, Texture t) { return Window(id, r, f, C(t), null); }
@@ -294,6 +297,7 @@ namespace UnityEngine
             events.Add(new Event { type = EventType.Layout, mousePosition = m });
             events.Add(new Event { type = EventType.Repaint, mousePosition = m });
             drawing = new List<DrawnControl>();
+            clips.Clear();
             foreach (Event e in events)
             {
                 textFieldSeen = false;
