@@ -33,7 +33,9 @@ namespace Example
             foreach (string clip in new[] { "levelselection", "Options", "Speedometeranimation", "Speedometeranimation1" })
                 if (camAnim[clip] == null) camAnim.AddClip(new AnimationClip { name = clip, length = 1f }, clip);
 
-            // The backdrops that the menu hides and shows (setReferenceToMe / setReferenceToMe2 hand them to the menu).
+            // The backdrops that the menu hides and shows (setReferenceToMe / setReferenceToMe2 hand them to the menu on
+            // Start). The turntable is not one of them: SetActiveRecursively(true) on it would show every wheel model
+            // that WheelSelection has hidden.
             new GameObject("Backdrop").AddComponent<setReferenceToMe>();
             new GameObject("Showroom").AddComponent<setReferenceToMe2>();
 
