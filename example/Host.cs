@@ -51,6 +51,8 @@ namespace Example
                     break;
                 case "load": Application.LoadLevel(arg); Engine.Frame(); break;
                 case "screen": Screen(); break;
+                case "show": Show(arg); break;
+                case "get": Get(arg); break;
                 case "quit": return false;
                 default: Console.WriteLine("unknown command: " + p[0]); break;
             }
@@ -65,6 +67,33 @@ namespace Example
             if (ca == null || cb == null) { Console.WriteLine("touch: no collider"); return; }
             ca.gameObject.SendMessage("OnTriggerEnter", cb, SendMessageOptions.DontRequireReceiver);
             if (!cb.destroyed()) cb.gameObject.SendMessage("OnTriggerEnter", ca, SendMessageOptions.DontRequireReceiver);
+        }
+
+        /// <summary>Prints an object's place, activity, texture and sounds (what a player would see and hear of it).</summary>
+        static void Show(string name)
+        {
+            GameObject g = GameObject.Find(name);
+            if (g == null) { Console.WriteLine("show: no object " + name); return; }
+            Renderer r = g.GetComponent<Renderer>();
+            Console.WriteLine("show: " + name + " pos=" + g.transform.position + " rot=" + g.transform.eulerAngles
+                + (r != null && r.material.mainTexture != null ? " texture=" + r.material.mainTexture.name : ""));
+            foreach (AudioSource a in g.GetComponents<AudioSource>())
+                Console.WriteLine("  audio " + (a.clip != null ? a.clip.name : "-") + (a.isPlaying ? " playing" : "") + " pitch=" + a.pitch.ToString("0.00", CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>Prints a member of a game class: a static one, or that of the scene's live instance (e.g. Blackbox.uni_carspeed, Car.carDamage).</summary>
+        static void Get(string path)
+        {
+            int dot = path.LastIndexOf('.');
+            Type t = dot < 0 ? null : Engine.TypeByName(path.Substring(0, dot));
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            System.Reflection.MemberInfo m = t == null ? null : t.GetMember(path.Substring(dot + 1), all).FirstOrDefault();
+            if (m == null) { Console.WriteLine("get: no member " + path); return; }
+            bool isStatic = m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).IsStatic : ((System.Reflection.PropertyInfo)m).GetGetMethod(true).IsStatic;
+            object owner = isStatic ? null : UnityEngine.Object.FindObjectOfType(t);
+            if (!isStatic && owner == null) { Console.WriteLine("get: no live " + t.Name); return; }
+            object v = m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).GetValue(owner) : ((System.Reflection.PropertyInfo)m).GetValue(owner);
+            Console.WriteLine("get: " + path + " = " + Convert.ToString(v, CultureInfo.InvariantCulture));
         }
 
         public static void Screen()

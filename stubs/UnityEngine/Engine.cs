@@ -330,8 +330,9 @@ namespace UnityEngine
         {
             Time.BeginFrame();
             foreach (Component c in Live()) if (awoken.Contains(c) && started.Add(c)) { Message(c, "Main"); if (Runs(c)) Message(c, "Start"); }
+            float now = Time.time;
             inFixedStep = true;
-            while (fixedClock + Time.fixedDeltaTime <= Time.time + 1e-6f)
+            while (fixedClock + Time.fixedDeltaTime <= now + 1e-6f)
             {
                 fixedClock += Time.fixedDeltaTime;
                 Time.fixedTime = fixedClock;

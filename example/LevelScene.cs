@@ -1,0 +1,243 @@
+// The host's level scene (Level1..Level25 share it): ground, the start point with the four truck prefabs, the
+// camera with its intro clip, countdown, EndofControl with its HUD, the speedometer gauges, a checkpoint of each
+// kind and a kill zone. Pickups, finish, water, boats and level objects come from LevelObjects (another file).
+using System.Linq;
+using UnityEngine;
+
+namespace Example
+{
+    public static partial class Scenes
+    {
+        // Layers the level's scripts test: 8 the truck.
+        const int TruckLayer = 8;
+
+        static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
+        {
+            GameObject g = new GameObject(name);
+            if (parent != null) g.transform.parent = parent;
+            g.transform.localPosition = position;
+            g.transform.localScale = scale;
+            g.AddComponent<BoxCollider>().isTrigger = trigger;
+            return g;
+        }
+
+        static GameObject Child(string name, Transform parent, Vector3 localPosition)
+        {
+            GameObject g = new GameObject(name);
+            g.transform.parent = parent;
+            g.transform.localPosition = localPosition;
+            return g;
+        }
+
+        static ParticleEmitter Emitter(string name, Transform parent)
+        {
+            GameObject g = parent == null ? new GameObject(name) : Child(name, parent, Vector3.zero);
+            ParticleEmitter e = g.AddComponent<EllipsoidParticleEmitter>();
+            e.emit = false;
+            g.AddComponent<ParticleRenderer>();
+            return e;
+        }
+
+        static GameObject EffectPrefab(string name)
+        {
+            GameObject g = new GameObject(name);
+            g.AddComponent<EllipsoidParticleEmitter>();
+            g.AddComponent<AutoDestruct>();
+            return Engine.Prefab(g);
+        }
+
+        /// <summary>A truck prefab as the editor holds it: body, wheels under FrontWheel/Backwheel, roof sensor, nitro, sounds.</summary>
+        static GameObject TruckPrefab(int number)
+        {
+            GameObject root = new GameObject("main_car_" + number);
+            root.layer = TruckLayer;
+            root.AddComponent<BoxCollider>().size = new Vector3(6, 3, 10);
+            Rigidbody body = root.AddComponent<Rigidbody>();
+            body.mass = 400;
+            body.angularDrag = 2;
+            root.AddComponent<ConfigurableJoint>();
+            AudioSource engine = root.AddComponent<AudioSource>();
+            engine.loop = true;
+            Art(root.AddComponent<EngineSound>());
+            Car car = root.AddComponent<Car>();
+            car.carnumber = number;
+            car.movement = new PlatformerControllerMovement();
+            car.jump = new PlatformerControllerJumping();
+            car.rotationalMovement = new MovementSettings { positiveAcceleration = 150, negativeAcceleration = 150 };
+            car.wheels = Enumerable.Range(0, 4).Select(i => new WheelInAirInfo()).ToArray();
+            car.rearWheelDrive = car.frontWheelDrive = true;
+            car.maxAcceleration = 60; car.maxMotorSpeed = 150; car.motorMass = 1; car.motorDrag = 5;
+            car.minTorque = 50; car.maxTorque = 100;
+            car.centerOfMass = new Vector3(0, -1, 0);
+
+            GameObject bodyMesh = Child("Body", root.transform, Vector3.zero);
+            car.bodyRenderer = bodyMesh.AddComponent<MeshRenderer>();
+            CustomeTexture skin = Art(bodyMesh.AddComponent<CustomeTexture>(), 5);
+            skin.layeredTextureCompositionGUITexturePrefab = Engine.Prefab(new GameObject("CompositionLayer").AddComponent<GUITexture>());
+            skin.layeredTextureCompositionCamPrefab = Engine.Prefab(new GameObject("CompositionCam").AddComponent<Camera>());
+            GameObject glass = Child("Glass", root.transform, new Vector3(0, 1.5f, 1));
+            glass.AddComponent<MeshRenderer>();
+            glass.AddComponent<Custome_CarGlasscolor>();
+
+            GameObject jumpFx = Child("JumpThrust", root.transform, new Vector3(0, -1.5f, 0));
+            Emitter("Thrust", jumpFx.transform);
+            car.jumpThrustParticleEffectsContainer = jumpFx;
+            car.explosionGO = EffectPrefab("Explosion");
+            GameObject blast = Child("ExplosionSfx", root.transform, Vector3.zero);
+            car.explosionSfx = blast.AddComponent<AudioSource>();
+            car.explosionSfx.playOnAwake = false;
+            car.explosionSfx.clip = new AudioClip { name = "explosion" };
+            car.explosionParticleEffect = Emitter("DamageSmoke", root.transform);
+            car.explosionParticleEffect.enabled = false;
+            car.damageIndicatorParticleAnimator = car.explosionParticleEffect.gameObject.AddComponent<ParticleAnimator>();
+            car.exhaustSmokeEmitter = Emitter("Exhaust", root.transform);
+            car.underWaterFXBubbles = Emitter("Bubbles", root.transform);
+            car.surfaceCollisionFxWater = new[] { Emitter("Splash", root.transform) };
+            GameObject trail = Child("Trail", root.transform, Vector3.zero);
+            car.follow = trail.AddComponent<TrailRenderer>();
+
+            string[] names = { "FrontWheel/wheelFL", "FrontWheel/wheelFR", "Backwheel/wheelBL", "Backwheel/wheelBR" };
+            Vector3[] places = { new Vector3(-3, -2, 4), new Vector3(3, -2, 4), new Vector3(-3, -2, -4), new Vector3(3, -2, -4) };
+            Transform front = Child("FrontWheel", root.transform, Vector3.zero).transform, back = Child("Backwheel", root.transform, Vector3.zero).transform;
+            car.wheelObjects = new Wheel[4];
+            for (int i = 0; i < 4; i++)
+            {
+                GameObject w = Child(names[i].Split('/')[1], i < 2 ? front : back, places[i]);
+                foreach (string g in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" }) Child(g, w.transform, Vector3.zero).AddComponent<MeshRenderer>();
+                Wheel wheel = w.AddComponent<Wheel>();
+                wheel.myWheelIndex = i;
+                wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 2000; wheel.suspensionDamp = 100;
+                wheel.compressionFrictionFactor = 0.5f;
+                wheel.forwardFriction = 80; wheel.forwardSlipFriction = 40; wheel.forwardSlipVelocity = 50; wheel.forwardSlipForce = 2000; wheel.forwardStiffnessFactor = 0.5f;
+                wheel.sidewaysFriction = 80; wheel.sidewaysSlipFriction = 40; wheel.sidewaysSlipVelocity = 50; wheel.sidewaysSlipForce = 2000; wheel.sidewaysStiffnessFactor = 0.5f;
+                wheel.sidewaysDamp = 50;
+                wheel.slip = EffectPrefab("Slip"); wheel.smookk = EffectPrefab("Smoke"); wheel.sand = EffectPrefab("Sand");
+                wheel.skidmarksLightToneConstantVersion = EffectPrefab("Skidmark");
+                car.wheelObjects[i] = wheel;
+            }
+
+            GameObject roof = Box("Roof", new Vector3(0, 2.5f, 0), new Vector3(5, 1, 8), true, root.transform);
+            roof.AddComponent<AudioSource>().playOnAwake = false;
+            Spark spark = Art(roof.AddComponent<Spark>());
+            spark.car = car;
+            spark.smookk = EffectPrefab("RoofSparks").GetComponent<ParticleEmitter>();
+
+            GameObject nitro = Child("Nitro", root.transform, new Vector3(0, 0, -5));
+            AudioSource nitroSound = nitro.AddComponent<AudioSource>();
+            nitroSound.playOnAwake = false;
+            nitroSound.clip = new AudioClip { name = "nitro" };
+            nitro.AddComponent<carNitro>().car = car;
+
+            GameObject target = Child("CameraTarget", root.transform, new Vector3(0, 2, 0));
+            target.AddComponent<CameraTarget>();
+            Animation targetAnim = target.AddComponent<Animation>();
+            targetAnim.playAutomatically = false;
+            targetAnim.AddClip(Clip("cameratargetanimation", 1f), "cameratargetanimation");
+
+            GameObject gauge = Child("SpeedometerNeedle", root.transform, new Vector3(0, 2, 3));
+            gauge.AddComponent<Speedometer_Indicator>().car = car;
+            GameObject nitroGauge = Child("NitroNeedle", root.transform, new Vector3(1, 2, 3));
+            nitroGauge.AddComponent<Speedometer_Indicator_Nitro>().car = car;
+            return Engine.Prefab(root);
+        }
+
+        static GUITexture HudTexture(string name, Transform parent)
+        {
+            GameObject g = name == null ? parent.gameObject : Child(name, parent, Vector3.zero);
+            return g.AddComponent<GUITexture>();
+        }
+
+        static partial void LevelScene(string name)
+        {
+            GameObject ground = Box("Ground", new Vector3(0, -5, 1000), new Vector3(400, 10, 4000), false);
+            ground.AddComponent<AudioSource>();
+            ground.AddComponent<Terrainsound>();
+
+            GameObject start = new GameObject("StartPoint");
+            start.transform.position = new Vector3(0, 4, 0);
+            StartPoint startPoint = start.AddComponent<StartPoint>();
+            startPoint.carPrefab1 = TruckPrefab(1);
+            startPoint.carPrefab2 = TruckPrefab(2);
+            startPoint.carPrefab3 = TruckPrefab(3);
+            startPoint.carPrefab4 = TruckPrefab(4);
+
+            // The countdown board: 3, 2, 1, GO and a blank (countdown[4]) as textures.
+            GameObject board = new GameObject("Countdown");
+            board.transform.position = new Vector3(0, 20, 40);
+            board.AddComponent<MeshRenderer>();
+            Countdown countdown = board.AddComponent<Countdown>();
+            countdown.countdown = new[] { "3", "2", "1", "GO", "blank" }.Select(t => new Texture2D(256, 256) { name = "countdown " + t }).ToArray();
+            Art(countdown);
+            countdown.star = false;
+            GameObject back = new GameObject("Countback");
+            Art(back.AddComponent<Countback>(), 4).count = countdown;
+
+            GameObject cam = Camera();
+            cam.transform.position = new Vector3(100, 30, -60);
+            cam.AddComponent<GlowEffect>();
+            CameraFollowing follow = Art(cam.AddComponent<CameraFollowing>());
+            follow.countdown = countdown;
+            Animation intro = cam.AddComponent<Animation>();
+            intro.clip = Clip(name, 4f);
+            intro.AddClip(Clip("camerashaking", 0.5f), "camerashaking");
+            intro.AddClip(Clip("camerabrakeanimation", 1f), "camerabrakeanimation");
+
+            GameObject end = Box("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4), true);
+            end.AddComponent<AudioSource>().playOnAwake = false;
+            EndofControl control = Art(end.AddComponent<EndofControl>());
+            control.Screencamera = cam.GetComponent<Camera>();
+            control.Screencamera1 = follow;
+            control.jsonDataHandler = end.AddComponent<JSONDataHandler>();
+            control.loadingDisplayGO = new GameObject("LoadingDisplay");
+            control.loadingDisplayGO.active = false;
+
+            GameObject hud = new GameObject("Speedometer");
+            Art(HudTexture("SpeedoMeter_BG", hud.transform).gameObject.AddComponent<SpeedoMeter_Main_BG>(), 5);
+            Art(HudTexture("SpeedoMeter_Main", hud.transform).gameObject.AddComponent<SpeedoMeter_Main>(), 5);
+            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>());
+            Art(HudTexture("SpeedoMeter_Nitro", hud.transform).gameObject.AddComponent<SpeedoMeter_Nitro>(), 5);
+            GameObject nitroNeedle = Child("SpeedoMeter_NitroNeedle", hud.transform, Vector3.zero);
+            nitroNeedle.AddComponent<GUITexture>();
+            SpeedoMeter_Nitro_Indicator nitroIndicator = Art(nitroNeedle.AddComponent<SpeedoMeter_Nitro_Indicator>());
+            nitroIndicator.bgTexture1 = HudTexture("SpeedoMeter_NitroBG1", hud.transform);
+            nitroIndicator.bgTexture2 = HudTexture("SpeedoMeter_NitroBG2", hud.transform);
+            nitroIndicator.topSpeedAngle = 250;
+
+            Box("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger>();
+            Box("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4), true).AddComponent<CheckpointCarLock>();
+            Box("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
+            Box("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100), true).AddComponent<CheckpointTrigger2>();
+
+            new GameObject("SceneCarLinks").AddComponent<SceneCarLinks>();
+            LevelObjects(name);
+        }
+    }
+
+    /// <summary>
+    /// The host's stand-in for the editor's references to the truck: the truck is spawned at run time by StartPoint,
+    /// so the scene objects that hold a Car (or follow its camera target) are given the spawned one when the level wakes.
+    /// </summary>
+    public class SceneCarLinks : MonoBehaviour
+    {
+        public void Awake()
+        {
+            Car car = (Car)FindObjectOfType(typeof(Car));
+            if (car == null) return;
+            foreach (GameObject g in Engine.AllObjects())
+                foreach (Component c in g.GetComponents<Component>())
+                {
+                    if (c.transform.root == car.transform) continue;
+                    System.Reflection.FieldInfo f = c.GetType().GetField("car");
+                    if (f != null && f.FieldType == typeof(Car) && f.GetValue(c) as Car == null) f.SetValue(c, car);
+                    CameraFollowing follow = c as CameraFollowing;
+                    if (follow != null && follow.target == null) follow.target = car.transform.Find("CameraTarget");
+                }
+        }
+    }
+
+    /// <summary>The effect prefabs' own clean-up (the editor's particle autodestruct).</summary>
+    public class AutoDestruct : MonoBehaviour
+    {
+        public void Start() { Destroy(gameObject, 1f); }
+    }
+}
