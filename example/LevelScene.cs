@@ -53,7 +53,7 @@ namespace Example
             root.layer = TruckLayer;
             root.AddComponent<BoxCollider>().size = new Vector3(6, 3, 10);
             Rigidbody body = root.AddComponent<Rigidbody>();
-            body.mass = 400;
+            body.mass = 50;
             body.angularDrag = 2;
             root.AddComponent<ConfigurableJoint>();
             AudioSource engine = root.AddComponent<AudioSource>();
@@ -106,11 +106,11 @@ namespace Example
                 foreach (string g in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" }) Child(g, w.transform, Vector3.zero).AddComponent<MeshRenderer>();
                 Wheel wheel = w.AddComponent<Wheel>();
                 wheel.myWheelIndex = i;
-                wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 2000; wheel.suspensionDamp = 100;
+                wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 250; wheel.suspensionDamp = 12;
                 wheel.compressionFrictionFactor = 0.5f;
-                wheel.forwardFriction = 80; wheel.forwardSlipFriction = 40; wheel.forwardSlipVelocity = 50; wheel.forwardSlipForce = 2000; wheel.forwardStiffnessFactor = 0.5f;
-                wheel.sidewaysFriction = 80; wheel.sidewaysSlipFriction = 40; wheel.sidewaysSlipVelocity = 50; wheel.sidewaysSlipForce = 2000; wheel.sidewaysStiffnessFactor = 0.5f;
-                wheel.sidewaysDamp = 50;
+                wheel.forwardFriction = 10; wheel.forwardSlipFriction = 5; wheel.forwardSlipVelocity = 50; wheel.forwardSlipForce = 500; wheel.forwardStiffnessFactor = 0.5f;
+                wheel.sidewaysFriction = 10; wheel.sidewaysSlipFriction = 5; wheel.sidewaysSlipVelocity = 50; wheel.sidewaysSlipForce = 500; wheel.sidewaysStiffnessFactor = 0.5f;
+                wheel.sidewaysDamp = 6;
                 wheel.slip = EffectPrefab("Slip"); wheel.smookk = EffectPrefab("Smoke"); wheel.sand = EffectPrefab("Sand");
                 wheel.skidmarksLightToneConstantVersion = EffectPrefab("Skidmark");
                 car.wheelObjects[i] = wheel;

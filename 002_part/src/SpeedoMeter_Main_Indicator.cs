@@ -37,7 +37,6 @@ public class SpeedoMeter_Main_Indicator : MonoBehaviour
 
     public virtual void Awake()
     {
-        this.gameObject.active = false;
     }
 
     public virtual void Start()

@@ -147,6 +147,8 @@ namespace UnityEngine
         {
             if (Event.current == null || Event.current.type != EventType.Repaint) return;
             string text = c == null ? "" : !string.IsNullOrEmpty(c.text) ? c.text : c.image != null ? "[" + c.image.name + "]" : "";
+            float turn = matrix.rotation.eulerAngles.z;
+            if (turn > 0.05f && turn < 359.95f) text += " rotated " + turn.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             drawing.Add(new DrawnControl { kind = kind, rect = Abs(r), text = text });
         }
         static GUIContent C(string t) { return new GUIContent(t); }
@@ -387,7 +389,7 @@ namespace UnityEngine
         public static int GetControlID(FocusType f) { return ++ids; }
         public static int GetControlID(int hint, FocusType f) { return ++ids; }
         public static int GetControlID(FocusType f, Rect r) { return ++ids; }
-        public static void RotateAroundPivot(float angle, Vector2 pivot) { }
+        public static void RotateAroundPivot(float angle, Vector2 pivot) { GUI.matrix = Matrix4x4.TRS(GUI.matrix.translation, Quaternion.Euler(0, 0, angle) * GUI.matrix.rotation, GUI.matrix.scale); }
         public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) { }
         public static Vector2 GUIToScreenPoint(Vector2 p) { return p + GUI.Offset; }
         public static Vector2 ScreenToGUIPoint(Vector2 p) { return p - GUI.Offset; }

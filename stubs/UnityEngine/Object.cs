@@ -41,7 +41,14 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
         public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type t) { return Engine.FindAll(t).ToArray(); }
+        public static Object[] FindObjectsOfType(Type t)
+        {
+            List<Object> found = Engine.FindAll(t);
+            if (!typeof(Object).IsAssignableFrom(t)) return found.ToArray();
+            Object[] typed = (Object[])Array.CreateInstance(t, found.Count); // as Unity's: an array of the asked type
+            found.CopyTo(typed);
+            return typed;
+        }
 
         internal virtual Object CloneShallow() { return (Object)MemberwiseClone(); }
         internal void ResetIdentity() { id = ++nextId; destroyed = false; keepOnLoad = false; }

@@ -51,9 +51,9 @@ namespace UnityEngine
         public void AddExplosionForce(float f, Vector3 p, float radius, float up) { AddExplosionForce(f, p, radius, up, ForceMode.Force); }
         public void AddExplosionForce(float f, Vector3 p, float radius, float up, ForceMode m)
         {
-            Vector3 d = transform.position - p; float dist = d.magnitude;
+            float dist = (transform.position - p).magnitude;
             if (dist > radius) return;
-            AddForce((d.normalized + Vector3.up * up) * f * (1 - dist / radius), m);
+            AddForce((transform.position - (p - Vector3.up * up)).normalized * f * (1 - dist / radius), m);
         }
         public Vector3 GetPointVelocity(Vector3 p) { return velocity + Vector3.Cross(angularVelocity, p - worldCenterOfMass); }
         public Vector3 GetRelativePointVelocity(Vector3 p) { return GetPointVelocity(transform.TransformPoint(p)); }
@@ -96,7 +96,15 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         public Vector3 center, size = Vector3.one;
-        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); } }
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = Vector3.Scale(transform.lossyScale, size); Quaternion q = transform.rotation;
+                Vector3 a = q * new Vector3(s.x, 0, 0), b = q * new Vector3(0, s.y, 0), c = q * new Vector3(0, 0, s.z);
+                return new Bounds(transform.TransformPoint(center), new Vector3(Mathf.Abs(a.x) + Mathf.Abs(b.x) + Mathf.Abs(c.x), Mathf.Abs(a.y) + Mathf.Abs(b.y) + Mathf.Abs(c.y), Mathf.Abs(a.z) + Mathf.Abs(b.z) + Mathf.Abs(c.z)));
+            }
+        }
     }
     public class SphereCollider : Collider
     {
@@ -298,7 +306,12 @@ namespace UnityEngine
                     float ground;
                     if (c.isTrigger || !GroundBelow(c, out ground)) continue;
                     float pen = ground - c.bounds.min.y;
-                    if (pen > 0) { r.transform.position += Vector3.up * pen; if (r.velocity.y < 0) r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z); }
+                    if (pen > 0)
+                    {
+                        r.transform.position += Vector3.up * pen; if (r.velocity.y < 0) r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z);
+                        // a body lying on the ground: friction slows its sliding and turning
+                        r.velocity = new Vector3(r.velocity.x * 0.9f, r.velocity.y, r.velocity.z * 0.9f); r.angularVelocity *= 0.8f;
+                    }
                 }
             }
             Collider[] all = Colliders().ToArray();
