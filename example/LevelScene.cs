@@ -8,8 +8,8 @@ namespace Example
 {
     public static partial class Scenes
     {
-        // Layers the level's scripts test: 8 the truck.
-        const int TruckLayer = 8;
+        // Layers the level's scripts test: 8 the truck; 20 the level's zones, which the roof sensor (Spark) ignores.
+        const int TruckLayer = 8, ZoneLayer = 20;
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
         {
@@ -18,6 +18,13 @@ namespace Example
             g.transform.localPosition = position;
             g.transform.localScale = scale;
             g.AddComponent<BoxCollider>().isTrigger = trigger;
+            return g;
+        }
+
+        static GameObject Zone(string name, Vector3 position, Vector3 scale)
+        {
+            GameObject g = Box(name, position, scale, true);
+            g.layer = ZoneLayer;
             return g;
         }
 
@@ -58,6 +65,7 @@ namespace Example
             root.AddComponent<ConfigurableJoint>();
             AudioSource engine = root.AddComponent<AudioSource>();
             engine.loop = true;
+            engine.clip = new AudioClip { name = "engine" };
             Art(root.AddComponent<EngineSound>());
             Car car = root.AddComponent<Car>();
             car.carnumber = number;
@@ -182,7 +190,7 @@ namespace Example
             intro.AddClip(Clip("camerashaking", 0.5f), "camerashaking");
             intro.AddClip(Clip("camerabrakeanimation", 1f), "camerabrakeanimation");
 
-            GameObject end = Box("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4), true);
+            GameObject end = Zone("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4));
             end.AddComponent<AudioSource>().playOnAwake = false;
             EndofControl control = Art(end.AddComponent<EndofControl>());
             control.Screencamera = cam.GetComponent<Camera>();
@@ -203,10 +211,10 @@ namespace Example
             nitroIndicator.bgTexture2 = HudTexture("SpeedoMeter_NitroBG2", hud.transform);
             nitroIndicator.topSpeedAngle = 250;
 
-            Box("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger>();
-            Box("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4), true).AddComponent<CheckpointCarLock>();
-            Box("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
-            Box("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100), true).AddComponent<CheckpointTrigger2>();
+            Zone("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger>();
+            Zone("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4)).AddComponent<CheckpointCarLock>();
+            Zone("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
+            Zone("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100)).AddComponent<CheckpointTrigger2>();
 
             new GameObject("SceneCarLinks").AddComponent<SceneCarLinks>();
             LevelObjects(name);
