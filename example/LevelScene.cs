@@ -202,7 +202,8 @@ namespace Example
             GameObject hud = new GameObject("Speedometer");
             Art(HudTexture("SpeedoMeter_BG", hud.transform).gameObject.AddComponent<SpeedoMeter_Main_BG>(), 5);
             Art(HudTexture("SpeedoMeter_Main", hud.transform).gameObject.AddComponent<SpeedoMeter_Main>(), 5);
-            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>());
+            // the needle's sweep in degrees (its default, 4.418, reads as radians)
+            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>()).topSpeedAngle = 253;
             Art(HudTexture("SpeedoMeter_Nitro", hud.transform).gameObject.AddComponent<SpeedoMeter_Nitro>(), 5);
             GameObject nitroNeedle = Child("SpeedoMeter_NitroNeedle", hud.transform, Vector3.zero);
             nitroNeedle.AddComponent<GUITexture>();
