@@ -9,6 +9,7 @@ namespace Example
     public static partial class Scenes
     {
         // Layers the level's scripts test: 8 the truck; 20 the level's zones, which the roof sensor (Spark) ignores.
+        // Zones lie low (y -1.9..3.9): the truck's body passes through them, its roof sensor above them.
         const int TruckLayer = 8, ZoneLayer = 20;
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
@@ -142,10 +143,11 @@ namespace Example
             targetAnim.playAutomatically = false;
             targetAnim.AddClip(Clip("cameratargetanimation", 1f), "cameratargetanimation");
 
-            GameObject gauge = Child("SpeedometerNeedle", root.transform, new Vector3(0, 2, 3));
-            gauge.AddComponent<Speedometer_Indicator>().car = car;
-            GameObject nitroGauge = Child("NitroNeedle", root.transform, new Vector3(1, 2, 3));
-            nitroGauge.AddComponent<Speedometer_Indicator_Nitro>().car = car;
+            GameObject tyres = Box("TyreImpact", new Vector3(0, -3.2f, 0), new Vector3(6, 0.6f, 10), true, root.transform);
+            tyres.AddComponent<AudioSource>().playOnAwake = false;
+            Car_engine_tyer_Sound impact = Art(tyres.AddComponent<Car_engine_tyer_Sound>());
+            impact.car = car;
+            impact.smookk = EffectPrefab("ImpactDust");
             return Engine.Prefab(root);
         }
 
@@ -190,7 +192,7 @@ namespace Example
             intro.AddClip(Clip("camerashaking", 0.5f), "camerashaking");
             intro.AddClip(Clip("camerabrakeanimation", 1f), "camerabrakeanimation");
 
-            GameObject end = Zone("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4));
+            GameObject end = Zone("EndofControl", new Vector3(0, 1, 3000), new Vector3(400, 5.8f, 4));
             end.AddComponent<AudioSource>().playOnAwake = false;
             EndofControl control = Art(end.AddComponent<EndofControl>());
             control.Screencamera = cam.GetComponent<Camera>();
@@ -212,9 +214,26 @@ namespace Example
             nitroIndicator.bgTexture2 = HudTexture("SpeedoMeter_NitroBG2", hud.transform);
             nitroIndicator.topSpeedAngle = 250;
 
-            Zone("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger>();
-            Zone("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4)).AddComponent<CheckpointCarLock>();
-            Zone("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
+            Child("SpeedometerNeedle", hud.transform, new Vector3(3, -2, 8)).AddComponent<Speedometer_Indicator>();
+            Child("NitroNeedle", hud.transform, new Vector3(4, -2, 8)).AddComponent<Speedometer_Indicator_Nitro>();
+
+            // zones along the track: engine start sound at the start pole, a slow patch, a brake zone, a camera zone
+            GameObject engineStart = Zone("EngineStartZone", new Vector3(0, 1, 0), new Vector3(40, 5.8f, 40));
+            engineStart.AddComponent<AudioSource>().playOnAwake = false;
+            engineStart.GetComponent<AudioSource>().clip = new AudioClip { name = "engine start" };
+            engineStart.AddComponent<Car_engine_start>();
+            Zone("SpeedZone", new Vector3(0, 1, 400), new Vector3(400, 5.8f, 40)).AddComponent<SpeedZone>();
+            Zone("Slowdown", new Vector3(0, 1, 700), new Vector3(400, 5.8f, 40)).AddComponent<Slowdown>();
+            Zone("CameraZone", new Vector3(0, 1, 1000), new Vector3(400, 5.8f, 60)).AddComponent<changeCamera>().followCamera = follow;
+            Zone("CameraBrakeZone", new Vector3(0, 1, 1100), new Vector3(400, 5.8f, 10)).AddComponent<changeCamera_Animation>().followCamera = follow;
+            GameObject crowd = new GameObject("Crowd");
+            crowd.transform.position = new Vector3(60, 5, 500);
+            crowd.AddComponent<AudioSource>().clip = new AudioClip { name = "applause", length = 3 };
+            crowd.AddComponent<Applause>();
+
+            Zone("Checkpoint1", new Vector3(0, 1, 300), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointTrigger>();
+            Zone("Checkpoint2", new Vector3(0, 1, 600), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointCarLock>();
+            Zone("Checkpoint3", new Vector3(0, 1, 900), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
             Zone("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100)).AddComponent<CheckpointTrigger2>();
 
             new GameObject("SceneCarLinks").AddComponent<SceneCarLinks>();
@@ -232,15 +251,22 @@ namespace Example
         {
             Car car = (Car)FindObjectOfType(typeof(Car));
             if (car == null) return;
+            Transform target = car.transform.Find("CameraTarget");
             foreach (GameObject g in Engine.AllObjects())
                 foreach (Component c in g.GetComponents<Component>())
                 {
                     if (c.transform.root == car.transform) continue;
-                    System.Reflection.FieldInfo f = c.GetType().GetField("car");
-                    if (f != null && f.FieldType == typeof(Car) && f.GetValue(c) as Car == null) f.SetValue(c, car);
-                    CameraFollowing follow = c as CameraFollowing;
-                    if (follow != null && follow.target == null) follow.target = car.transform.Find("CameraTarget");
+                    Link(c, "car", car);
+                    Link(c, "camtar", target.GetComponent<CameraTarget>());
+                    Link(c, "cameratarget", target);
+                    if (c is CameraFollowing) Link(c, "target", target);
                 }
+        }
+
+        static void Link(Component c, string field, Object value)
+        {
+            System.Reflection.FieldInfo f = c.GetType().GetField(field);
+            if (f != null && f.FieldType.IsInstanceOfType(value) && f.GetValue(c) as Object == null) f.SetValue(c, value);
         }
     }
 

@@ -294,6 +294,15 @@ namespace UnityEngine
             return any;
         }
 
+        static Vector3 LowestPoint(BoxCollider box)
+        {
+            List<Vector3> corners = new List<Vector3>();
+            for (int i = 0; i < 8; i++) corners.Add(box.transform.TransformPoint(box.center + Vector3.Scale(box.size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
+            float low = corners.Min(p => p.y);
+            List<Vector3> touching = corners.Where(p => p.y < low + 0.1f).ToList();
+            return touching.Aggregate(Vector3.zero, (a, p) => a + p) / touching.Count;
+        }
+
         /// <summary>One fixed step: integrate the bodies, keep them on solid ground, send trigger and collision messages.</summary>
         internal static void Step(float dt)
         {
@@ -309,8 +318,10 @@ namespace UnityEngine
                     if (pen > 0)
                     {
                         r.transform.position += Vector3.up * pen; if (r.velocity.y < 0) r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z);
-                        // a body lying on the ground: friction slows its sliding and turning
+                        // a body lying on the ground: friction slows its sliding and turning, and gravity tips it over its lowest points
                         r.velocity = new Vector3(r.velocity.x * 0.9f, r.velocity.y, r.velocity.z * 0.9f); r.angularVelocity *= 0.8f;
+                        BoxCollider box = c as BoxCollider;
+                        if (box != null) { Vector3 arm = r.worldCenterOfMass - LowestPoint(box); r.angularVelocity += Vector3.Cross(arm, gravity) / Mathf.Max(1f, arm.sqrMagnitude) * dt; }
                     }
                 }
             }
