@@ -87,12 +87,14 @@ namespace Example
             int dot = path.LastIndexOf('.');
             Type t = dot < 0 ? null : Engine.TypeByName(path.Substring(0, dot));
             const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
-            System.Reflection.MemberInfo m = t == null ? null : t.GetMember(path.Substring(dot + 1), all).FirstOrDefault();
+            System.Reflection.MemberInfo m = t == null ? null : t.GetMember(path.Substring(dot + 1), all)
+                .FirstOrDefault(x => x is System.Reflection.FieldInfo || x is System.Reflection.PropertyInfo || x is System.Reflection.MethodInfo && ((System.Reflection.MethodInfo)x).GetParameters().Length == 0);
             if (m == null) { Console.WriteLine("get: no member " + path); return; }
-            bool isStatic = m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).IsStatic : ((System.Reflection.PropertyInfo)m).GetGetMethod(true).IsStatic;
+            System.Reflection.MethodInfo getter = m is System.Reflection.PropertyInfo ? ((System.Reflection.PropertyInfo)m).GetGetMethod(true) : m as System.Reflection.MethodInfo;
+            bool isStatic = getter != null ? getter.IsStatic : ((System.Reflection.FieldInfo)m).IsStatic;
             object owner = isStatic ? null : UnityEngine.Object.FindObjectOfType(t);
             if (!isStatic && owner == null) { Console.WriteLine("get: no live " + t.Name); return; }
-            object v = m is System.Reflection.FieldInfo ? ((System.Reflection.FieldInfo)m).GetValue(owner) : ((System.Reflection.PropertyInfo)m).GetValue(owner);
+            object v = getter != null ? getter.Invoke(owner, null) : ((System.Reflection.FieldInfo)m).GetValue(owner);
             Console.WriteLine("get: " + path + " = " + Convert.ToString(v, CultureInfo.InvariantCulture));
         }
 

@@ -34,7 +34,7 @@ namespace GameTests
         }
         static List<float> Pitches(string output)
         {
-            return Regex.Matches(output, @"^  audio engine.* pitch=([\d.]+)$", RegexOptions.Multiline).Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToList();
+            return Regex.Matches(output, @"^  audio engine (?:playing )?pitch=([\d.]+)$", RegexOptions.Multiline).Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToList();
         }
 
         [Fact]
@@ -104,8 +104,9 @@ namespace GameTests
         public void G6_RoofDamageExplodesTheTruckThenItRespawnsAtTheLastCheckpoint()
         {
             string output = Play(Go + "button Jump\nframes 10\nunbutton Jump\naxis Horizontal 1\nframes 30\naxis Horizontal 0\nframes 60\nget Car.carDamage\n"
-                + "frames 60\nget Blackbox.gamePlayPlayerIsStuck\nframes 200\nget Blackbox.gamePlayPlayerIsStuck\nshow " + Truck + "\n");
+                + "frames 60\nget Blackbox.gamePlayPlayerIsStuck\nshow ExplosionSfx\nframes 200\nget Blackbox.gamePlayPlayerIsStuck\nshow " + Truck + "\n");
             Assert.True(Numbers(output, "Car.carDamage")[0] >= 60);
+            Assert.Contains("  audio explosion playing", output);
             Assert.Equal(new[] { "True", "False" }, Gets(output, "Blackbox.gamePlayPlayerIsStuck"));
             float[] back = Places(output, Truck).Last();
             Assert.True(back[2] == 0 && back[3] == 0, "back upright at the start pole");
@@ -136,14 +137,15 @@ namespace GameTests
         }
 
         [Fact]
-        public void G15_TheCKeySwitchesCameraModesAndTheCameraFollows()
+        public void G15_CameraZonesAndTheCKeySwitchCameraModesAndTheCameraFollows()
         {
-            string output = Play(Go + "show Main Camera\nkey C\nframes 2\nrelease C\nframes 2\nget CameraFollowing.changecameratarget\nkey C\nframes 2\nrelease C\nframes 2\nget CameraFollowing.changecameratarget\n"
+            string output = Play(Go + "show Main Camera\ntouch " + Truck + " CameraZone\nframes 1\nget CameraFollowing.changecameratarget\n"
+                + "key C\nframes 2\nrelease C\nframes 2\nget CameraFollowing.changecameratarget\nkey C\nframes 2\nrelease C\nframes 2\nget CameraFollowing.changecameratarget\n"
                 + "key C\nframes 2\nrelease C\naxis Vertical 1\nframes 120\nget CameraFollowing.changecameratarget\nshow Main Camera\n");
-            Assert.Equal(new[] { "2", "3", "1" }, Gets(output, "CameraFollowing.changecameratarget"));
+            Assert.Equal(new[] { "3", "1", "2", "3" }, Gets(output, "CameraFollowing.changecameratarget"));
+            Assert.Contains("Race Camera", output);
             Assert.Contains("Offset Camera Left", output);
             Assert.Contains("Slot Camera Left", output);
-            Assert.Contains("Race Camera", output);
             List<float[]> cam = Places(output, "Main Camera");
             Assert.True(cam[1][2] > cam[0][2] + 10, "the camera follows the truck");
         }
@@ -151,11 +153,12 @@ namespace GameTests
         [Fact]
         public void G17_EnginePitchFollowsTheMotor()
         {
-            string output = Play(Go + "show " + Truck + "\naxis Vertical 1\nframes 240\nshow " + Truck + "\naxis Vertical 0\nframes 200\nshow " + Truck + "\n");
+            string output = Play(Go + "show " + Truck + "\naxis Vertical 0.15\nframes 10\nshow EngineStartZone\naxis Vertical 1\nframes 240\nshow " + Truck + "\naxis Vertical -1\nframes 60\nshow " + Truck + "\n");
+            Assert.Contains("  audio engine start playing", output);
             List<float> pitch = Pitches(output);
             Assert.Equal(0.5f, pitch[0]);
             Assert.True(pitch[1] > 0.9f, "revving: " + pitch[1]);
-            Assert.True(pitch[2] < pitch[1], "idling: " + pitch[2]);
+            Assert.True(pitch[2] < pitch[1], "braking: " + pitch[2]);
         }
 
         // ---- rules the jobs rest on ----
@@ -174,6 +177,13 @@ namespace GameTests
             string output = Play(Enter + SkipIntro + "frames 60\ntouch " + Truck + " KillZone\nframes 200\nget Blackbox.gamePlayPlayerIsStuck\n");
             Assert.Equal(2, Regex.Matches(output, "scene: Level1").Count);
             Assert.Equal(new[] { "False" }, Gets(output, "Blackbox.gamePlayPlayerIsStuck"));
+        }
+
+        [Fact]
+        public void ChoosingACameraWithTheCKeyTurnsTheCameraZonesOff()
+        {
+            string output = Play(Go + "key C\nframes 2\nrelease C\nframes 1\ntouch " + Truck + " CameraZone\nframes 1\nget CameraFollowing.changecameratarget\n");
+            Assert.Equal(new[] { "2" }, Gets(output, "CameraFollowing.changecameratarget"));
         }
 
         [Fact]
