@@ -151,17 +151,15 @@ namespace Example
             return Engine.Prefab(root);
         }
 
-        static GUITexture HudTexture(string name, Transform parent)
-        {
-            GameObject g = name == null ? parent.gameObject : Child(name, parent, Vector3.zero);
-            return g.AddComponent<GUITexture>();
-        }
+        static GUITexture HudTexture(string name, Transform parent) { return Child(name, parent, Vector3.zero).AddComponent<GUITexture>(); }
 
         static partial void LevelScene(string name)
         {
-            GameObject ground = Box("Ground", new Vector3(0, -5, 1000), new Vector3(400, 10, 4000), false);
+            // the track: ground from z -1000 to 1150, a pit with the kill zone, ground again from 1250 to 3100
+            GameObject ground = Box("Ground", new Vector3(0, -5, 75), new Vector3(400, 10, 2150), false);
             ground.AddComponent<AudioSource>();
             ground.AddComponent<Terrainsound>();
+            Box("Ground2", new Vector3(0, -5, 2175), new Vector3(400, 10, 1850), false);
 
             GameObject start = new GameObject("StartPoint");
             start.transform.position = new Vector3(0, 4, 0);
@@ -234,7 +232,7 @@ namespace Example
             Zone("Checkpoint1", new Vector3(0, 1, 300), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointTrigger>();
             Zone("Checkpoint2", new Vector3(0, 1, 600), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointCarLock>();
             Zone("Checkpoint3", new Vector3(0, 1, 900), new Vector3(400, 5.8f, 4)).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
-            Zone("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100)).AddComponent<CheckpointTrigger2>();
+            Zone("KillZone", new Vector3(0, -20, 1200), new Vector3(400, 10, 100)).AddComponent<CheckpointTrigger2>();
 
             new GameObject("SceneCarLinks").AddComponent<SceneCarLinks>();
             LevelObjects(name);
