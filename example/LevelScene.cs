@@ -224,6 +224,10 @@ namespace Example
             Zone("Slowdown", new Vector3(0, 1, 700), new Vector3(400, 5.8f, 40)).AddComponent<Slowdown>();
             Zone("CameraZone", new Vector3(0, 1, 1000), new Vector3(400, 5.8f, 60)).AddComponent<changeCamera>().followCamera = follow;
             Zone("CameraBrakeZone", new Vector3(0, 1, 1100), new Vector3(400, 5.8f, 10)).AddComponent<changeCamera_Animation>().followCamera = follow;
+            GameObject music = new GameObject("Music");
+            music.AddComponent<AudioSource>().clip = new AudioClip { name = "level music", length = 120 };
+            music.GetComponent<AudioSource>().loop = true;
+            music.AddComponent<Background_Music>();
             GameObject crowd = new GameObject("Crowd");
             crowd.transform.position = new Vector3(60, 5, 500);
             crowd.AddComponent<AudioSource>().clip = new AudioClip { name = "applause", length = 3 };

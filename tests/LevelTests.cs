@@ -151,9 +151,10 @@ namespace GameTests
         }
 
         [Fact]
-        public void G17_EnginePitchFollowsTheMotor()
+        public void G17_EnginePitchFollowsTheMotorOverTheLevelMusic()
         {
-            string output = Play(Go + "show " + Truck + "\naxis Vertical 0.15\nframes 10\nshow EngineStartZone\naxis Vertical 1\nframes 240\nshow " + Truck + "\naxis Vertical -1\nframes 60\nshow " + Truck + "\n");
+            string output = Play(Go + "show Music\nshow " + Truck + "\naxis Vertical 0.15\nframes 10\nshow EngineStartZone\naxis Vertical 1\nframes 240\nshow " + Truck + "\naxis Vertical -1\nframes 60\nshow " + Truck + "\n");
+            Assert.Contains("  audio level music playing", output);
             Assert.Contains("  audio engine start playing", output);
             List<float> pitch = Pitches(output);
             Assert.Equal(0.5f, pitch[0]);
