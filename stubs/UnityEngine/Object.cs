@@ -41,14 +41,9 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object { return (T)Engine.Clone(original, null, null); }
         public static Object FindObjectOfType(Type t) { foreach (Object o in Engine.FindAll(t)) return o; return null; }
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type t)
-        {
-            List<Object> found = Engine.FindAll(t);
-            if (!typeof(Object).IsAssignableFrom(t)) return found.ToArray();
-            Object[] typed = (Object[])Array.CreateInstance(t, found.Count); // as Unity's: an array of the asked type
-            found.CopyTo(typed);
-            return typed;
-        }
+        /// <summary>As Unity's, the array's run-time type is an array of the asked type, so callers may cast it.</summary>
+        public static Object[] FindObjectsOfType(Type t) { return (Object[])Typed(Engine.FindAll(t), t); }
+        internal static Array Typed<E>(List<E> items, Type t) { Array a = Array.CreateInstance(t, items.Count); for (int i = 0; i < items.Count; i++) a.SetValue(items[i], i); return a; }
 
         internal virtual Object CloneShallow() { return (Object)MemberwiseClone(); }
         internal void ResetIdentity() { id = ++nextId; destroyed = false; keepOnLoad = false; }
