@@ -50,7 +50,7 @@ namespace Example
         {
             GameObject g = new GameObject(name);
             g.AddComponent<EllipsoidParticleEmitter>();
-            g.AddComponent<AutoDestruct>();
+            g.AddComponent<AutoDestroy>().time = 1f;
             return Engine.Prefab(g);
         }
 
@@ -270,11 +270,5 @@ namespace Example
             System.Reflection.FieldInfo f = c.GetType().GetField(field);
             if (f != null && f.FieldType.IsInstanceOfType(value) && f.GetValue(c) as Object == null) f.SetValue(c, value);
         }
-    }
-
-    /// <summary>The effect prefabs' own clean-up (the editor's particle autodestruct).</summary>
-    public class AutoDestruct : MonoBehaviour
-    {
-        public void Start() { Destroy(gameObject, 1f); }
     }
 }
