@@ -224,6 +224,26 @@ namespace Example
             Zone("Slowdown", new Vector3(0, 1, 700), new Vector3(400, 5.8f, 40)).AddComponent<Slowdown>();
             Zone("CameraZone", new Vector3(0, 1, 1000), new Vector3(400, 5.8f, 60)).AddComponent<changeCamera>().followCamera = follow;
             Zone("CameraBrakeZone", new Vector3(0, 1, 1100), new Vector3(400, 5.8f, 10)).AddComponent<changeCamera_Animation>().followCamera = follow;
+            // a cut-scene: the button beside the track starts the level's cut-scene camera, which holds the truck
+            // until its clip has run (the clip's curve raises ones1 to 1), then hands the camera back
+            GameObject press = Zone("CutSceneButton", new Vector3(-30, 1, 50), new Vector3(10, 5.8f, 10));
+            press.AddComponent<AudioSource>().playOnAwake = false;
+            Button3 button = Art(press.AddComponent<Button3>());
+            button.button = Child("Cap", press.transform, Vector3.zero);
+            button.brigerot = new GameObject("CutSceneBridge");
+            button.show = EffectPrefab("ButtonMarker");
+            GameObject shot = new GameObject("CutSceneCamera");
+            shot.transform.position = new Vector3(-30, 10, 80);
+            AnimationClip cutClip = Clip(name + "_CutScene", 1f);
+            cutClip.SetCurve("", typeof(CameraAnimation1), "ones1", AnimationCurve.Linear(0f, 0f, 1f, 1f));
+            Animation cutAnim = shot.AddComponent<Animation>();
+            cutAnim.playAutomatically = false;
+            cutAnim.clip = cutClip;
+            CameraAnimation1 cutScene = shot.AddComponent<CameraAnimation1>();
+            cutScene.cam = follow;
+            cutScene.button = button;
+            button.cutscene = cutScene;
+
             GameObject music = new GameObject("Music");
             music.AddComponent<AudioSource>().clip = new AudioClip { name = "level music", length = 120 };
             music.GetComponent<AudioSource>().loop = true;

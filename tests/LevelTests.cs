@@ -148,6 +148,13 @@ namespace GameTests
             Assert.Contains("Slot Camera Left", output);
             List<float[]> cam = Places(output, "Main Camera");
             Assert.True(cam[1][2] > cam[0][2] + 10, "the camera follows the truck");
+
+            // the cut-scene camera holds the truck, throttle or not, until its clip has run, then hands the camera back
+            string cut = Play(Go + "touch " + Truck + " CutSceneButton\naxis Vertical 1\nframes 60\nget CameraFollowing.target\nshow " + Truck + "\n"
+                + "frames 60\nget CameraFollowing.target\nframes 60\nshow " + Truck + "\n");
+            Assert.Equal(new[] { "CutSceneCamera (Transform)", "CameraTarget (Transform)" }, Gets(cut, "CameraFollowing.target"));
+            List<float[]> truck = Places(cut, Truck);
+            Assert.True(System.Math.Abs(truck[0][2]) < 0.5f && truck[1][2] > 5, "held, then driven");
         }
 
         [Fact]
