@@ -51,9 +51,9 @@ namespace UnityEngine
         public void AddExplosionForce(float f, Vector3 p, float radius, float up) { AddExplosionForce(f, p, radius, up, ForceMode.Force); }
         public void AddExplosionForce(float f, Vector3 p, float radius, float up, ForceMode m)
         {
-            Vector3 d = transform.position - p; float dist = d.magnitude;
+            float dist = (transform.position - p).magnitude;
             if (dist > radius) return;
-            AddForce((d.normalized + Vector3.up * up) * f * (1 - dist / radius), m);
+            AddForce((transform.position - (p - Vector3.up * up)).normalized * f * (1 - dist / radius), m);
         }
         public Vector3 GetPointVelocity(Vector3 p) { return velocity + Vector3.Cross(angularVelocity, p - worldCenterOfMass); }
         public Vector3 GetRelativePointVelocity(Vector3 p) { return GetPointVelocity(transform.TransformPoint(p)); }
@@ -96,7 +96,15 @@ namespace UnityEngine
     public class BoxCollider : Collider
     {
         public Vector3 center, size = Vector3.one;
-        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(transform.lossyScale, size)); } }
+        public override Bounds bounds
+        {
+            get
+            {
+                Vector3 s = Vector3.Scale(transform.lossyScale, size); Quaternion q = transform.rotation;
+                Vector3 a = q * new Vector3(s.x, 0, 0), b = q * new Vector3(0, s.y, 0), c = q * new Vector3(0, 0, s.z);
+                return new Bounds(transform.TransformPoint(center), new Vector3(Mathf.Abs(a.x) + Mathf.Abs(b.x) + Mathf.Abs(c.x), Mathf.Abs(a.y) + Mathf.Abs(b.y) + Mathf.Abs(c.y), Mathf.Abs(a.z) + Mathf.Abs(b.z) + Mathf.Abs(c.z)));
+            }
+        }
     }
     public class SphereCollider : Collider
     {
@@ -286,6 +294,15 @@ namespace UnityEngine
             return any;
         }
 
+        static Vector3 LowestPoint(BoxCollider box)
+        {
+            List<Vector3> corners = new List<Vector3>();
+            for (int i = 0; i < 8; i++) corners.Add(box.transform.TransformPoint(box.center + Vector3.Scale(box.size * 0.5f, new Vector3((i & 1) * 2 - 1, (i & 2) - 1, (i & 4) / 2 - 1))));
+            float low = corners.Min(p => p.y);
+            List<Vector3> touching = corners.Where(p => p.y < low + 0.1f).ToList();
+            return touching.Aggregate(Vector3.zero, (a, p) => a + p) / touching.Count;
+        }
+
         /// <summary>One fixed step: integrate the bodies, keep them on solid ground, send trigger and collision messages.</summary>
         internal static void Step(float dt)
         {
@@ -298,7 +315,14 @@ namespace UnityEngine
                     float ground;
                     if (c.isTrigger || !GroundBelow(c, out ground)) continue;
                     float pen = ground - c.bounds.min.y;
-                    if (pen > 0) { r.transform.position += Vector3.up * pen; if (r.velocity.y < 0) r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z); }
+                    if (pen > 0)
+                    {
+                        r.transform.position += Vector3.up * pen; if (r.velocity.y < 0) r.velocity = new Vector3(r.velocity.x, 0, r.velocity.z);
+                        // a body lying on the ground: friction slows its sliding and turning, and gravity tips it over its lowest points
+                        r.velocity = new Vector3(r.velocity.x * 0.9f, r.velocity.y, r.velocity.z * 0.9f); r.angularVelocity *= 0.8f;
+                        BoxCollider box = c as BoxCollider;
+                        if (box != null) { Vector3 arm = r.worldCenterOfMass - LowestPoint(box); r.angularVelocity += Vector3.Cross(arm, gravity) / Mathf.Max(1f, arm.sqrMagnitude) * dt; }
+                    }
                 }
             }
             Collider[] all = Colliders().ToArray();
