@@ -183,6 +183,8 @@ namespace Example
             GameObject cam = Camera();
             cam.transform.position = new Vector3(100, 30, -60);
             cam.AddComponent<GlowEffect>();
+            cam.AddComponent<BloomAndLensFlares>();
+            cam.AddComponent<QualityManager>();
             CameraFollowing follow = Art(cam.AddComponent<CameraFollowing>());
             follow.countdown = countdown;
             Animation intro = cam.AddComponent<Animation>();
