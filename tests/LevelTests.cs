@@ -38,7 +38,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void G1_StartPointSpawnsTheChosenTruckWithTheProfilesWheels()
+        public void G1_StartPointSpawnsTheProfilesTruckOnItsWheels()
         {
             string output = Play(Enter + "frames 2\nshow " + Truck + "\nshow main_car_2(Clone)\nget Car.carnumber\nget Wheel.graphic\nget Blackbox.chosenWheelsIndex\nget StartPoint.playercar\n");
             Assert.Contains("scene: Level1", output);
@@ -48,6 +48,14 @@ namespace GameTests
             Assert.Equal(new[] { "4" }, Gets(output, "Blackbox.chosenWheelsIndex"));
             Assert.Equal(new[] { "Graphic3 (Transform)" }, Gets(output, "Wheel.graphic"));
             Assert.DoesNotContain("exception:", output);
+
+            // a saved profile that drives truck 2 on wheels 2 (logged in on start)
+            HostProcess saved = new HostProcess();
+            System.IO.File.WriteAllLines(saved.PrefsFile, new[] { "s\tmonster_profile0\tBob", "i\tprofilenumber\t0", "i\t0mthFirstPlayInitDone\t1", "i\t0car\t2", "i\t0car2ChosenWheelsIndex\t2" });
+            output = saved.Run("frames 5\nclick 100 84\nframes 5\nclick 900 690\nframes 7\nshow main_car_1(Clone)\nget Car.carnumber\nget Wheel.graphic\nquit\n", "Car_Customize");
+            Assert.Contains("show: no object main_car_1(Clone)", output);
+            Assert.Equal(new[] { "2" }, Gets(output, "Car.carnumber"));
+            Assert.Equal(new[] { "Graphic1 (Transform)" }, Gets(output, "Wheel.graphic"));
         }
 
         [Fact]
