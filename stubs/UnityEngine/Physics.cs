@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine (UnityEngine): plain physics. Bodies integrate forces and gravity each fixed step;
 // colliders are boxes (axis-aligned, from their object's position and scale; a turned box collider takes the bounds of
-// the turned box); a body rests on the top of a solid box below it, sliding with friction and tipping over its lowest points; overlaps with trigger colliders send OnTriggerEnter/Stay/Exit, first touches of solids OnCollisionEnter.
+// the turned box); a body rests on the top of a solid box below it, sliding with friction and tipping over its lowest
+// points; overlaps with trigger colliders send OnTriggerEnter/Stay/Exit, first touches of solids OnCollisionEnter.
 using System;
 using System.Collections.Generic;
 using System.Linq;
