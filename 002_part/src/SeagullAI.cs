@@ -25,7 +25,7 @@ public class SeagullAI : MonoBehaviour
         int _length = Core.waypointList.length;
         // Random.Range with int arguments excludes the upper bound, so the index runs from 0 to
         // _length - 1.
-        waypoints = (Transform[])Core.waypointList[UnityEngine.Random.Range(0, _length)];
+        waypoints = (Transform[])((UnityScript.Lang.Array)Core.waypointList[UnityEngine.Random.Range(0, _length)]).ToBuiltin(typeof(Transform));
         // The int overload gives whole speeds from 10 to 19.
         moveSpeed = UnityEngine.Random.Range(10, 20);
         Core.BirdOnScene += 1;

@@ -1,0 +1,131 @@
+// The host's level objects: money and power pickups, a star, a muffin, the one-minute bonus, the finish trigger, water
+// with its boats and underwater zone, and one or two of each kind of level object, as a level scene holds them. Most lie
+// in a lane beside the track (x + 30), where only `touch` reaches them; the water and its boats lie on the track ahead.
+using System.Reflection;
+using UnityEngine;
+
+namespace Example
+{
+    public static partial class Scenes
+    {
+        static partial void LevelObjects(string name)
+        {
+            StartPoint start = (StartPoint)Object.FindObjectOfType(typeof(StartPoint));
+            Vector3 o = start != null ? start.transform.position : Vector3.zero;
+            Vector3 lane = o + new Vector3(30, 0, 0);
+
+            Art(new GameObject("MoneyHud").AddComponent<DollerPower_BG>(), 3);
+            Put<DollarPickupSmall>("DollarSmall", lane, "explosion1", "explosion", "Power");
+            Put<DollarPickupLarge>("DollarLarge", lane + new Vector3(0, 0, 5), "explosion1", "explosion", "Power");
+            Put<Power_Booster>("Power_Booster", lane + new Vector3(0, 0, 10), "explosion", "Power");
+            Put<Power_Booster1>("Power_Booster1", lane + new Vector3(0, 0, 15), "explosion", "Power");
+            Put<CollectibleStarController>("Star", lane + new Vector3(0, 0, 20), "explosion1", "explosion", "ring");
+            Put<CollectibleMuffinController>("Muffin", lane + new Vector3(0, 0, 25), "explosion1", "explosion", "ring");
+            Put<PowerBoosterPickup>("Bonus", lane + new Vector3(0, 0, 30), "explosion1", "explosion", "ring", "Power");
+
+            // The finish: EndofControl answers the trigger on its own object.
+            EndofControl end = (EndofControl)Object.FindObjectOfType(typeof(EndofControl));
+            if (end != null && end.GetComponent<Collider>() == null) end.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+
+            // A barrel that smashes (explosion breaks its Barel parts) and a house that falls apart (houserigbody).
+            explosion barrel = Put<explosion>("Barrel", lane + new Vector3(0, 0, 35), "ft", "dollerparticel10", "dollerparticel20",
+                "dollerparticel30", "dollerparticel50", "dollerparticel60", "dollerparticel80", "dollerparticel100");
+            Prefabs(Child<Barel>(barrel.gameObject, "BarrelBody"), "barel", "barel_D1", "barel_D2", "barel_D3");
+            houserigbody house = Put<houserigbody>("House", lane + new Vector3(0, 0, 40), "explosion", "dollerparticel10", "dollerparticel20",
+                "dollerparticel30", "dollerparticel50", "dollerparticel60", "dollerparticel80", "dollerparticel100");
+            Child<Rigidbody_Sleep1>(house.gameObject, "Wall").gameObject.AddComponent<BoxCollider>();
+            Child<Rigidbody_Sleep1>(house.gameObject, "Roof").gameObject.AddComponent<BoxCollider>();
+
+            // A button that swings a bridge round, and a bridge that slides to and fro on its own.
+            Brige_rot_Y_Button swing = Put<Brige_rot_Y_Button>("SwingBridge", lane + new Vector3(0, 0, 50));
+            Object.DestroyImmediate(swing.GetComponent<Collider>());
+            swing.transform.localRotation = new Quaternion(0, 0.1f, 0, 0.995f);
+            swing.speed = 1.8f;
+            Button button = Put<Button>("BridgeButton", lane + new Vector3(0, 0, 45), "show");
+            button.button = Child<Transform>(button.gameObject, "ButtonCap").gameObject;
+            button.brigerot = swing;
+            button.pos1 = -0.2f;
+            Brige_mov_z slide = Put<Brige_mov_z>("SlideBridge", lane + new Vector3(0, 0, 60));
+            Object.DestroyImmediate(slide.GetComponent<Collider>());
+            slide.ForwardStartZ = slide.ForwardEndZ = slide.transform.position.z + 10;
+            slide.BackStartZ = slide.BackEndZ = slide.transform.position.z;
+            slide.speed = 5;
+            slide.waittime = 1;
+
+            // A spawner of rocks that clean themselves up.
+            Generator spawner = Put<Generator>("Spawner", lane + new Vector3(0, 5, 75));
+            spawner.Objec = Fx("Rock", 3);
+            spawner.SpawnInterval = 4;
+
+            // Seagulls: Core sends them round a route of waypoints from four spawn points.
+            Core core = Put<Core>("Seagulls", lane + new Vector3(0, 20, 90));
+            GameObject route = Child<Transform>(core.gameObject, "GullRoute").gameObject;
+            for (int i = 0; i < 3; i++) Child<Transform>(route, "Waypoint" + i).position = core.transform.position + new Vector3(20 * (i % 2), 5 * i, 30 * i);
+            core.waypointGroup = new[] { route };
+            core.Spawn1 = Child<Transform>(core.gameObject, "GullSpawn1");
+            core.Spawn2 = Child<Transform>(core.gameObject, "GullSpawn2");
+            core.Spawn3 = Child<Transform>(core.gameObject, "GullSpawn3");
+            core.Spawn4 = Child<Transform>(core.gameObject, "GullSpawn4");
+            GameObject gull = new GameObject("Gull");
+            gull.AddComponent<SphereCollider>();
+            gull.AddComponent<Rigidbody>().useGravity = false;
+            SeagullAI ai = gull.AddComponent<SeagullAI>();
+            ai.sounds = new[] { new AudioClip { name = "gull1" }, new AudioClip { name = "gull2" } };
+            ai.anim = Child<Animation>(gull, "GullWings").gameObject;
+            core.Gull = Engine.Prefab(gull);
+
+            Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105)).gameObject.AddComponent<MeshRenderer>();
+
+            // Water on the track ahead, a boat for the truck and a floating boat on it, and a deep, icy part.
+            GameObject water = new GameObject("Water");
+            water.tag = "surfaceWet";
+            water.transform.position = o + new Vector3(0, -7.5f, 80);
+            water.transform.localScale = new Vector3(20, 10, 60);
+            water.AddComponent<BoxCollider>().isTrigger = true;
+            Art(water.AddComponent<FloatableWater>());
+            water.AddComponent<MeshRenderer>();
+            Art(water.AddComponent<UVScroller>());
+            Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 65), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
+            boat.GetComponent<BoxCollider>().isTrigger = false;
+            boat.transform.localScale = new Vector3(3, 3, 10);
+            FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 90), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
+            raft.GetComponent<BoxCollider>().isTrigger = false;
+            raft.transform.localScale = new Vector3(3, 3, 10);
+            GameObject deep = Put<underwater_detection>("DeepWater", o + new Vector3(0, -6, 100)).gameObject;
+            Art(deep.AddComponent<UnderwaterCarAffecter>());
+        }
+
+        /// <summary>An object at a place with a trigger box, an audio source and the component, its art filled and the named prefab fields given blank prefabs.</summary>
+        static T Put<T>(string name, Vector3 at, params string[] prefabs) where T : MonoBehaviour
+        {
+            GameObject g = new GameObject(name);
+            g.transform.position = at;
+            g.AddComponent<BoxCollider>().isTrigger = true;
+            g.AddComponent<AudioSource>();
+            return Prefabs(Art(g.AddComponent<T>()), prefabs);
+        }
+
+        static T Prefabs<T>(T c, params string[] fields) where T : Component
+        {
+            foreach (string f in fields)
+                c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.Public).SetValue(c, Fx(f, f.StartsWith("explosion") || f == "ring" || f == "ft" || f.StartsWith("doller") ? 2 : 0));
+            return c;
+        }
+
+        static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            GameObject g = new GameObject(name);
+            g.transform.parent = parent.transform;
+            g.transform.localPosition = Vector3.zero;
+            return g.GetComponent<T>() ?? g.AddComponent<T>();
+        }
+
+        /// <summary>A blank prefab; an effect one destroys itself after its time.</summary>
+        static GameObject Fx(string name, float life)
+        {
+            GameObject g = new GameObject(name);
+            if (life > 0) g.AddComponent<AutoDestroy>().time = life;
+            return Engine.Prefab(g);
+        }
+    }
+}
