@@ -80,17 +80,17 @@ namespace Example
             GameObject water = new GameObject("Water");
             water.tag = "surfaceWet";
             water.transform.position = o + new Vector3(0, -7.5f, 80);
-            water.transform.localScale = new Vector3(20, 10, 60);
+            water.transform.localScale = new Vector3(20, 10, 140);
             water.AddComponent<BoxCollider>().isTrigger = true;
             Art(water.AddComponent<FloatableWater>());
             water.AddComponent<MeshRenderer>();
             Art(water.AddComponent<UVScroller>());
-            Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 65), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
+            Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 60), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             boat.GetComponent<BoxCollider>().isTrigger = false;
-            boat.transform.localScale = new Vector3(3, 3, 10);
+            boat.GetComponent<BoxCollider>().size = boat.size;
             FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 90), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
-            raft.transform.localScale = new Vector3(3, 3, 10);
+            raft.GetComponent<BoxCollider>().size = raft.size;
             GameObject deep = Put<underwater_detection>("DeepWater", o + new Vector3(0, -6, 100)).gameObject;
             Art(deep.AddComponent<UnderwaterCarAffecter>());
         }
