@@ -76,7 +76,8 @@ namespace Example
             if (g == null) { Console.WriteLine("show: no object " + name); return; }
             Renderer r = g.GetComponent<Renderer>();
             Console.WriteLine("show: " + name + " pos=" + g.transform.position + " rot=" + g.transform.eulerAngles
-                + (r != null && r.material.mainTexture != null ? " texture=" + r.material.mainTexture.name : ""));
+                + (r != null && r.material.mainTexture != null ? " texture=" + r.material.mainTexture.name : "")
+                + (r != null && r.material.mainTextureOffset != Vector2.zero ? " offset=" + r.material.mainTextureOffset : ""));
             foreach (AudioSource a in g.GetComponents<AudioSource>())
                 Console.WriteLine("  audio " + (a.clip != null ? a.clip.name : "-") + (a.isPlaying ? " playing" : "") + " pitch=" + a.pitch.ToString("0.00", CultureInfo.InvariantCulture));
         }

@@ -13,6 +13,10 @@ namespace Example
             StartPoint start = (StartPoint)Object.FindObjectOfType(typeof(StartPoint));
             Vector3 o = start != null ? start.transform.position : Vector3.zero;
             Vector3 lane = o + new Vector3(30, 0, 0);
+            // What a smash pays at speed (above 20: doller1, above 60: doller2), set on the truck prefabs.
+            if (start != null)
+                foreach (GameObject prefab in new[] { start.carPrefab1, start.carPrefab2, start.carPrefab3, start.carPrefab4 })
+                    if (prefab != null && prefab.GetComponent<Car>().doller1 == 0) { prefab.GetComponent<Car>().doller1 = 20; prefab.GetComponent<Car>().doller2 = 50; }
 
             Art(new GameObject("MoneyHud").AddComponent<DollerPower_BG>(), 3);
             Put<DollarPickupSmall>("DollarSmall", lane, "explosion1", "explosion", "Power");
@@ -37,28 +41,26 @@ namespace Example
             Child<Rigidbody_Sleep1>(house.gameObject, "Roof").gameObject.AddComponent<BoxCollider>();
 
             // A button that swings a bridge round, and a bridge that slides to and fro on its own.
-            Brige_rot_Y_Button swing = Put<Brige_rot_Y_Button>("SwingBridge", lane + new Vector3(0, 0, 50));
-            Object.DestroyImmediate(swing.GetComponent<Collider>());
+            Brige_rot_Y_Button swing = Put<Brige_rot_Y_Button>("SwingBridge", lane + new Vector3(0, 0, 50), false);
             swing.transform.localRotation = new Quaternion(0, 0.1f, 0, 0.995f);
             swing.speed = 1.8f;
             Button button = Put<Button>("BridgeButton", lane + new Vector3(0, 0, 45), "show");
             button.button = Child<Transform>(button.gameObject, "ButtonCap").gameObject;
             button.brigerot = swing;
             button.pos1 = -0.2f;
-            Brige_mov_z slide = Put<Brige_mov_z>("SlideBridge", lane + new Vector3(0, 0, 60));
-            Object.DestroyImmediate(slide.GetComponent<Collider>());
+            Brige_mov_z slide = Put<Brige_mov_z>("SlideBridge", lane + new Vector3(0, 0, 60), false);
             slide.ForwardStartZ = slide.ForwardEndZ = slide.transform.position.z + 10;
             slide.BackStartZ = slide.BackEndZ = slide.transform.position.z;
             slide.speed = 5;
             slide.waittime = 1;
 
             // A spawner of rocks that clean themselves up.
-            Generator spawner = Put<Generator>("Spawner", lane + new Vector3(0, 5, 75));
+            Generator spawner = Put<Generator>("Spawner", lane + new Vector3(0, 5, 75), false);
             spawner.Objec = Fx("Rock", 3);
             spawner.SpawnInterval = 4;
 
             // Seagulls: Core sends them round a route of waypoints from four spawn points.
-            Core core = Put<Core>("Seagulls", lane + new Vector3(0, 20, 90));
+            Core core = Put<Core>("Seagulls", lane + new Vector3(0, 20, 90), false);
             GameObject route = Child<Transform>(core.gameObject, "GullRoute").gameObject;
             for (int i = 0; i < 3; i++) Child<Transform>(route, "Waypoint" + i).position = core.transform.position + new Vector3(20 * (i % 2), 5 * i, 30 * i);
             core.waypointGroup = new[] { route };
@@ -74,7 +76,7 @@ namespace Example
             ai.anim = Child<Animation>(gull, "GullWings").gameObject;
             core.Gull = Engine.Prefab(gull);
 
-            Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105)).gameObject.AddComponent<MeshRenderer>();
+            Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105), false).gameObject.AddComponent<MeshRenderer>();
 
             // Water on the track ahead, a boat for the truck and a floating boat on it, and a deep, icy part.
             GameObject water = new GameObject("Water");
@@ -95,12 +97,13 @@ namespace Example
             Art(deep.AddComponent<UnderwaterCarAffecter>());
         }
 
-        /// <summary>An object at a place with a trigger box, an audio source and the component, its art filled and the named prefab fields given blank prefabs.</summary>
-        static T Put<T>(string name, Vector3 at, params string[] prefabs) where T : MonoBehaviour
+        /// <summary>An object at a place with (or without) a trigger box, an audio source and the component, its art filled and the named prefab fields given blank prefabs.</summary>
+        static T Put<T>(string name, Vector3 at, params string[] prefabs) where T : MonoBehaviour { return Put<T>(name, at, true, prefabs); }
+        static T Put<T>(string name, Vector3 at, bool trigger, params string[] prefabs) where T : MonoBehaviour
         {
             GameObject g = new GameObject(name);
             g.transform.position = at;
-            g.AddComponent<BoxCollider>().isTrigger = true;
+            if (trigger) g.AddComponent<BoxCollider>().isTrigger = true;
             g.AddComponent<AudioSource>();
             return Prefabs(Art(g.AddComponent<T>()), prefabs);
         }

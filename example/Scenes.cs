@@ -126,6 +126,7 @@ namespace Example
             cmc.inertiaList = list;
             cmc.jsonDataHandler = json;
             cmc.musicManager = musicManager;
+            music.transform.parent = menu.transform; // kept on load with the menu controller: the levels play and loop its music
             cmc.dragRotateSceneController = drag;
             cmc.rotateSceneController = drag;
             cmc.mainCam = cam.GetComponent<Camera>();

@@ -1,0 +1,199 @@
+// The level's jobs G8-G13, G16 and G18 run through the host as the player plays them: a new profile, Select Level,
+// PLAY on Level 1, then the truck touches the level's objects (pickups, bonus, finish, water, switches) or drives.
+using System.Globalization;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Xunit;
+using Server = ScoreServer.ScoreServer;
+
+namespace GameTests
+{
+    public class LevelObjectTests
+    {
+        // Profile "Tester", main menu, Select Level, PLAY on Level 1; the countdown is over (GO) at the end.
+        const string Play = "frames 400\nclick 100 84\nframes 5\ntype Tester\nframes 2\nkey Return\nframes 1\nrelease Return\nframes 30\n" +
+            "click 100 84\nframes 40\nclick 900 690\nframes 360\n";
+        // The level lasts 10 s at least before the finish counts.
+        const string Finish = "frames 200\ntouch main_car_1(Clone) EndofControl\nframes 30\n";
+
+        static string Touch(string what) { return "touch main_car_1(Clone) " + what + "\nframes 2\n"; }
+        static string Get(string output, string member) { return Regex.Match(output, "get: " + Regex.Escape(member) + " = (.*)").Groups[1].Value.Trim(); }
+        static string[] Gets(string output, string member) { MatchCollection m = Regex.Matches(output, "get: " + Regex.Escape(member) + " = (.*)"); string[] v = new string[m.Count]; for (int i = 0; i < v.Length; i++) v[i] = m[i].Groups[1].Value.Trim(); return v; }
+        static float Z(string output, string name, int nth) { return float.Parse(Regex.Matches(output, "show: " + Regex.Escape(name) + @" pos=\([-\d.]+, ([-\d.]+), ([-\d.]+)\)")[nth].Groups[2].Value, CultureInfo.InvariantCulture); }
+        static float Y(string output, string name, int nth) { return float.Parse(Regex.Matches(output, "show: " + Regex.Escape(name) + @" pos=\([-\d.]+, ([-\d.]+), ([-\d.]+)\)")[nth].Groups[1].Value, CultureInfo.InvariantCulture); }
+        static string Prefs(HostProcess host) { return File.ReadAllText(host.PrefsFile); }
+
+        [Fact]
+        public void G8_TwoDollarPickupsAddUp_AndTheMoneyIsBankedWithTheGoldBonus()
+        {
+            HostProcess host = new HostProcess();
+            string output = host.Run(Play + Touch("DollarSmall") + "get Blackbox.gameplayDollarPower\n" + Touch("DollarLarge") + "get Blackbox.gameplayDollarPower\nframes 250\n" + Finish + "quit\n");
+            Assert.Equal(new[] { "10", "110" }, Gets(output, "Blackbox.gameplayDollarPower"));
+            Assert.Contains("Label (612,552,100,100) 110", output);
+            Assert.Contains("You earned $110", output);
+            Assert.Contains("Bonus $300", output);
+            Assert.Contains("0Dollar\t420", Prefs(host)); // $10 of the new profile + 110 + 300
+            Assert.DoesNotContain("exception:", output);
+        }
+
+        [Fact]
+        public void G9_StarAndMuffin_ShowInTheHud_AreSavedAtTheFinish_AndShowInLevelSelection()
+        {
+            string output = new HostProcess().Run(Play + Touch("Star") + Touch("Muffin") + Finish +
+                "click 900 144\nframes 60\nclick 100 84\nframes 40\nquit\n");
+            Assert.Contains("Texture (10,55,40,40) [starHudStarFilledTexture]", output);
+            Assert.Contains("Texture (10,95,40,40) [muffinHudMuffinFilledTexture]", output);
+            Assert.Contains("Texture (55,55,40,40) [starHudStarEmptyTexture]", output);
+            Assert.Contains("scene: Car_Customize", output);
+            Assert.Contains("Texture (300,150,25,25) [starHudStarFilledTexture]", output);
+            Assert.Contains("Texture (300,175,25,25) [muffinHudMuffinFilledTexture]", output);
+            Assert.Contains("Texture (330,175,25,25) [muffinHudMuffinEmptyTexture]", output);
+            Assert.Contains("$310  I  Levels beaten: 1", output);
+        }
+
+        [Fact]
+        public void G9_AStarIsSavedWhenCollected_AMuffinOnlyAtTheFinish()
+        {
+            HostProcess host = new HostProcess();
+            host.Run(Play + Touch("Star") + Touch("Muffin") + "quit\n");
+            string prefs = Prefs(host);
+            Assert.Contains("0levelId0starIndex0\t1", prefs);
+            Assert.DoesNotContain("muffinIndex0Collected\t1", prefs);
+        }
+
+        [Fact]
+        public void G10_TheOneMinuteBonusTakesAMinuteOffTheClock_Once()
+        {
+            string output = new HostProcess().Run(Play + "get EndofControl.gametimemintes\n" + Touch("Bonus") + "get EndofControl.gametimemintes\n" +
+                Touch("Bonus") + "get EndofControl.gametimemintes\nquit\n");
+            Assert.Equal(new[] { "0", "-1", "-1" }, Gets(output, "EndofControl.gametimemintes"));
+            Assert.Matches(@"Label \(69.1,25,83,32\) 0-1:0\d", output);
+        }
+
+        [Fact]
+        public void G11_TheClockRunsFromGo_AndTheMedalsGoAsTheirTimesPass()
+        {
+            string output = new HostProcess().Run(Play + "screen\nframes 700\nquit\n");
+            string before = output.Substring(0, output.LastIndexOf("screen: Level1")), after = output.Substring(output.LastIndexOf("screen: Level1"));
+            Assert.Matches(@"Label \(69.1,25,83,32\) 00:0\d", before);
+            Assert.Contains("Label (19.1,10,123,62) Score:", before);
+            Assert.Contains("Label (237.1,-10,130,65) [coins1]", before);
+            Assert.Contains("Label (253.1,35,500,500) 0:16", before);
+            Assert.Matches(@"Label \(69.1,25,83,32\) 00:(1[7-9]|2\d)", after);
+            Assert.DoesNotContain("[coins1]", after);
+            Assert.DoesNotContain("0:16", after);
+            Assert.Contains("Label (176.1,-10,130,65) [coins2]", after);
+        }
+
+        [Fact]
+        public void G12_AFinishWithGold_ShowsResults_SavesTopFive_UnlocksTheNextLevel_AndGoesOnToIt()
+        {
+            HostProcess host = new HostProcess();
+            string output = host.Run(Play + Finish + "click 900 84\nframes 30\nquit\n");
+            Assert.Contains("Label (115,475,310,100) [coins1]", output);
+            Assert.Contains("Bonus $300", output);
+            Assert.Contains("Label (70,225,127,40) Tester", output);
+            Assert.Contains("20 Points - Trophy's Podium", output);
+            Assert.Matches(@"request: GET http://www.game-backend.example/php/mth/Levels.php\?myform_table=Level1&myform_score=\d+&myform_name=Tester", output);
+            Assert.Contains("myform_table=scEntry&com2=Tester%7C0%7C1%7C", output);
+            Assert.Contains("No Internet Connection....!!", output);
+            Assert.Contains("Button (824,64,200,40) Next Level", output);
+            Assert.Contains("scene: Level3", output);
+            string prefs = Prefs(host);
+            Assert.Contains("0numberOfLevelsBeaten\t1", prefs);
+            Assert.Contains("0_Level30\t1", prefs);
+            Assert.Matches(@"Level1_Player1\t\d", prefs);
+            Assert.Contains("Level1_Player1name\tTester", prefs);
+        }
+
+        [Fact]
+        public void G12_AFinishPastTheBronzeTime_EarnsNothing_UnlocksNothing_AndOffersRestart()
+        {
+            HostProcess host = new HostProcess();
+            string output = host.Run(Play + "frames 6300\n" + Finish + "click 900 84\nframes 30\nquit\n");
+            Assert.Contains("You earned $0", output);
+            Assert.Contains("[LevelAccomplished1]", output);
+            Assert.Contains("Button (824,64,200,40) Restart", output);
+            Assert.DoesNotContain("Next Level", output);
+            Assert.Equal(2, Regex.Matches(output, "scene: Level1").Count);
+            Assert.DoesNotContain("numberOfLevelsBeaten\t1", Prefs(host));
+        }
+
+        [Fact]
+        public void G12_TheTimeAndScoreGoToTheServer_AndItsBoardsShow()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            Server server = new Server(port, null);
+            server.Start();
+            try
+            {
+                string output = new HostProcess { Server = "http://127.0.0.1:" + port }.Run(Play + Finish + "frames 30\nquit\n");
+                Assert.Contains("Ranked as 1st!", output);
+                Assert.DoesNotContain("No Internet Connection", output);
+            }
+            finally { server.Stop(); }
+        }
+
+        [Fact]
+        public void G12_TheLevelEndMenuLeadsToTheMainMenuAndToMoreGames()
+        {
+            string output = new HostProcess().Run(Play + Finish + "click 900 184\nframes 5\nclick 900 144\nframes 30\nquit\n");
+            Assert.Contains("open url: ", output);
+            Assert.Contains("scene: Car_Customize", output.Substring(output.IndexOf("scene: Level1")));
+        }
+
+        [Fact]
+        public void G13_PauseStopsTime_ContinueRestartAndMainMenu()
+        {
+            const string Pause = "button Pause\nframes 2\nunbutton Pause\nget UnityEngine.Time.timeScale\n";
+            string output = new HostProcess().Run(Play + Pause + "click 100 84\nframes 2\nget UnityEngine.Time.timeScale\n" +
+                Pause + "click 100 124\nframes 400\n" + Pause + "click 100 244\nframes 30\nquit\n");
+            Assert.Contains("Button (0,64,200,40) Continue", output);
+            Assert.Contains("Button (0,144,200,40) Select Level", output);
+            Assert.Contains("Button (0,184,200,40) Achievements", output);
+            Assert.Equal(new[] { "0", "1.4", "0", "0" }, Gets(output, "UnityEngine.Time.timeScale"));
+            Assert.Equal(2, Regex.Matches(output, "scene: Level1").Count);
+            Assert.Contains("scene: Car_Customize", output.Substring(output.LastIndexOf("scene: Level1")));
+        }
+
+        [Fact]
+        public void G16_TheTruckDrivesTheBoat_ABoatFloats_AndUnderWaterTheAirRunsDown()
+        {
+            string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
+                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nquit\n");
+            Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // left alone it drifts back
+            Assert.True(Z(output, "Boat", 2) > Z(output, "Boat", 1) + 1); // driven it goes ahead
+            Assert.InRange(Y(output, "FloatingBoat", 0), 1.6f, 2.6f); // on the water (top 1.5), off the ground (0)
+            Assert.Matches(@"Label \(10,150,290,40\) Air left: [1-8]\d", output);
+            Assert.Equal("1", Get(output, "Blackbox.uni_camera_Blur"));
+        }
+
+        [Fact]
+        public void G18_BridgesMove_TheButtonSwingsItsBridge_SpawnersSpawnAndClean_GullsFly_TheScrollerScrolls()
+        {
+            string output = new HostProcess().Run(Play + "show SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" + Touch("BridgeButton") +
+                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Rock(Clone)\nshow Scroller\nquit\n");
+            Assert.NotEqual(Z(output, "SlideBridge", 0), Z(output, "SlideBridge", 1));
+            Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 11.5, 0.0)", output);
+            Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 10.2, 0.0)", output);
+            Assert.NotEqual(Z(output, "Gull(Clone)", 0), Z(output, "Gull(Clone)", 1));
+            Assert.Contains("show: Rock(Clone)", output);
+            Assert.Matches(@"show: Scroller .* offset=\([1-9]\.\d", output);
+            Assert.DoesNotContain("exception:", output);
+        }
+
+        [Fact]
+        public void G18_ABarrelAndAHouseBreak_PayingOnlyWhenHitAtSpeed()
+        {
+            string output = new HostProcess().Run(Play + Touch("Barrel") + "get Blackbox.gameplayDollarPower\n" +
+                "axis Vertical 1\nframes 150\n" + Touch("House") + "get Blackbox.gameplayDollarPower\nframes 30\nshow BarrelBody\nshow barel_D1(Clone)\nquit\n");
+            Assert.Equal(new[] { "0", "20" }, Gets(output, "Blackbox.gameplayDollarPower"));
+            Assert.Contains("show: barel_D1(Clone)", output);
+        }
+    }
+}
