@@ -95,6 +95,14 @@ namespace Example
             raft.GetComponent<BoxCollider>().size = raft.size;
             GameObject deep = Put<underwater_detection>("DeepWater", o + new Vector3(0, -6, 100)).gameObject;
             Art(deep.AddComponent<UnderwaterCarAffecter>());
+            GameObject fx = new GameObject("UnderwaterFX");
+            fx.AddComponent<AudioSource>();
+            fx.AddComponent<GlowEffect>();
+            fx.AddComponent<ColorCorrectionCurves>().enabled = false;
+            UnderwaterEffects effects = Art(fx.AddComponent<UnderwaterEffects>());
+            effects.water = water;
+            effects.waterSurface = water.GetComponent<MeshRenderer>();
+            effects.underwaterSurface = Child<MeshRenderer>(water, "Underside");
         }
 
         /// <summary>An object at a place with (or without) a trigger box, an audio source and the component, its art filled and the named prefab fields given blank prefabs.</summary>

@@ -148,29 +148,34 @@ namespace GameTests
         }
 
         [Fact]
-        public void G13_PauseStopsTime_ContinueRestartAndMainMenu()
+        public void G13_PauseStopsTime_SelectLevelContinueAchievementsRestartAndMainMenu()
         {
             const string Pause = "button Pause\nframes 2\nunbutton Pause\nget UnityEngine.Time.timeScale\n";
-            string output = new HostProcess().Run(Play + Pause + "click 100 84\nframes 2\nget UnityEngine.Time.timeScale\n" +
-                Pause + "click 100 124\nframes 400\n" + Pause + "click 100 244\nframes 30\nquit\n");
+            string output = new HostProcess().Run(Play + Pause + "click 100 144\nframes 10\nclick 80 745\nframes 2\nclick 100 84\nframes 2\nget UnityEngine.Time.timeScale\n" +
+                Pause + "click 100 184\nframes 2\nclick 80 745\nframes 2\nclick 100 124\nframes 400\n" + Pause + "click 100 244\nframes 30\nquit\n");
             Assert.Contains("Button (0,64,200,40) Continue", output);
             Assert.Contains("Button (0,144,200,40) Select Level", output);
             Assert.Contains("Button (0,184,200,40) Achievements", output);
-            Assert.Equal(new[] { "0", "1.4", "0", "0" }, Gets(output, "UnityEngine.Time.timeScale"));
+            Assert.Contains("Achievement Points: [0 out of 320]", output);
+            Assert.Contains("Label (887,671,150,150) PLAY", output.Substring(output.IndexOf("scene: Level1"))); // the level selection
+            Assert.Equal(new[] { "0", "1.4", "0", "0" }, Gets(output, "UnityEngine.Time.timeScale")); // paused (level selection, back), continued, paused (achievements, back, restart), paused
             Assert.Equal(2, Regex.Matches(output, "scene: Level1").Count);
             Assert.Contains("scene: Car_Customize", output.Substring(output.LastIndexOf("scene: Level1")));
         }
 
         [Fact]
-        public void G16_TheTruckDrivesTheBoat_ABoatFloats_AndUnderWaterTheAirRunsDown()
+        public void G16_TheTruckDrivesTheBoat_ABoatFloats_UnderWaterTheAirRunsDownAndOut()
         {
             string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
-                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nquit\n");
+                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
+                "get Blackbox.gamePlayPlayerIsStuck\nframes 800\nget Blackbox.gamePlayPlayerIsStuck\nquit\n");
             Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // left alone it drifts back
             Assert.True(Z(output, "Boat", 2) > Z(output, "Boat", 1) + 1); // driven it goes ahead
             Assert.InRange(Y(output, "FloatingBoat", 0), 1.6f, 2.6f); // on the water (top 1.5), off the ground (0)
             Assert.Matches(@"Label \(10,150,290,40\) Air left: [1-8]\d", output);
             Assert.Equal("1", Get(output, "Blackbox.uni_camera_Blur"));
+            Assert.Equal("True", Get(output, "UnderwaterEffects.below"));
+            Assert.Equal(new[] { "False", "True" }, Gets(output, "Blackbox.gamePlayPlayerIsStuck")); // out of air: back to the checkpoint
         }
 
         [Fact]
