@@ -8,8 +8,8 @@ namespace Example
 {
     public static partial class Scenes
     {
-        // Layers the level's scripts test: 8 the truck.
-        const int TruckLayer = 8;
+        // Layers the level's scripts test: 8 the truck; 20 the level's zones, which the roof sensor (Spark) ignores.
+        const int TruckLayer = 8, ZoneLayer = 20;
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
         {
@@ -18,6 +18,13 @@ namespace Example
             g.transform.localPosition = position;
             g.transform.localScale = scale;
             g.AddComponent<BoxCollider>().isTrigger = trigger;
+            return g;
+        }
+
+        static GameObject Zone(string name, Vector3 position, Vector3 scale)
+        {
+            GameObject g = Box(name, position, scale, true);
+            g.layer = ZoneLayer;
             return g;
         }
 
@@ -53,11 +60,12 @@ namespace Example
             root.layer = TruckLayer;
             root.AddComponent<BoxCollider>().size = new Vector3(6, 3, 10);
             Rigidbody body = root.AddComponent<Rigidbody>();
-            body.mass = 400;
+            body.mass = 50;
             body.angularDrag = 2;
             root.AddComponent<ConfigurableJoint>();
             AudioSource engine = root.AddComponent<AudioSource>();
             engine.loop = true;
+            engine.clip = new AudioClip { name = "engine" };
             Art(root.AddComponent<EngineSound>());
             Car car = root.AddComponent<Car>();
             car.carnumber = number;
@@ -106,11 +114,11 @@ namespace Example
                 foreach (string g in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" }) Child(g, w.transform, Vector3.zero).AddComponent<MeshRenderer>();
                 Wheel wheel = w.AddComponent<Wheel>();
                 wheel.myWheelIndex = i;
-                wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 2000; wheel.suspensionDamp = 100;
+                wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 250; wheel.suspensionDamp = 12;
                 wheel.compressionFrictionFactor = 0.5f;
-                wheel.forwardFriction = 80; wheel.forwardSlipFriction = 40; wheel.forwardSlipVelocity = 50; wheel.forwardSlipForce = 2000; wheel.forwardStiffnessFactor = 0.5f;
-                wheel.sidewaysFriction = 80; wheel.sidewaysSlipFriction = 40; wheel.sidewaysSlipVelocity = 50; wheel.sidewaysSlipForce = 2000; wheel.sidewaysStiffnessFactor = 0.5f;
-                wheel.sidewaysDamp = 50;
+                wheel.forwardFriction = 10; wheel.forwardSlipFriction = 5; wheel.forwardSlipVelocity = 50; wheel.forwardSlipForce = 500; wheel.forwardStiffnessFactor = 0.5f;
+                wheel.sidewaysFriction = 10; wheel.sidewaysSlipFriction = 5; wheel.sidewaysSlipVelocity = 50; wheel.sidewaysSlipForce = 500; wheel.sidewaysStiffnessFactor = 0.5f;
+                wheel.sidewaysDamp = 6;
                 wheel.slip = EffectPrefab("Slip"); wheel.smookk = EffectPrefab("Smoke"); wheel.sand = EffectPrefab("Sand");
                 wheel.skidmarksLightToneConstantVersion = EffectPrefab("Skidmark");
                 car.wheelObjects[i] = wheel;
@@ -182,7 +190,7 @@ namespace Example
             intro.AddClip(Clip("camerashaking", 0.5f), "camerashaking");
             intro.AddClip(Clip("camerabrakeanimation", 1f), "camerabrakeanimation");
 
-            GameObject end = Box("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4), true);
+            GameObject end = Zone("EndofControl", new Vector3(0, 10, 3000), new Vector3(400, 40, 4));
             end.AddComponent<AudioSource>().playOnAwake = false;
             EndofControl control = Art(end.AddComponent<EndofControl>());
             control.Screencamera = cam.GetComponent<Camera>();
@@ -194,7 +202,8 @@ namespace Example
             GameObject hud = new GameObject("Speedometer");
             Art(HudTexture("SpeedoMeter_BG", hud.transform).gameObject.AddComponent<SpeedoMeter_Main_BG>(), 5);
             Art(HudTexture("SpeedoMeter_Main", hud.transform).gameObject.AddComponent<SpeedoMeter_Main>(), 5);
-            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>());
+            // the needle's sweep in degrees (its default, 4.418, reads as radians)
+            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>()).topSpeedAngle = 253;
             Art(HudTexture("SpeedoMeter_Nitro", hud.transform).gameObject.AddComponent<SpeedoMeter_Nitro>(), 5);
             GameObject nitroNeedle = Child("SpeedoMeter_NitroNeedle", hud.transform, Vector3.zero);
             nitroNeedle.AddComponent<GUITexture>();
@@ -203,10 +212,10 @@ namespace Example
             nitroIndicator.bgTexture2 = HudTexture("SpeedoMeter_NitroBG2", hud.transform);
             nitroIndicator.topSpeedAngle = 250;
 
-            Box("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger>();
-            Box("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4), true).AddComponent<CheckpointCarLock>();
-            Box("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4), true).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
-            Box("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100), true).AddComponent<CheckpointTrigger2>();
+            Zone("Checkpoint1", new Vector3(0, 10, 300), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger>();
+            Zone("Checkpoint2", new Vector3(0, 10, 600), new Vector3(400, 40, 4)).AddComponent<CheckpointCarLock>();
+            Zone("Checkpoint3", new Vector3(0, 10, 900), new Vector3(400, 40, 4)).AddComponent<CheckpointTrigger3>().deleteobject = new GameObject[0];
+            Zone("KillZone", new Vector3(0, -30, 1200), new Vector3(400, 20, 100)).AddComponent<CheckpointTrigger2>();
 
             new GameObject("SceneCarLinks").AddComponent<SceneCarLinks>();
             LevelObjects(name);
