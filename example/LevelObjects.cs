@@ -78,13 +78,14 @@ namespace Example
 
             Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105), false).gameObject.AddComponent<MeshRenderer>();
 
-            // Water on the track ahead, a boat for the truck and a floating boat on it, and a deep, icy part.
+            // Water on the track ahead (it stays when touched), a boat for the truck and a floating boat on it, a pond that the
+            // truck's touch does away with, and a deep, icy part.
             GameObject water = new GameObject("Water");
             water.tag = "surfaceWet";
             water.transform.position = o + new Vector3(0, -7.5f, 80);
             water.transform.localScale = new Vector3(20, 10, 140);
             water.AddComponent<BoxCollider>().isTrigger = true;
-            Art(water.AddComponent<FloatableWater>());
+            Art(water.AddComponent<FloatableWater>()).shouldDestroyWaterWhenPlayerTouchesIt = false;
             water.AddComponent<MeshRenderer>();
             Art(water.AddComponent<UVScroller>());
             Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 60), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
@@ -93,6 +94,7 @@ namespace Example
             FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 90), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
             raft.GetComponent<BoxCollider>().size = raft.size;
+            Put<FloatableWater>("Pond", lane + new Vector3(0, 0, 115)); // water that is gone once the truck touches it
             GameObject deep = Put<underwater_detection>("DeepWater", o + new Vector3(0, -6, 100)).gameObject;
             Art(deep.AddComponent<UnderwaterCarAffecter>());
             GameObject fx = new GameObject("UnderwaterFX");

@@ -167,11 +167,13 @@ namespace GameTests
         public void G16_TheTruckDrivesTheBoat_ABoatFloats_UnderWaterTheAirRunsDownAndOut()
         {
             string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
-                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
+                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
                 "get Blackbox.gamePlayPlayerIsStuck\nframes 800\nget Blackbox.gamePlayPlayerIsStuck\nquit\n");
             Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // left alone it drifts back
             Assert.True(Z(output, "Boat", 2) > Z(output, "Boat", 1) + 1); // driven it goes ahead
             Assert.InRange(Y(output, "FloatingBoat", 0), 1.6f, 2.6f); // on the water (top 1.5), off the ground (0)
+            Assert.Contains("show: no object Pond", output); // touched, it is gone; the boats' water, driven through, stays
+            Assert.Contains("show: Water pos=", output);
             Assert.Matches(@"Label \(10,150,290,40\) Air left: [1-8]\d", output);
             Assert.Equal("1", Get(output, "Blackbox.uni_camera_Blur"));
             Assert.Equal("True", Get(output, "UnderwaterEffects.below"));

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A water surface that boats float on: the top of its collider is the water level, three sine waves move the
 /// buoyancy point (waveXMotion*/waveYMotion* amplitudes at waveFreq* frequencies) and waterDragFactor scales the drag
-/// of what lies in it.
+/// of what lies in it. Unless shouldDestroyWaterWhenPlayerTouchesIt is off (SwkingRod turns it off for the water it
+/// spawns, and then keeps it on a retry), the water is gone once the player touches it.
 /// </summary>
 [System.Serializable]
 public class FloatableWater : MonoBehaviour
@@ -19,4 +20,10 @@ public class FloatableWater : MonoBehaviour
     public float waveFreq3 = 3f;
     public float waterDragFactor = 2f;
     public bool shouldDestroyWaterWhenPlayerTouchesIt = true;
+
+    public virtual void OnTriggerEnter(Collider other)
+    {
+        if (shouldDestroyWaterWhenPlayerTouchesIt && other.gameObject.layer == 8)
+            Destroy(gameObject);
+    }
 }
