@@ -57,7 +57,7 @@ namespace Example
             // A spawner of rocks that clean themselves up.
             Generator spawner = Put<Generator>("Spawner", lane + new Vector3(0, 5, 75), false);
             spawner.Objec = Fx("Rock", 3);
-            spawner.SpawnInterval = 4;
+            spawner.SpawnInterval = 10;
 
             // Seagulls: Core sends them round a route of waypoints from four spawn points.
             Core core = Put<Core>("Seagulls", lane + new Vector3(0, 20, 90), false);

@@ -184,12 +184,14 @@ namespace GameTests
         public void G18_BridgesMove_TheButtonSwingsItsBridge_SpawnersSpawnAndClean_GullsFly_TheScrollerScrolls()
         {
             string output = new HostProcess().Run(Play + "show SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" + Touch("BridgeButton") +
-                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Rock(Clone)\nshow Scroller\nquit\n");
+                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" +
+                "show Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nquit\n");
             Assert.NotEqual(Z(output, "SlideBridge", 0), Z(output, "SlideBridge", 1));
             Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 11.5, 0.0)", output);
             Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 10.2, 0.0)", output);
             Assert.NotEqual(Z(output, "Gull(Clone)", 0), Z(output, "Gull(Clone)", 1));
-            Assert.Contains("show: Rock(Clone)", output);
+            Assert.Contains("show: Rock(Clone)", output); // a rock every 5 s, gone after 3 s
+            Assert.Contains("show: no object Rock(Clone)", output);
             Assert.Matches(@"show: Scroller .* offset=\([1-9]\.\d", output);
             Assert.DoesNotContain("exception:", output);
         }
