@@ -122,6 +122,16 @@ namespace GameTests
         }
 
         [Fact]
+        public void G12_TheFinishCountsOnlyAfterTheLevelsTenthSecond()
+        {
+            string output = new HostProcess().Run(Play + "touch main_car_1(Clone) EndofControl\nframes 30\nget EndofControl.endofcontrol\n" + Finish + "quit\n");
+            string early = output.Substring(0, output.IndexOf("get: EndofControl"));
+            Assert.DoesNotContain("You earned", early);
+            Assert.DoesNotContain("request: GET http://www.game-backend.example", early);
+            Assert.Contains("You earned $0", output.Substring(early.Length));
+        }
+
+        [Fact]
         public void G12_TheTimeAndScoreGoToTheServer_AndItsBoardsShow()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
@@ -150,8 +160,8 @@ namespace GameTests
         [Fact]
         public void G13_PauseStopsTime_SelectLevelContinueAchievementsRestartAndMainMenu()
         {
-            const string Pause = "button Pause\nframes 2\nunbutton Pause\nget UnityEngine.Time.timeScale\n";
-            string output = new HostProcess().Run(Play + Pause + "click 100 144\nframes 10\nclick 80 745\nframes 2\nclick 100 84\nframes 2\nget UnityEngine.Time.timeScale\n" +
+            const string Pause = "button Pause\nframes 2\nunbutton Pause\nget UnityEngine.Time.timeScale\n"; // or the pause button (click 30 170)
+            string output = new HostProcess().Run(Play + "click 30 170\nframes 2\nget UnityEngine.Time.timeScale\n" + "click 100 144\nframes 10\nclick 80 745\nframes 2\nclick 100 84\nframes 2\nget UnityEngine.Time.timeScale\n" +
                 Pause + "click 100 184\nframes 2\nclick 80 745\nframes 2\nclick 100 124\nframes 400\n" + Pause + "click 100 244\nframes 30\nquit\n");
             Assert.Contains("Button (0,64,200,40) Continue", output);
             Assert.Contains("Button (0,144,200,40) Select Level", output);
