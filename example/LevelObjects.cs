@@ -64,6 +64,7 @@ namespace Example
             GameObject route = Child<Transform>(core.gameObject, "GullRoute").gameObject;
             for (int i = 0; i < 3; i++) Child<Transform>(route, "Waypoint" + i).position = core.transform.position + new Vector3(20 * (i % 2), 5 * i, 30 * i);
             core.waypointGroup = new[] { route };
+            core.MaxBird = 3;
             core.Spawn1 = Child<Transform>(core.gameObject, "GullSpawn1");
             core.Spawn2 = Child<Transform>(core.gameObject, "GullSpawn2");
             core.Spawn3 = Child<Transform>(core.gameObject, "GullSpawn3");
