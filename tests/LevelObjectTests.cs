@@ -132,6 +132,17 @@ namespace GameTests
         }
 
         [Fact]
+        public void G12_TheTopFivePutsAFasterFinishAboveAnEarlierSlowerOne()
+        {
+            HostProcess host = new HostProcess();
+            host.Run(Play + "frames 500\ntouch main_car_1(Clone) EndofControl\nframes 30\nclick 900 124\nframes 560\ntouch main_car_1(Clone) EndofControl\nframes 30\nquit\n");
+            string prefs = Prefs(host);
+            Assert.Contains("Level1_Player1score\t00:06", prefs);
+            Assert.Contains("Level1_Player2score\t00:12", prefs);
+            Assert.Contains("Level1_Player2name\tTester", prefs);
+        }
+
+        [Fact]
         public void G12_TheTimeAndScoreGoToTheServer_AndItsBoardsShow()
         {
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
