@@ -18,7 +18,9 @@ namespace Example
                 foreach (GameObject prefab in new[] { start.carPrefab1, start.carPrefab2, start.carPrefab3, start.carPrefab4 })
                     if (prefab != null && prefab.GetComponent<Car>().doller1 == 0) { prefab.GetComponent<Car>().doller1 = 20; prefab.GetComponent<Car>().doller2 = 50; }
 
-            Art(new GameObject("MoneyHud").AddComponent<DollerPower_BG>(), 3);
+            GameObject hud = new GameObject("MoneyHud");
+            Art(hud.AddComponent<DollerPower_BG>(), 3);
+            Prefabs(hud.AddComponent<DollerPowerEmit>(), "doller10", "doller20", "doller30", "doller50", "doller60", "doller80", "doller100", "minbonus", "youstruck");
             Put<DollarPickupSmall>("DollarSmall", lane, "explosion1", "explosion", "Power");
             Put<DollarPickupLarge>("DollarLarge", lane + new Vector3(0, 0, 5), "explosion1", "explosion", "Power");
             Put<Power_Booster>("Power_Booster", lane + new Vector3(0, 0, 10), "explosion", "Power");
@@ -122,7 +124,7 @@ namespace Example
         static T Prefabs<T>(T c, params string[] fields) where T : Component
         {
             foreach (string f in fields)
-                c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.Public).SetValue(c, Fx(f, f.StartsWith("explosion") || f == "ring" || f == "ft" || f.StartsWith("doller") ? 2 : 0));
+                c.GetType().GetField(f, BindingFlags.Instance | BindingFlags.Public).SetValue(c, Fx(f, f == "Power" || f == "show" || f.StartsWith("barel") || f.StartsWith("objec") ? 0 : 2));
             return c;
         }
 
@@ -134,7 +136,7 @@ namespace Example
             return g.GetComponent<T>() ?? g.AddComponent<T>();
         }
 
-        /// <summary>A blank prefab; an effect one destroys itself after its time.</summary>
+        /// <summary>A blank prefab; an effect (all but the pickups' looks, the button's sign, the barrel and debris) destroys itself after its time.</summary>
         static GameObject Fx(string name, float life)
         {
             GameObject g = new GameObject(name);

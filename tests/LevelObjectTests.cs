@@ -66,10 +66,11 @@ namespace GameTests
         [Fact]
         public void G10_TheOneMinuteBonusTakesAMinuteOffTheClock_Once()
         {
-            string output = new HostProcess().Run(Play + "get EndofControl.gametimemintes\n" + Touch("Bonus") + "get EndofControl.gametimemintes\n" +
+            string output = new HostProcess().Run(Play + "get EndofControl.gametimemintes\n" + Touch("Bonus") + "get EndofControl.gametimemintes\nshow minbonus(Clone)\n" +
                 Touch("Bonus") + "get EndofControl.gametimemintes\nquit\n");
             Assert.Equal(new[] { "0", "-1", "-1" }, Gets(output, "EndofControl.gametimemintes"));
             Assert.Matches(@"Label \(69.1,25,83,32\) 0-1:0\d", output);
+            Assert.Contains("show: minbonus(Clone)", output); // the HUD's "+1 minute"
         }
 
         [Fact]
