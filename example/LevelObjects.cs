@@ -80,6 +80,7 @@ namespace Example
             core.Gull = Engine.Prefab(gull);
 
             Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105), false).gameObject.AddComponent<MeshRenderer>();
+            Put<BillboardFacingCamera>("Billboard", lane + new Vector3(0, 10, 20), false).gameObject.AddComponent<MeshRenderer>();
 
             // Water on the track ahead (it stays when touched), a boat for the truck and a floating boat on it, a pond that the
             // truck's touch does away with, and a deep, icy part.

@@ -203,10 +203,10 @@ namespace GameTests
         }
 
         [Fact]
-        public void G18_BridgesMove_TheButtonSwingsItsBridge_SpawnersSpawnAndClean_GullsFly_TheScrollerScrolls()
+        public void G18_BridgesMove_TheButtonSwingsItsBridge_SpawnersSpawnAndClean_GullsFly_TheScrollerScrolls_TheBillboardFacesTheCamera()
         {
             string output = new HostProcess().Run(Play + "show SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" + Touch("BridgeButton") +
-                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" +
+                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\nshow Billboard\n" +
                 "show Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nquit\n");
             Assert.NotEqual(Z(output, "SlideBridge", 0), Z(output, "SlideBridge", 1));
             Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 11.5, 0.0)", output);
@@ -215,6 +215,7 @@ namespace GameTests
             Assert.Contains("show: Rock(Clone)", output); // a rock every 5 s, gone after 3 s
             Assert.Contains("show: no object Rock(Clone)", output);
             Assert.Matches(@"show: Scroller .* offset=\([1-9]\.\d", output);
+            Assert.DoesNotContain("show: Billboard pos=(30.0, 14.0, 20.0) rot=(0.0, 0.0, 0.0)", output); // it faces the camera
             Assert.DoesNotContain("exception:", output);
         }
 
