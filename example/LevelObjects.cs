@@ -1,6 +1,7 @@
-// The host's level objects: money and power pickups, a star, a muffin, the one-minute bonus, the finish trigger, water
-// with its boats and underwater zone, and one or two of each kind of level object, as a level scene holds them. Most lie
-// in a lane beside the track (x + 30), where only `touch` reaches them; the water and its boats lie on the track ahead.
+// The host's level objects: the money HUD, money and power pickups, a star, a muffin, the one-minute bonus, water with
+// its boats and underwater zone, and one or two of each kind of level object, as a level scene holds them (the finish is
+// the level's EndofControl trigger). Most lie in a lane beside the track (x + 30), where only `touch` reaches them; the
+// water and its boats lie on the track ahead.
 using System.Reflection;
 using UnityEngine;
 
@@ -28,10 +29,6 @@ namespace Example
             Put<CollectibleStarController>("Star", lane + new Vector3(0, 0, 20), "explosion1", "explosion", "ring");
             Put<CollectibleMuffinController>("Muffin", lane + new Vector3(0, 0, 25), "explosion1", "explosion", "ring");
             Put<PowerBoosterPickup>("Bonus", lane + new Vector3(0, 0, 30), "explosion1", "explosion", "ring", "Power");
-
-            // The finish: EndofControl answers the trigger on its own object.
-            EndofControl end = (EndofControl)Object.FindObjectOfType(typeof(EndofControl));
-            if (end != null && end.GetComponent<Collider>() == null) end.gameObject.AddComponent<BoxCollider>().isTrigger = true;
 
             // A barrel that smashes (explosion breaks its Barel parts) and a house that falls apart (houserigbody).
             explosion barrel = Put<explosion>("Barrel", lane + new Vector3(0, 0, 35), "ft", "dollerparticel10", "dollerparticel20",
