@@ -134,6 +134,22 @@ namespace GameTests
         }
 
         [Fact]
+        public void QualityDebugMenuIsForTheDebugGraphicsProfileOnly()
+        {
+            // The level camera's QualityManager does its first quality set-up on the first level, and stays on from then.
+            string levels = "load Level1\nframes 30\nload Level1\nframes 30\n";
+            HostProcess debug = new HostProcess();
+            debug.Run(NewProfile("DebugGraphics") + "quit\n");
+            string output = debug.Run(Boot + levels + "click 500 244\nframes 2\nquit\n");
+            Assert.Contains("Button (470,230,200,30) Set Quality: Fastest", output);
+            Assert.Contains("quality:Fastest", output);
+
+            HostProcess alice = new HostProcess();
+            alice.Run(NewProfile("Alice") + "quit\n");
+            Assert.DoesNotContain("Set Quality", alice.Run(Boot + levels + "quit\n"));
+        }
+
+        [Fact]
         public void QuitEndsTheHost()
         {
             HostProcess host = new HostProcess();

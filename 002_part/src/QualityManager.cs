@@ -479,10 +479,6 @@ public class QualityManager : UnityEngine.MonoBehaviour
 		{
 			shouldShowDebugMenu = true;
 		}
-		if (skipAutoAdjustments)
-		{
-			return;
-		}
 		if (currentQualitySetting == UnityEngine.QualityLevel.Fastest || currentQualitySetting == UnityEngine.QualityLevel.Fast || currentQualitySetting == UnityEngine.QualityLevel.Simple || currentQualitySetting == UnityEngine.QualityLevel.Good)
 		{
 			if (!skipAutoAdjustments)
