@@ -26,6 +26,18 @@ namespace GameTests
         static string Prefs(HostProcess host) { return File.ReadAllText(host.PrefsFile); }
 
         [Fact]
+        public void G4_TheRocketPickupLiftsTheTruckAndBurnsOut()
+        {
+            string output = new HostProcess().Run(Play + Touch("Power_Booster1") + "get Blackbox.uni_powerExplosion\nframes 20\n"
+                + "get Blackbox.uni_powerExplosion\nshow main_car_1(Clone)\nframes 200\nget Blackbox.uni_powerExplosion\nquit\n");
+            string[] power = Gets(output, "Blackbox.uni_powerExplosion");
+            Assert.True(float.Parse(power[0], CultureInfo.InvariantCulture) > float.Parse(power[1], CultureInfo.InvariantCulture));
+            Assert.True(float.Parse(power[1], CultureInfo.InvariantCulture) > 1f);
+            Assert.True(float.Parse(power[2], CultureInfo.InvariantCulture) < 1f);
+            Assert.Contains("show: main_car_1(Clone) pos=(0.0, 4.", output);
+        }
+
+        [Fact]
         public void G8_TwoDollarPickupsAddUp_AndTheMoneyIsBankedWithTheGoldBonus()
         {
             HostProcess host = new HostProcess();
