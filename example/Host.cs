@@ -66,7 +66,7 @@ namespace Example
             Collider ca = ga.GetComponentInChildren<Collider>(), cb = gb.GetComponentInChildren<Collider>();
             if (ca == null || cb == null) { Console.WriteLine("touch: no collider"); return; }
             ca.gameObject.SendMessage("OnTriggerEnter", cb, SendMessageOptions.DontRequireReceiver);
-            if (!cb.destroyed()) cb.gameObject.SendMessage("OnTriggerEnter", ca, SendMessageOptions.DontRequireReceiver);
+            if (cb != null) cb.gameObject.SendMessage("OnTriggerEnter", ca, SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>Prints an object's place, activity, texture and sounds (what a player would see and hear of it).</summary>
@@ -104,10 +104,5 @@ namespace Example
             Console.WriteLine("screen: " + Application.loadedLevelName + " t=" + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
             foreach (DrawnControl c in GUI.Drawn) Console.WriteLine("  " + c);
         }
-    }
-
-    static class ObjectExtensions
-    {
-        public static bool destroyed(this UnityEngine.Object o) { return o == null; }
     }
 }

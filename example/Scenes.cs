@@ -72,11 +72,7 @@ namespace Example
             return cam;
         }
 
-        static AnimationClip Clip(string name, float length, string field = null, float from = 0, float to = 0)
-        {
-            AnimationClip clip = new AnimationClip { name = name, length = length };
-            return clip;
-        }
+        static AnimationClip Clip(string name, float length) { return new AnimationClip { name = name, length = length }; }
 
         static void CompanyLogoScene()
         {
@@ -122,7 +118,7 @@ namespace Example
             JSONDataHandler json = menu.AddComponent<JSONDataHandler>();
             Animation anim = menu.AddComponent<Animation>();
             anim.playAutomatically = false;
-            anim.AddClip(new AnimationClip { name = "IntroAnimation", length = 1f }, "IntroAnimation");
+            anim.AddClip(Clip("IntroAnimation", 1f), "IntroAnimation");
             customize_menu_camera cmc = Art(menu.AddComponent<customize_menu_camera>());
             cmc.inertiaList = list;
             cmc.jsonDataHandler = json;

@@ -309,7 +309,7 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray())
             {
                 if (!routines.Contains(r) || (r.wait is WaitForFixedUpdate) != fixedStep) continue;
-                if (r.owner.destroyed || !r.owner.go.activeInHierarchy) { if (r.owner.destroyed || !r.owner.go.activeInHierarchy) routines.Remove(r); continue; }
+                if (r.owner.destroyed || !r.owner.go.activeInHierarchy) { routines.Remove(r); continue; }
                 if (r.wait is WaitForEndOfFrame) continue;
                 if (Ready(r)) Step(r);
             }
@@ -357,7 +357,6 @@ namespace UnityEngine
             foreach (Routine r in routines.ToArray()) if (r.wait is WaitForEndOfFrame && routines.Contains(r)) Step(r);
             foreach (KeyValuePair<Object, float> p in pendingDestroy.ToArray())
                 if (Time.time >= p.Value) { pendingDestroy.Remove(p); DestroyNow(p.Key); }
-            Input.EndFrame();
             if (pendingLevel != null) { string l = pendingLevel; pendingLevel = null; LoadNow(l); }
         }
 

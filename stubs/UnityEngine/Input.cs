@@ -69,7 +69,6 @@ namespace UnityEngine
             if (clicking) frameKeys.Add(KeyCode.Mouse0);
             if (frameKeys.Contains(KeyCode.Mouse0)) frameButtons.Add("Fire1");
         }
-        internal static void EndFrame() { }
         internal static void Reset() { keys.Clear(); buttons.Clear(); axes.Clear(); frameKeys.Clear(); frameKeysBefore.Clear(); frameButtons.Clear(); frameButtonsBefore.Clear(); clickPending = clicking = false; }
         internal static bool Clicking { get { return clicking; } }
         /// <summary>The host's click (press and release in this frame), for stand-ins outside this assembly (uniSWF's stage).</summary>
