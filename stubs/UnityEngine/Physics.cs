@@ -327,16 +327,20 @@ namespace UnityEngine
                 }
             }
             Collider[] all = Colliders().ToArray();
+            // each collider's body, root and bounds, taken once for the step rather than once a pair
+            Rigidbody[] bodies = all.Select(c => c.attachedRigidbody).ToArray();
+            Transform[] roots = all.Select(c => c.transform.root).ToArray();
+            Bounds[] bounds = all.Select(c => c.bounds).ToArray();
             HashSet<KeyValuePair<Collider, Collider>> now = new HashSet<KeyValuePair<Collider, Collider>>();
             for (int i = 0; i < all.Length; i++)
                 for (int j = i + 1; j < all.Length; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    if (a.transform.root == b.transform.root && a.attachedRigidbody == b.attachedRigidbody) continue;
-                    if (a.attachedRigidbody == null && b.attachedRigidbody == null && !(a is CharacterController) && !(b is CharacterController)) continue;
-                    Bounds ba = a.bounds, bb = b.bounds;
+                    if (roots[i] == roots[j] && bodies[i] == bodies[j]) continue;
+                    if (bodies[i] == null && bodies[j] == null && !(a is CharacterController) && !(b is CharacterController)) continue;
+                    Bounds ba = bounds[i];
                     if (!a.isTrigger && !b.isTrigger) { ba.size += Vector3.one * 0.02f; }
-                    if (Overlap(ba, bb)) now.Add(new KeyValuePair<Collider, Collider>(a, b));
+                    if (Overlap(ba, bounds[j])) now.Add(new KeyValuePair<Collider, Collider>(a, b));
                 }
             foreach (var p in now) Contact(p.Key, p.Value, touching.Contains(p) ? "Stay" : "Enter");
             foreach (var p in touching.ToArray()) if (!now.Contains(p)) Contact(p.Key, p.Value, "Exit");
