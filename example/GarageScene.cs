@@ -69,21 +69,7 @@ namespace Example
             GameObject truck = new GameObject("Truck" + number);
             GameObject body = Child(truck, "Body", Vector3.zero);
             body.AddComponent<MeshRenderer>();
-            if (number == 1)
-            {
-                CustomeTexture skin = body.AddComponent<CustomeTexture>();
-                skin.Strips = Blanks("Strips", 8);
-                skin.Customtexture = Blanks("Customtexture", 170);
-                GameObject cam = new GameObject("LayeredTextureCompositionCam");
-                skin.layeredTextureCompositionCamPrefab = cam.AddComponent<Camera>();
-                skin.layeredTextureCompositionCamPrefab.clearFlags = CameraClearFlags.Depth;
-                cam.AddComponent<GUILayer>();
-                Engine.Prefab(cam);
-                GameObject layer = new GameObject("LayeredTextureCompositionLayer");
-                skin.layeredTextureCompositionGUITexturePrefab = layer.AddComponent<GUITexture>();
-                Engine.Prefab(layer);
-                Art(skin);
-            }
+            if (number == 1) BodySkin(body);
             else Art(body.AddComponent<CarTextureSelector>());
             GameObject glass = Child(truck, "Glass", new Vector3(0, 1, 0.5f));
             glass.AddComponent<MeshRenderer>();
@@ -110,6 +96,27 @@ namespace Example
                 rim.follow2 = mounts[axle * 2 + 1];
             }
             return Engine.Prefab(truck);
+        }
+
+        /// <summary>The composed body (garage truck 1, level trucks): its decals, and the composition camera and layer prefabs on a layer of their own, so that no HUD texture is drawn into the body.</summary>
+        static CustomeTexture BodySkin(GameObject body)
+        {
+            const int CompositionLayer = 31;
+            CustomeTexture skin = body.AddComponent<CustomeTexture>();
+            skin.Strips = Blanks("Strips", 8);
+            skin.Customtexture = Blanks("Customtexture", 170);
+            GameObject cam = new GameObject("LayeredTextureCompositionCam");
+            cam.layer = CompositionLayer;
+            skin.layeredTextureCompositionCamPrefab = cam.AddComponent<Camera>();
+            skin.layeredTextureCompositionCamPrefab.clearFlags = CameraClearFlags.Depth;
+            skin.layeredTextureCompositionCamPrefab.cullingMask = 1 << CompositionLayer;
+            cam.AddComponent<GUILayer>();
+            Engine.Prefab(cam);
+            GameObject layer = new GameObject("LayeredTextureCompositionLayer");
+            layer.layer = CompositionLayer;
+            skin.layeredTextureCompositionGUITexturePrefab = layer.AddComponent<GUITexture>();
+            Engine.Prefab(layer);
+            return Art(skin);
         }
 
         static GameObject Child(GameObject parent, string name, Vector3 localPosition)
@@ -145,12 +152,7 @@ namespace Example
                     .Select(m => string.Join("+", m.transform.Cast<Transform>().Where(w => w.gameObject.activeInHierarchy).Select(w => w.name.Replace("(Clone)", "")).DefaultIfEmpty("-"))).ToArray();
                 nowTruck = shown.name.Replace("(Clone)", "") + ", wheels " + string.Join(" ", wheels);
                 CustomeTexture body = shown.GetComponentInChildren<CustomeTexture>();
-                Texture2D composed = body == null ? null : body.renderer.material.mainTexture as Texture2D;
-                if (composed != null)
-                {
-                    int from = composed.layers.FindLastIndex(t => t == body.chassisBaseBodyTexture);
-                    nowSkin = "color " + Rgb(body.carcolor) + ", layers " + string.Join(" ", composed.layers.Skip(Math.Max(0, from)).Select(t => t.name));
-                }
+                if (body != null) nowSkin = Skin(body);
                 CarTextureSelector selector = shown.GetComponentInChildren<CarTextureSelector>();
                 if (selector != null && selector.renderer.material.mainTexture != null) nowSkin = "texture " + selector.renderer.material.mainTexture.name;
                 Custome_CarGlasscolor glassPart = shown.GetComponentInChildren<Custome_CarGlasscolor>();
@@ -160,6 +162,15 @@ namespace Example
             if (nowSkin != null) Report("body", ref skin, nowSkin);
             if (nowGlass != null) Report("glass", ref glass, nowGlass);
             Report("turn", ref yaw, Mathf.RoundToInt(turntable.eulerAngles.y) % 360 + " degrees");
+        }
+
+        /// <summary>A composed body as the player sees it: its colour and the textures of its last composition, bottom first; null before the first.</summary>
+        public static string Skin(CustomeTexture body)
+        {
+            Texture2D composed = body.renderer.material.mainTexture as Texture2D;
+            if (composed == null) return null;
+            int from = composed.layers.FindLastIndex(t => t == body.chassisBaseBodyTexture);
+            return "color " + Rgb(body.carcolor) + ", layers " + string.Join(" ", composed.layers.Skip(Math.Max(0, from)).Select(t => t.name));
         }
 
         static string Rgb(Color c) { return Mathf.RoundToInt(c.r * 255) + "," + Mathf.RoundToInt(c.g * 255) + "," + Mathf.RoundToInt(c.b * 255); }

@@ -81,9 +81,7 @@ namespace Example
 
             GameObject bodyMesh = Child("Body", root.transform, Vector3.zero);
             car.bodyRenderer = bodyMesh.AddComponent<MeshRenderer>();
-            CustomeTexture skin = Art(bodyMesh.AddComponent<CustomeTexture>(), 5);
-            skin.layeredTextureCompositionGUITexturePrefab = Engine.Prefab(new GameObject("CompositionLayer").AddComponent<GUITexture>());
-            skin.layeredTextureCompositionCamPrefab = Engine.Prefab(new GameObject("CompositionCam").AddComponent<Camera>());
+            BodySkin(bodyMesh);
             GameObject glass = Child("Glass", root.transform, new Vector3(0, 1.5f, 1));
             glass.AddComponent<MeshRenderer>();
             glass.AddComponent<Custome_CarGlasscolor>();
@@ -112,7 +110,12 @@ namespace Example
             for (int i = 0; i < 4; i++)
             {
                 GameObject w = Child(names[i].Split('/')[1], i < 2 ? front : back, places[i]);
-                foreach (string g in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" }) Child(g, w.transform, Vector3.zero).AddComponent<MeshRenderer>();
+                // each wheel model removes itself unless it is the chosen one (Graphic2's DestoryMeWheel2 turns index 0 into 4 first)
+                Child("Graphic", w.transform, Vector3.zero).AddComponent<DestoryMe>();
+                Child("Graphic1", w.transform, Vector3.zero).AddComponent<DestoryMeWheel1>();
+                Child("Graphic2", w.transform, Vector3.zero).AddComponent<DestoryMeWheel2>();
+                Child("Graphic3", w.transform, Vector3.zero).AddComponent<DestoryMeWheel3>();
+                foreach (Transform g in w.transform) g.gameObject.AddComponent<MeshRenderer>();
                 Wheel wheel = w.AddComponent<Wheel>();
                 wheel.myWheelIndex = i;
                 wheel.wheelRadius = 1.5f; wheel.suspensionRange = 1.5f; wheel.suspensionForce = 250; wheel.suspensionDamp = 12;
@@ -151,7 +154,12 @@ namespace Example
             return Engine.Prefab(root);
         }
 
-        static GUITexture HudTexture(string name, Transform parent) { return Child(name, parent, Vector3.zero).AddComponent<GUITexture>(); }
+        static GUITexture HudTexture(string name, Transform parent)
+        {
+            GUITexture t = Child(name, parent, Vector3.zero).AddComponent<GUITexture>();
+            t.texture = new Texture2D(64, 64) { name = name };
+            return t;
+        }
 
         static partial void LevelScene(string name)
         {
@@ -204,11 +212,9 @@ namespace Example
             GameObject hud = new GameObject("Speedometer");
             Art(HudTexture("SpeedoMeter_BG", hud.transform).gameObject.AddComponent<SpeedoMeter_Main_BG>(), 5);
             Art(HudTexture("SpeedoMeter_Main", hud.transform).gameObject.AddComponent<SpeedoMeter_Main>(), 5);
-            // the needle's sweep in degrees (its default, 4.418, reads as radians)
-            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>()).topSpeedAngle = 253;
+            Art(Child("SpeedoMeter_Needle", hud.transform, Vector3.zero).AddComponent<SpeedoMeter_Main_Indicator>());
             Art(HudTexture("SpeedoMeter_Nitro", hud.transform).gameObject.AddComponent<SpeedoMeter_Nitro>(), 5);
-            GameObject nitroNeedle = Child("SpeedoMeter_NitroNeedle", hud.transform, Vector3.zero);
-            nitroNeedle.AddComponent<GUITexture>();
+            GameObject nitroNeedle = HudTexture("SpeedoMeter_NitroNeedle", hud.transform).gameObject;
             SpeedoMeter_Nitro_Indicator nitroIndicator = Art(nitroNeedle.AddComponent<SpeedoMeter_Nitro_Indicator>());
             nitroIndicator.bgTexture1 = HudTexture("SpeedoMeter_NitroBG1", hud.transform);
             nitroIndicator.bgTexture2 = HudTexture("SpeedoMeter_NitroBG2", hud.transform);

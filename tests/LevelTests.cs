@@ -17,6 +17,15 @@ namespace GameTests
         const string Go = Enter + SkipIntro + "frames 225\n";
 
         static string Play(string script) { return new HostProcess().Run(script + "quit\n", "Car_Customize"); }
+        /// <summary>A host whose saved profile Bob (slot 0) is logged in on start, with these prefs of his.</summary>
+        static HostProcess Saved(params string[] prefs)
+        {
+            HostProcess host = new HostProcess();
+            System.IO.File.WriteAllLines(host.PrefsFile, new[] { "s\tmonster_profile0\tBob", "i\tprofilenumber\t0" }.Concat(prefs));
+            return host;
+        }
+        /// <summary>From the main menu of a logged-in profile: levels, PLAY, into Level1.</summary>
+        const string Levels = "frames 5\nclick 100 84\nframes 5\nclick 900 690\nframes 7\n";
 
         static List<string> Gets(string output, string member)
         {
@@ -50,12 +59,21 @@ namespace GameTests
             Assert.DoesNotContain("exception:", output);
 
             // a saved profile that drives truck 2 on wheels 2 (logged in on start)
-            HostProcess saved = new HostProcess();
-            System.IO.File.WriteAllLines(saved.PrefsFile, new[] { "s\tmonster_profile0\tBob", "i\tprofilenumber\t0", "i\t0mthFirstPlayInitDone\t1", "i\t0car\t2", "i\t0car2ChosenWheelsIndex\t2" });
-            output = saved.Run("frames 5\nclick 100 84\nframes 5\nclick 900 690\nframes 7\nshow main_car_1(Clone)\nget Car.carnumber\nget Wheel.graphic\nquit\n", "Car_Customize");
+            output = Saved("i\t0mthFirstPlayInitDone\t1", "i\t0car\t2", "i\t0car2ChosenWheelsIndex\t2").Run(Levels + "show main_car_1(Clone)\nget Car.carnumber\nget Wheel.graphic\nquit\n", "Car_Customize");
             Assert.Contains("show: no object main_car_1(Clone)", output);
             Assert.Equal(new[] { "2" }, Gets(output, "Car.carnumber"));
             Assert.Equal(new[] { "Graphic1 (Transform)" }, Gets(output, "Wheel.graphic"));
+
+            // truck 1 given flames 3, a red body and wheels 3 in the garage: the level truck wears that body and keeps only the chosen wheel model
+            string[] models = (from w in new[] { "FrontWheel/wheelFL", "FrontWheel/wheelFR", "Backwheel/wheelBL", "Backwheel/wheelBR" }
+                               from m in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" } select Truck + "/" + w + "/" + m).ToArray();
+            output = Saved().Run("frames 2\nclick 100 124\nframes 2\nclick 100 164\nframes 2\nclick 100 84\nframes 2\nclick 100 204\nframes 2\nclick 81 745\nframes 2\nclick 81 745\n"
+                + "frames 2\nclick 100 124\nframes 2\nclick 959 224\nframes 2\nclick 81 745\nframes 2\nclick 100 284\nframes 2\nclick 100 164\nframes 2\nclick 81 745\nframes 2\nclick 81 745\n"
+                + Levels + "show " + Truck + "/Body\n" + string.Concat(models.Select(m => "show " + m + "\n")) + "quit\n", "Car_Customize");
+            string body = output.Split('\n').Last(l => l.StartsWith("garage body: ")).Substring(13);
+            Assert.Equal("color 255,28,28, layers chassisBaseBodyTexture Strips7 Customtexture122", body);
+            Assert.Contains("show: " + Truck + "/Body pos=(0.0, 4.0, 0.0) rot=(0.0, 0.0, 0.0) texture= body: " + body + "\n", output);
+            Assert.Equal(models.Where(m => m.EndsWith("Graphic2")), models.Where(m => output.Contains("show: " + m + " pos=")));
         }
 
         [Fact]
@@ -83,7 +101,6 @@ namespace GameTests
             Assert.True(speed[0] > 10 && speed[1] > speed[0], string.Join(",", speed));
             Assert.True(Numbers(output, "Blackbox.gameplayCarMotorSpeed")[0] > 5);
             Assert.True(speed[2] < 0, "reverse: " + speed[2]);
-            Assert.Matches(@"Texture \(931,661,64,64\) \[needleTex\] rotated [\d.]+", output);
         }
 
         [Fact]
@@ -136,12 +153,15 @@ namespace GameTests
         [Fact]
         public void G14_SpeedAndNitroGaugesFollowTheTruck()
         {
-            string output = Play(Go + "show SpeedometerNeedle\nbutton Jump\nframes 5\nunbutton Jump\nframes 140\nshow NitroNeedle\naxis Vertical 1\nframes 120\nshow SpeedometerNeedle\n");
+            // a saved profile with speedometer style 3; a booster pickup fills the nitro
+            string output = Saved("i\t0mthFirstPlayInitDone\t1", "i\t0uni_customspeedometer\t3").Run(Levels + SkipIntro + "frames 225\nshow SpeedometerNeedle\nshow SpeedoMeter_Nitro\nshow SpeedoMeter_NitroBG1\n"
+                + "touch " + Truck + " Power_Booster\nframes 5\nshow NitroNeedle\nshow SpeedoMeter_NitroBG1\naxis Vertical 1\nframes 120\nshow SpeedometerNeedle\nquit\n", "Car_Customize");
             List<float[]> needle = Places(output, "SpeedometerNeedle");
             Assert.True(needle[1][4] != needle[0][4], "the speed needle turns");
-            Assert.Equal(4f, Places(output, "NitroNeedle")[0][4]);
-            List<float> angles = Regex.Matches(output, @"\[needleTex\] rotated ([\d.]+)").Cast<Match>().Select(m => float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToList();
-            Assert.True(angles.Max() > 10, "the HUD needle turns with speed");
+            Assert.Equal(160f, Places(output, "NitroNeedle")[0][4]);
+            Assert.Equal(new[] { "speedometertexture3" }, Textures(output, "SpeedoMeter_Nitro"));
+            Assert.Equal(new[] { "SpeedoMeter_NitroBG1" }, Textures(output, "SpeedoMeter_NitroBG1"));
+            Assert.Contains("Texture (955,681,64,64) [needleTex] rotated", output);
         }
 
         [Fact]

@@ -23,6 +23,7 @@ public class SpeedoMeter_Main : MonoBehaviour
 
     public virtual void Awake()
     {
+        this.gameObject.active = false;
     }
 
     public virtual void Start()

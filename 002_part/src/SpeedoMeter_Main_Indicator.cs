@@ -37,6 +37,7 @@ public class SpeedoMeter_Main_Indicator : MonoBehaviour
 
     public virtual void Awake()
     {
+        this.gameObject.active = false;
     }
 
     public virtual void Start()

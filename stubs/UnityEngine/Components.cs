@@ -153,13 +153,13 @@ namespace UnityEngine
         public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
         public Ray ScreenPointToRay(Vector3 s) { Vector3 p = ScreenToWorldPoint(new Vector3(s.x, s.y, 1)); return new Ray(transform.position, p - transform.position); }
         public Ray ViewportPointToRay(Vector3 v) { return ScreenPointToRay(new Vector3(v.x * Screen.width, v.y * Screen.height, 0)); }
-        /// <summary>Draws into targetTexture (cleared unless clearFlags is Depth or Nothing) the enabled GUITextures, if this camera has a GUILayer.</summary>
+        /// <summary>Draws into targetTexture (cleared unless clearFlags is Depth or Nothing) the enabled GUITextures on the layers of cullingMask, if this camera has a GUILayer.</summary>
         public void Render()
         {
             if (targetTexture == null) return;
             if (clearFlags != CameraClearFlags.Depth && clearFlags != CameraClearFlags.Nothing) targetTexture.layers.Clear();
             if (GetComponent<GUILayer>() == null) return;
-            foreach (GUITexture g in Engine.FindAll(typeof(GUITexture))) if (g.texture != null) targetTexture.layers.Add(g.texture);
+            foreach (GUITexture g in Engine.FindAll(typeof(GUITexture))) if (g.texture != null && (cullingMask & 1 << g.gameObject.layer) != 0) targetTexture.layers.Add(g.texture);
         }
         public void RenderWithShader(Shader s, string tag) { }
         public void ResetAspect() { }
