@@ -70,6 +70,25 @@ namespace GameTests
         }
 
         [Fact]
+        public void PagingToAnotherLevelAndOpeningItsGlobalScoreLoadsItsOwnBoard()
+        {
+            using (Server s = StartServer())
+            {
+                SubmitTime("Ann", 145);
+                string page = "frames 1\nrelease {0}\nframes 40\nclick 620 385\nframes 2\n";
+                string output = Host(s).Run(Profile + GlobalScore + "key RightArrow\n" + string.Format(page, "RightArrow")
+                    + "key LeftArrow\n" + string.Format(page, "LeftArrow") + "quit\n", "Car_Customize");
+                string[] boards = output.Split("mainscreenglobalranking_time.php?myform_table=");
+                Assert.Equal(4, boards.Length);
+                Assert.StartsWith("Level3", boards[2]); // the second page's level is scene and table Level3
+                Assert.Contains("No entries for this board yet.", boards[2]);
+                Assert.DoesNotContain(" Ann\n", boards[2]);
+                Assert.StartsWith("Level1", boards[3]);
+                Assert.Contains(" Ann\n", boards[3]);
+            }
+        }
+
+        [Fact]
         public void NewsIsShownCachedAndItsLinkOpens()
         {
             using (Server s = StartServer("Truck fest on Sunday|http://news.example/fest"))

@@ -158,6 +158,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     {
                         rankdisplay = false;
                         globalrankdisplay = !globalrankdisplay;
+                        siteconnect1 = true;
                         levelButtonCountedPress = false;
                         base.audio.Play();
                     }
