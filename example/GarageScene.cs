@@ -26,6 +26,10 @@ namespace Example
             menu.carnationalflags = Labels("Flag", 20, true);
             menu.carNumberStickerLabels = Labels("Number", 10, true);
             menu.carwheel = Labels("Wheels", 4, false);
+            // The speedometer menu's three style previews side by side: the previous, the chosen (under its select button), the next.
+            menu.speed1_1 = 90; menu.speed1_2 = 72; menu.speed1_3 = 75; menu.speed1_4 = 75;
+            menu.speed2_1 = 167; menu.speed2_2 = 33; menu.speed2_3 = 188; menu.speed2_4 = 153;
+            menu.speed3_1 = 357; menu.speed3_2 = 72; menu.speed3_3 = 75; menu.speed3_4 = 75;
 
             // The menu's camera moves (speedometer choice, level selection, settings) are clips of the main camera.
             Animation camAnim = menu.mainCam.GetComponent<Animation>() ?? menu.mainCam.gameObject.AddComponent<Animation>();
