@@ -82,7 +82,7 @@ namespace Example
             cam.transform.rotation = Quaternion.Euler(90, 0, 0);
 
             GameObject bullet = Thing("Bullet", Vector3.zero, "bullet");
-            bullet.AddComponent<ZmashBullet>();
+            bullet.AddComponent<ZmashBullet>().speed = 20f; // the prefab's speed: across the field in under a second
             Box<BoxCollider>(bullet, 0.3f, true);
             Engine.Prefab(bullet);
 

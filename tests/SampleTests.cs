@@ -25,15 +25,22 @@ namespace GameTests
         }
 
         [Fact]
-        public void Z1_PlayFromTheMenu_TwoBulletHitsKillAZombieForAHundred()
+        public void Z1_PlayFromTheMenu_TwoShotsAtAZombieFarUpLeftKillItForAHundred()
         {
-            string output = Run("Zmash", ZmashPlay + "button Fire1\nframes 20\nunbutton Fire1\n"
-                + "touch Bullet(Clone) Zombie(Clone)\nframes 1\ntouch Bullet(Clone) Zombie(Clone)\nframes 1");
+            string output = Run("Zmash", ZmashPlay + "click 107 184\nframes 20\nbutton Fire1\nframes 20\nunbutton Fire1\nframes 30");
             string[] screens = output.Split("screen: ").Skip(1).ToArray();
             Assert.Contains("btn_1 1/10", screens[0]);
             Assert.Contains("lives_txt: 3", screens[1]);
             Assert.Contains("score_txt: \n", screens[3]);
             Assert.Contains("score_txt: 100", screens[4]);
+        }
+
+        [Fact]
+        public void Z1_AZombieThatBitThePlayerFollowsWhenThePlayerWalksAway()
+        {
+            string output = Run("Zmash", ZmashPlay + "frames 130\nget ZmashPlayer.health\naxis Horizontal 1\nframes 30\naxis Horizontal 0\nframes 120\nshow Zombie(Clone)");
+            Assert.Contains("get: ZmashPlayer.health = 90", output);
+            Assert.Contains("show: Zombie(Clone) pos=(5.0, 0.0, 0.0)", output);
         }
 
         [Fact]

@@ -32,11 +32,11 @@ public class PumpkinBehaviour : MonoBehaviour
     public virtual void Fire(bool state) { }
     public virtual bool canFire() { return true; }
 
-    /// <summary>Enters the state now (calling its Start method), or after delay seconds.</summary>
+    /// <summary>Enters the state now (calling its Start method), or after delay seconds; a repeated request for the pending state keeps its first time.</summary>
     public void SetState(string name) { SetState(name, 0); }
     public void SetState(string name, float delay)
     {
-        if (delay > 0) { pending = name; pendingAt = Time.time + delay; }
+        if (delay > 0) { if (pending != name) pendingAt = Time.time + delay; pending = name; }
         else Enter(name);
     }
     void Enter(string name)
