@@ -1,7 +1,7 @@
 // The host's level objects: the money HUD, money and power pickups, a star, a muffin, the one-minute bonus, water with
 // its boats and underwater zone, and one or two of each kind of level object, as a level scene holds them (the finish is
 // the level's EndofControl trigger). Most lie in a lane beside the track (x + 30), where only `touch` reaches them; the
-// water and its boats lie on the track ahead.
+// water with its boats and moving bridge, and the house, lie on the track ahead.
 using System.Reflection;
 using UnityEngine;
 
@@ -30,14 +30,15 @@ namespace Example
             Put<CollectibleMuffinController>("Muffin", lane + new Vector3(0, 0, 25), "explosion1", "explosion", "ring");
             Put<PowerBoosterPickup>("Bonus", lane + new Vector3(0, 0, 30), "explosion1", "explosion", "ring", "Power");
 
-            // A barrel that smashes (explosion breaks its Barel parts) and a house that falls apart (houserigbody).
+            // A barrel that smashes (explosion breaks its Barel parts) and a house on the track that falls apart (houserigbody),
+            // its pieces on the layer that the Smasher achievement counts.
             explosion barrel = Put<explosion>("Barrel", lane + new Vector3(0, 0, 35), "ft", "dollerparticel10", "dollerparticel20",
                 "dollerparticel30", "dollerparticel50", "dollerparticel60", "dollerparticel80", "dollerparticel100");
             Prefabs(Child<Barel>(barrel.gameObject, "BarrelBody"), "barel", "barel_D1", "barel_D2", "barel_D3");
-            houserigbody house = Put<houserigbody>("House", lane + new Vector3(0, 0, 40), "explosion", "dollerparticel10", "dollerparticel20",
+            houserigbody house = Put<houserigbody>("House", o + new Vector3(0, 0, 450), "explosion", "dollerparticel10", "dollerparticel20",
                 "dollerparticel30", "dollerparticel50", "dollerparticel60", "dollerparticel80", "dollerparticel100");
-            Child<Rigidbody_Sleep1>(house.gameObject, "Wall").gameObject.AddComponent<BoxCollider>();
-            Child<Rigidbody_Sleep1>(house.gameObject, "Roof").gameObject.AddComponent<BoxCollider>();
+            Child<Rigidbody_Sleep1>(house.gameObject, "Wall").gameObject.AddComponent<BoxCollider>().gameObject.layer = PieceLayer;
+            Child<Rigidbody_Sleep1>(house.gameObject, "Roof").gameObject.AddComponent<BoxCollider>().gameObject.layer = PieceLayer;
 
             // A button that swings a bridge round, and a bridge that slides to and fro on its own.
             Brige_rot_Y_Button swing = Put<Brige_rot_Y_Button>("SwingBridge", lane + new Vector3(0, 0, 50), false);
@@ -77,7 +78,12 @@ namespace Example
             core.Gull = Engine.Prefab(gull);
 
             Put<TextureScroller>("Scroller", lane + new Vector3(0, 0, 105), false).gameObject.AddComponent<MeshRenderer>();
-            Put<BillboardFacingCamera>("Billboard", lane + new Vector3(0, 10, 20), false).gameObject.AddComponent<MeshRenderer>();
+            // A billboard whose poster (a renderer child) shows the material of the platform that the menu chose.
+            GameObject billboard = Put<BillboardFacingCamera>("Billboard", lane + new Vector3(0, 10, 20), false).gameObject;
+            Child<MeshRenderer>(billboard, "BillboardPoster");
+            BillboardContentControllerControlsHelpSpeedUp posters = Art(billboard.AddComponent<BillboardContentControllerControlsHelpSpeedUp>(), 2);
+            foreach (Material[] set in new[] { posters.materialsPlatformsStimunation, posters.materialsPlatformsOnLive, posters.materialsPlatformMacAppStore, posters.materialsPlatformiOS })
+                foreach (Material m in set) m.mainTexture = new Texture2D(64, 64) { name = m.name };
 
             // Water on the track ahead (it stays when touched), a boat for the truck and a floating boat on it, a pond that the
             // truck's touch does away with, and a deep, icy part.
@@ -95,6 +101,17 @@ namespace Example
             FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 90), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
             raft.GetComponent<BoxCollider>().size = raft.size;
+            // A low bridge sliding to and fro across the boats' path, which breaks a boat that runs into it, and the boats' crash sound.
+            Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, -3.5f, 130), false);
+            bar.gameObject.AddComponent<BoxCollider>();
+            bar.transform.localScale = new Vector3(12, 1, 2);
+            bar.ForwardStartX = bar.ForwardEndX = 4;
+            bar.BackStartX = bar.BackEndX = -4;
+            bar.speed = 2;
+            bar.waittime = 1;
+            AudioSource crash = Put<sound>("BoatSound", lane + new Vector3(0, 0, 130), false).GetComponent<AudioSource>();
+            crash.playOnAwake = false;
+            crash.clip = new AudioClip { name = "boat crash" };
             Put<FloatableWater>("Pond", lane + new Vector3(0, 0, 115)); // water that is gone once the truck touches it
             GameObject deep = Put<underwater_detection>("DeepWater", o + new Vector3(0, -6, 100)).gameObject;
             Art(deep.AddComponent<UnderwaterCarAffecter>());
@@ -106,6 +123,11 @@ namespace Example
             effects.water = water;
             effects.waterSurface = water.GetComponent<MeshRenderer>();
             effects.underwaterSurface = Child<MeshRenderer>(water, "Underside");
+
+            // The finish's sound and effect, once EndofControl sets Blackbox.FinalEffects.
+            AudioSource fanfare = Put<FinalEffects>("FinalEffects", o + new Vector3(20, 5, 3000), false, "obj").GetComponent<AudioSource>();
+            fanfare.playOnAwake = false;
+            fanfare.clip = new AudioClip { name = "fireworks" };
         }
 
         /// <summary>An object at a place with (or without) a trigger box, an audio source and the component, its art filled and the named prefab fields given blank prefabs.</summary>

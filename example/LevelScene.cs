@@ -10,7 +10,8 @@ namespace Example
     {
         // Layers the level's scripts test: 8 the truck; 20 the level's zones, which the roof sensor (Spark) ignores.
         // Zones lie low (y -1.9..3.9): the truck's body passes through them, its roof sensor above them.
-        const int TruckLayer = 8, ZoneLayer = 20;
+        // 15 the breakable pieces that the Smasher achievement counts; 16 the truck's tyres, which the dirt's Terrainsound hears.
+        const int TruckLayer = 8, ZoneLayer = 20, PieceLayer = 15, TyreLayer = 16;
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
         {
@@ -144,6 +145,7 @@ namespace Example
             targetAnim.AddClip(Clip("cameratargetanimation", 1f), "cameratargetanimation");
 
             GameObject tyres = Box("TyreImpact", new Vector3(0, -3.2f, 0), new Vector3(6, 0.6f, 10), true, root.transform);
+            tyres.layer = TyreLayer;
             tyres.AddComponent<AudioSource>().playOnAwake = false;
             Car_engine_tyer_Sound impact = Art(tyres.AddComponent<Car_engine_tyer_Sound>());
             impact.car = car;
@@ -155,11 +157,17 @@ namespace Example
 
         static partial void LevelScene(string name)
         {
-            // the track: ground from z -1000 to 1150, a pit with the kill zone, ground again from 1250 to 3100
-            GameObject ground = Box("Ground", new Vector3(0, -5, 75), new Vector3(400, 10, 2150), false);
-            ground.AddComponent<AudioSource>();
-            ground.AddComponent<Terrainsound>();
-            Box("Ground2", new Vector3(0, -5, 2175), new Vector3(400, 10, 1850), false);
+            // the track: ground from z -1000 to 1150, a pit with the kill zone, ground again from 1250 to 3100; tyres that
+            // land on it raise dust (CollisionSoundEffect)
+            Art(Box("Ground", new Vector3(0, -5, 75), new Vector3(400, 10, 2150), false).AddComponent<CollisionSoundEffect>());
+            Art(Box("Ground2", new Vector3(0, -5, 2175), new Vector3(400, 10, 1850), false).AddComponent<CollisionSoundEffect>());
+            // a stretch of dirt on it (z 160 to 260, up to y 1, where only the tyres reach): while they roll on it Terrainsound
+            // sets Blackbox.Terrain (skid marks) and its sound plays, until they leave it
+            GameObject dirt = Zone("Dirt", new Vector3(0, 0.5f, 210), new Vector3(400, 1, 100));
+            AudioSource rolling = dirt.AddComponent<AudioSource>();
+            rolling.clip = new AudioClip { name = "terrain", length = 2 };
+            rolling.loop = true;
+            dirt.AddComponent<Terrainsound>();
 
             GameObject start = new GameObject("StartPoint");
             start.transform.position = new Vector3(0, 4, 0);

@@ -47,6 +47,8 @@ namespace GameTests
             Assert.Contains("You earned $110", output);
             Assert.Contains("Bonus $300", output);
             Assert.Contains("0Dollar\t420", Prefs(host)); // $10 of the new profile + 110 + 300
+            Assert.Equal(3, Regex.Matches(output, "play: One shot audio sound123\n").Count); // the countdown's beeps
+            Assert.Contains("play: One shot audio sound\n", output); // a pickup's
             Assert.DoesNotContain("exception:", output);
         }
 
@@ -104,8 +106,10 @@ namespace GameTests
         public void G12_AFinishWithGold_ShowsResults_SavesTopFive_UnlocksTheNextLevel_AndGoesOnToIt()
         {
             HostProcess host = new HostProcess();
-            string output = host.Run(Play + Finish + "click 900 84\nframes 30\nquit\n");
+            string output = host.Run(Play + Finish + "show obj(Clone)\nclick 900 84\nframes 30\nquit\n");
             Assert.Contains("Label (115,475,310,100) [coins1]", output);
+            Assert.Single(Regex.Matches(output, "play: FinalEffects fireworks")); // and its effect
+            Assert.Contains("show: obj(Clone)", output);
             Assert.Contains("Bonus $300", output);
             Assert.Contains("Label (70,225,127,40) Tester", output);
             Assert.Contains("20 Points - Trophy's Podium", output);
@@ -198,14 +202,16 @@ namespace GameTests
         }
 
         [Fact]
-        public void G16_TheTruckDrivesTheBoat_ABoatFloats_UnderWaterTheAirRunsDownAndOut()
+        public void G16_TheTruckDrivesTheBoat_ABoatFloats_ItBreaksOnTheMovingBridge_UnderWaterTheAirRunsDownAndOut()
         {
             string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
-                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
+                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nframes 300\nshow Boat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
                 "get Blackbox.gamePlayPlayerIsStuck\nframes 800\nget Blackbox.gamePlayPlayerIsStuck\nquit\n");
             Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // left alone it drifts back
             Assert.True(Z(output, "Boat", 2) > Z(output, "Boat", 1) + 1); // driven it goes ahead
             Assert.InRange(Y(output, "FloatingBoat", 0), 1.6f, 2.6f); // on the water (top 1.5), off the ground (0)
+            Assert.Contains("show: no object Boat", output); // driven on, it breaks on the WaterBridge
+            Assert.Contains("play: BoatSound boat crash", output);
             Assert.Contains("show: no object Pond", output); // touched, it is gone; the boats' water, driven through, stays
             Assert.Contains("show: Water pos=", output);
             Assert.Matches(@"Label \(10,150,290,40\) Air left: [1-8]\d", output);
@@ -218,7 +224,7 @@ namespace GameTests
         public void G18_BridgesMove_TheButtonSwingsItsBridge_SpawnersSpawnAndClean_GullsFly_TheScrollerScrolls_TheBillboardFacesTheCamera()
         {
             string output = new HostProcess().Run(Play + "show SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\n" + Touch("BridgeButton") +
-                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\nshow Billboard\n" +
+                "frames 60\nshow SlideBridge\nshow SwingBridge\nshow Gull(Clone)\nshow Scroller\nshow Billboard\nshow BillboardPoster\n" +
                 "show Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nframes 54\nshow Rock(Clone)\nquit\n");
             Assert.NotEqual(Z(output, "SlideBridge", 0), Z(output, "SlideBridge", 1));
             Assert.Contains("show: SwingBridge pos=(30.0, 4.0, 50.0) rot=(0.0, 11.5, 0.0)", output);
@@ -228,16 +234,19 @@ namespace GameTests
             Assert.Contains("show: no object Rock(Clone)", output);
             Assert.Matches(@"show: Scroller .* offset=\([1-9]\.\d", output);
             Assert.DoesNotContain("show: Billboard pos=(30.0, 14.0, 20.0) rot=(0.0, 0.0, 0.0)", output); // it faces the camera
+            Assert.Contains("texture=materialsPlatformMacAppStore0", output); // the poster of the platform that the menu chose
             Assert.DoesNotContain("exception:", output);
         }
 
         [Fact]
-        public void G18_ABarrelAndAHouseBreak_PayingOnlyWhenHitAtSpeed()
+        public void G18_ABarrelAndAHouseBreak_PayingOnlyWhenHitAtSpeed_D1_RammingTheHousesPiecesCountsForSmasher()
         {
-            string output = new HostProcess().Run(Play + Touch("Barrel") + "get Blackbox.gameplayDollarPower\n" +
-                "axis Vertical 1\nframes 150\n" + Touch("House") + "get Blackbox.gameplayDollarPower\nframes 30\nshow BarrelBody\nshow barel_D1(Clone)\nquit\n");
+            HostProcess host = new HostProcess();
+            string output = host.Run(Play + Touch("Barrel") + "get Blackbox.gameplayDollarPower\n" +
+                "axis Vertical 1\nframes 150\n" + Touch("House") + "get Blackbox.gameplayDollarPower\nframes 30\nshow BarrelBody\nshow barel_D1(Clone)\nframes 250\nquit\n");
             Assert.Equal(new[] { "0", "20" }, Gets(output, "Blackbox.gameplayDollarPower"));
             Assert.Contains("show: barel_D1(Clone)", output);
+            Assert.Contains("0Achievement.3.Progress\t2", Prefs(host)); // the truck drove on into the House's wall and roof
         }
     }
 }

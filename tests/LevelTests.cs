@@ -166,15 +166,19 @@ namespace GameTests
         }
 
         [Fact]
-        public void G17_EnginePitchFollowsTheMotorOverTheLevelMusic()
+        public void G17_EnginePitchFollowsTheMotorOverTheLevelMusic_TheDirtSoundsAndSetsTerrain_ALandingRaisesDust()
         {
-            string output = Play(Go + "show Music\nshow " + Truck + "\naxis Vertical 0.15\nframes 10\nshow EngineStartZone\naxis Vertical 1\nframes 240\nshow " + Truck + "\naxis Vertical -1\nframes 60\nshow " + Truck + "\n");
+            string output = Play(Go + "show Music\nshow " + Truck + "\naxis Vertical 0.15\nframes 10\nshow EngineStartZone\naxis Vertical 1\nframes 240\nshow " + Truck + "\nget Blackbox.Terrain\nshow Dirt\n"
+                + "axis Vertical -1\nframes 60\nshow " + Truck + "\nget Blackbox.Terrain\naxis Vertical 0\nbutton Jump\nframes 5\nunbutton Jump\nframes 60\nshow ImpactDust(Clone)\n");
             Assert.Contains("  audio level music playing", output);
             Assert.Contains("  audio engine start playing", output);
             List<float> pitch = Pitches(output);
             Assert.Equal(0.5f, pitch[0]);
             Assert.True(pitch[1] > 0.9f, "revving: " + pitch[1]);
             Assert.True(pitch[2] < pitch[1], "braking: " + pitch[2]);
+            Assert.Equal(new[] { "1", "0" }, Gets(output, "Blackbox.Terrain")); // on the dirt (z 160-260), then past it
+            Assert.Contains("  audio terrain playing", output);
+            Assert.Contains("show: ImpactDust(Clone)", output);
         }
 
         // ---- rules the jobs rest on ----

@@ -29,8 +29,9 @@ public class Blackbox : MonoBehaviour
         Xbox360,
         PS3,
         PSVita,
-        googleplay, appstore, facebook, win32, osx, ios, android, ps3, xbox360,
-        Stimunation64bits, Live, Desktop, AppStore, iPhone, iPad
+        googleplay, facebook,
+        appstore = MacAppStore, AppStore = MacAppStore, win32 = PC, Desktop = PC, osx = Mac, ios = iOS, iPhone = iOS, iPad = iOS,
+        android = Android, ps3 = PS3, xbox360 = Xbox360, Stimunation64bits = Stimunation, Live = OnLive
     }
 
 	public enum TouchControlsType 

@@ -247,8 +247,6 @@ namespace UnityEngine
         public bool loop, playOnAwake = true, mute, ignoreListenerVolume, bypassEffects;
         public AudioRolloffMode rolloffMode;
         bool playing;
-        /// <summary>The clips started by PlayOneShot in this source's lifetime (the host prints them).</summary>
-        public readonly List<AudioClip> oneShots = new List<AudioClip>();
         public bool isPlaying { get { return playing; } }
         AudioClip lastPrinted;
         /// <summary>Starts the clip; the host prints "play: OBJECT CLIP" when a source starts a clip other than its last.</summary>
@@ -260,10 +258,12 @@ namespace UnityEngine
         public void Play(ulong delay) { Play(); }
         public void Stop() { playing = false; }
         public void Pause() { playing = false; }
-        public void PlayOneShot(AudioClip c) { if (c != null) oneShots.Add(c); }
+        /// <summary>Plays the clip once beside the source's own; the host prints "play: OBJECT CLIP" for each one-shot.</summary>
+        public void PlayOneShot(AudioClip c) { if (c != null) Console.WriteLine("play: " + name + " " + c.name); }
         public void PlayOneShot(AudioClip c, float volumeScale) { PlayOneShot(c); }
-        public static void PlayClipAtPoint(AudioClip c, Vector3 p) { }
-        public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v) { }
+        /// <summary>A one-shot at the point, from the temporary object that Unity names "One shot audio".</summary>
+        public static void PlayClipAtPoint(AudioClip c, Vector3 p) { if (c != null) Console.WriteLine("play: One shot audio " + c.name); }
+        public static void PlayClipAtPoint(AudioClip c, Vector3 p, float v) { PlayClipAtPoint(c, p); }
         internal void Advance(float dt)
         {
             if (!playing || clip == null) return;
