@@ -76,8 +76,9 @@ namespace Example
             if (g == null) { Console.WriteLine("show: no object " + name); return; }
             Renderer r = g.GetComponent<Renderer>();
             Texture t = r != null ? r.material.mainTexture : g.guiTexture != null && g.guiTexture.enabled ? g.guiTexture.texture : null;
+            CustomeTexture body = g.GetComponent<CustomeTexture>();
             Console.WriteLine("show: " + name + " pos=" + g.transform.position + " rot=" + g.transform.eulerAngles
-                + (t != null ? " texture=" + t.name : "") + (g.GetComponent<CustomeTexture>() != null ? " body: " + GarageReport.Skin(g.GetComponent<CustomeTexture>()) : "")
+                + (t != null ? " texture=" + t.name : "") + (body != null ? " body: " + GarageReport.Skin(body) : "")
                 + (r != null && r.material.mainTextureOffset != Vector2.zero ? " offset=" + r.material.mainTextureOffset : ""));
             foreach (AudioSource a in g.GetComponents<AudioSource>())
                 Console.WriteLine("  audio " + (a.clip != null ? a.clip.name : "-") + (a.isPlaying ? " playing" : "") + " pitch=" + a.pitch.ToString("0.00", CultureInfo.InvariantCulture));
