@@ -11,7 +11,8 @@ namespace GameTests
         const string Customize = "frames 2\nclick 100 124\n", BuyMenu = "frames 2\nclick 100 164\n", Esc = "click 81 745\n";
         static string Row(int row) { return "click 100 " + (84 + 40 * row) + "\n"; }
 
-        static HostProcess Profile(int money, params string[] prefs)
+        /// <summary>A host whose saved profile Bob (slot 0, with this money and these prefs) is logged in on start.</summary>
+        internal static HostProcess Profile(int money, params string[] prefs)
         {
             HostProcess host = new HostProcess();
             File.WriteAllLines(host.PrefsFile, new[] { "s\tmonster_profile0\tBob", "i\tprofilenumber\t0", "i\t0Dollar\t" + money }.Concat(prefs));

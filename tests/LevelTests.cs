@@ -17,13 +17,6 @@ namespace GameTests
         const string Go = Enter + SkipIntro + "frames 225\n";
 
         static string Play(string script) { return new HostProcess().Run(script + "quit\n", "Car_Customize"); }
-        /// <summary>A host whose saved profile Bob (slot 0) is logged in on start, with these prefs of his.</summary>
-        static HostProcess Saved(params string[] prefs)
-        {
-            HostProcess host = new HostProcess();
-            System.IO.File.WriteAllLines(host.PrefsFile, new[] { "s\tmonster_profile0\tBob", "i\tprofilenumber\t0" }.Concat(prefs));
-            return host;
-        }
         /// <summary>From the main menu of a logged-in profile: levels, PLAY, into Level1.</summary>
         const string Levels = "frames 5\nclick 100 84\nframes 5\nclick 900 690\nframes 7\n";
 
@@ -59,7 +52,7 @@ namespace GameTests
             Assert.DoesNotContain("exception:", output);
 
             // a saved profile that drives truck 2 on wheels 2 (logged in on start)
-            output = Saved("i\t0mthFirstPlayInitDone\t1", "i\t0car\t2", "i\t0car2ChosenWheelsIndex\t2").Run(Levels + "show main_car_1(Clone)\nget Car.carnumber\nget Wheel.graphic\nquit\n", "Car_Customize");
+            output = GarageTests.Profile(0, "i\t0mthFirstPlayInitDone\t1", "i\t0car\t2", "i\t0car2ChosenWheelsIndex\t2").Run(Levels + "show main_car_1(Clone)\nget Car.carnumber\nget Wheel.graphic\nquit\n", "Car_Customize");
             Assert.Contains("show: no object main_car_1(Clone)", output);
             Assert.Equal(new[] { "2" }, Gets(output, "Car.carnumber"));
             Assert.Equal(new[] { "Graphic1 (Transform)" }, Gets(output, "Wheel.graphic"));
@@ -67,7 +60,7 @@ namespace GameTests
             // truck 1 given flames 3, a red body and wheels 3 in the garage: the level truck wears that body and keeps only the chosen wheel model
             string[] models = (from w in new[] { "FrontWheel/wheelFL", "FrontWheel/wheelFR", "Backwheel/wheelBL", "Backwheel/wheelBR" }
                                from m in new[] { "Graphic", "Graphic1", "Graphic2", "Graphic3" } select Truck + "/" + w + "/" + m).ToArray();
-            output = Saved().Run("frames 2\nclick 100 124\nframes 2\nclick 100 164\nframes 2\nclick 100 84\nframes 2\nclick 100 204\nframes 2\nclick 81 745\nframes 2\nclick 81 745\n"
+            output = GarageTests.Profile(0).Run("frames 2\nclick 100 124\nframes 2\nclick 100 164\nframes 2\nclick 100 84\nframes 2\nclick 100 204\nframes 2\nclick 81 745\nframes 2\nclick 81 745\n"
                 + "frames 2\nclick 100 124\nframes 2\nclick 959 224\nframes 2\nclick 81 745\nframes 2\nclick 100 284\nframes 2\nclick 100 164\nframes 2\nclick 81 745\nframes 2\nclick 81 745\n"
                 + Levels + "show " + Truck + "/Body\n" + string.Concat(models.Select(m => "show " + m + "\n")) + "quit\n", "Car_Customize");
             string body = output.Split('\n').Last(l => l.StartsWith("garage body: ")).Substring(13);
@@ -154,7 +147,7 @@ namespace GameTests
         public void G14_SpeedAndNitroGaugesFollowTheTruck()
         {
             // a saved profile with speedometer style 3; a booster pickup fills the nitro
-            string output = Saved("i\t0mthFirstPlayInitDone\t1", "i\t0uni_customspeedometer\t3").Run(Levels + SkipIntro + "frames 225\nshow SpeedometerNeedle\nshow SpeedoMeter_Nitro\nshow SpeedoMeter_NitroBG1\n"
+            string output = GarageTests.Profile(0, "i\t0mthFirstPlayInitDone\t1", "i\t0uni_customspeedometer\t3").Run(Levels + SkipIntro + "frames 225\nshow SpeedometerNeedle\nshow SpeedoMeter_Nitro\nshow SpeedoMeter_NitroBG1\n"
                 + "touch " + Truck + " Power_Booster\nframes 5\nshow NitroNeedle\nshow SpeedoMeter_NitroBG1\naxis Vertical 1\nframes 120\nshow SpeedometerNeedle\nquit\n", "Car_Customize");
             List<float[]> needle = Places(output, "SpeedometerNeedle");
             Assert.True(needle[1][4] != needle[0][4], "the speed needle turns");
