@@ -30,6 +30,8 @@ namespace Example
             menu.speed1_1 = 90; menu.speed1_2 = 72; menu.speed1_3 = 75; menu.speed1_4 = 75;
             menu.speed2_1 = 167; menu.speed2_2 = 33; menu.speed2_3 = 188; menu.speed2_4 = 153;
             menu.speed3_1 = 357; menu.speed3_2 = 72; menu.speed3_3 = 75; menu.speed3_4 = 75;
+            // Select Level's preview of each level (width, height + 50), inside its background and above the Top Five row.
+            menu.Level2_3 = 385; menu.Level2_4 = 265;
 
             // The menu's camera moves (speedometer choice, level selection, settings) are clips of the main camera.
             Animation camAnim = menu.mainCam.GetComponent<Animation>() ?? menu.mainCam.gameObject.AddComponent<Animation>();

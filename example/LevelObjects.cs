@@ -86,23 +86,24 @@ namespace Example
                 foreach (Material m in set) m.mainTexture = new Texture2D(64, 64) { name = m.name };
 
             // Water on the track ahead (it stays when touched), a boat for the truck and a floating boat on it, a pond that the
-            // truck's touch does away with, and a deep, icy part.
+            // truck's touch does away with, and a deep, icy part. The water (z 90-150, its top 4 above the ground) is deep enough
+            // that the boats float clear of its bed, and the truck still meets the Boat.
             GameObject water = new GameObject("Water");
             water.tag = "surfaceWet";
-            water.transform.position = o + new Vector3(0, -7.5f, 80);
-            water.transform.localScale = new Vector3(20, 10, 140);
+            water.transform.position = o + new Vector3(0, -5, 120);
+            water.transform.localScale = new Vector3(20, 10, 60);
             water.AddComponent<BoxCollider>().isTrigger = true;
             Art(water.AddComponent<FloatableWater>()).shouldDestroyWaterWhenPlayerTouchesIt = false;
             water.AddComponent<MeshRenderer>();
             Art(water.AddComponent<UVScroller>());
-            Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 60), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
+            Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 115), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             boat.GetComponent<BoxCollider>().isTrigger = false;
             boat.GetComponent<BoxCollider>().size = boat.size;
-            FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 90), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
+            FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 110), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
             raft.GetComponent<BoxCollider>().size = raft.size;
             // A low bridge sliding to and fro across the boats' path, which breaks a boat that runs into it, and the boats' crash sound.
-            Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, -3.5f, 130), false);
+            Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, -1, 130), false);
             bar.gameObject.AddComponent<BoxCollider>();
             bar.transform.localScale = new Vector3(12, 1, 2);
             bar.ForwardStartX = bar.ForwardEndX = 4;

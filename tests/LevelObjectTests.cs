@@ -204,12 +204,13 @@ namespace GameTests
         [Fact]
         public void G16_TheTruckDrivesTheBoat_ABoatFloats_ItBreaksOnTheMovingBridge_UnderWaterTheAirRunsDownAndOut()
         {
-            string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
+            string output = new HostProcess().Run(Play + "show Boat\nbutton DriveBoat\nframes 100\nshow Boat\nunbutton DriveBoat\naxis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
                 "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nframes 300\nshow Boat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
                 "get Blackbox.gamePlayPlayerIsStuck\nframes 800\nget Blackbox.gamePlayPlayerIsStuck\nquit\n");
-            Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // left alone it drifts back
-            Assert.True(Z(output, "Boat", 2) > Z(output, "Boat", 1) + 1); // driven it goes ahead
-            Assert.InRange(Y(output, "FloatingBoat", 0), 1.6f, 2.6f); // on the water (top 1.5), off the ground (0)
+            Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // before the truck touches it, DriveBoat does not move it
+            Assert.True(Z(output, "Boat", 3) < Z(output, "Boat", 2)); // left alone it drifts back
+            Assert.True(Z(output, "Boat", 4) > Z(output, "Boat", 3) + 1); // driven it goes ahead
+            Assert.InRange(Y(output, "FloatingBoat", 0), 4.1f, 5.1f); // on the water (top 4), clear of the ground (0)
             Assert.Contains("show: no object Boat", output); // driven on, it breaks on the WaterBridge
             Assert.Contains("play: BoatSound boat crash", output);
             Assert.Contains("show: no object Pond", output); // touched, it is gone; the boats' water, driven through, stays

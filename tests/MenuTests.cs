@@ -73,7 +73,8 @@ namespace GameTests
             HostProcess host = new HostProcess();
             host.Run(NewProfile("Alice") + "quit\n");
             string right = "key RightArrow\nframes 1\nrelease RightArrow\nframes 40\n";
-            string output = host.Run(Boot + MenuEnter + "screen\n" + right + right + "click 900 700\nframes 60\nquit\n");
+            string output = host.Run(Boot + MenuEnter + "screen\n" + right + right + "click 900 700\nframes 40\nclick 480 250\nframes 60\nquit\n");
+            Assert.Contains("Texture (290,150,385,215) [Levels1]", output);
             Assert.Contains("Label (979,125,512,64) 1/25", output);
             Assert.Contains("Label (979,125,512,64) 3/25", output);
             Assert.DoesNotContain("scene: bareBonesLoadingScene", output);
@@ -82,6 +83,9 @@ namespace GameTests
             Assert.Contains("scene: bareBonesLoadingScene", output);
             Assert.Contains("scene: Level1", output);
             Assert.Contains("play: MusicManager playlistTracks1", output);
+
+            output = host.Run(Boot + MenuEnter + "click 480 250\nframes 60\nquit\n"); // a click on the preview plays it too
+            Assert.Contains("scene: Level1", output);
         }
 
         [Fact]
