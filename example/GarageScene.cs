@@ -73,11 +73,11 @@ namespace Example
         static GameObject Truck(int number)
         {
             GameObject truck = new GameObject("Truck" + number);
-            GameObject body = Child(truck, "Body", Vector3.zero);
+            GameObject body = Child("Body", truck.transform, Vector3.zero);
             body.AddComponent<MeshRenderer>();
             if (number == 1) BodySkin(body);
             else Art(body.AddComponent<CarTextureSelector>());
-            GameObject glass = Child(truck, "Glass", new Vector3(0, 1, 0.5f));
+            GameObject glass = Child("Glass", truck.transform, new Vector3(0, 1, 0.5f));
             glass.AddComponent<MeshRenderer>();
             glass.AddComponent<Custome_CarGlasscolor>();
 
@@ -91,13 +91,13 @@ namespace Example
             Transform[] mounts = new Transform[4];
             for (int i = 0; i < 4; i++)
             {
-                WheelSelection mount = Child(truck, "WheelMount" + (i + 1), corners[i]).AddComponent<WheelSelection>();
+                WheelSelection mount = Child("WheelMount" + (i + 1), truck.transform, corners[i]).AddComponent<WheelSelection>();
                 mount.Wheel1 = wheels[0]; mount.Wheel2 = wheels[1]; mount.Wheel3 = wheels[2]; mount.Wheel4 = wheels[3];
                 mounts[i] = mount.transform;
             }
             for (int axle = 0; axle < 2; axle++)
             {
-                Car_Rim rim = Child(truck, "Rim" + (axle + 1), corners[axle * 2] * 0.5f).AddComponent<Car_Rim>();
+                Car_Rim rim = Child("Rim" + (axle + 1), truck.transform, corners[axle * 2] * 0.5f).AddComponent<Car_Rim>();
                 rim.follow1 = mounts[axle * 2];
                 rim.follow2 = mounts[axle * 2 + 1];
             }
@@ -123,14 +123,6 @@ namespace Example
             skin.layeredTextureCompositionGUITexturePrefab = layer.AddComponent<GUITexture>();
             Engine.Prefab(layer);
             return Art(skin);
-        }
-
-        static GameObject Child(GameObject parent, string name, Vector3 localPosition)
-        {
-            GameObject g = new GameObject(name);
-            g.transform.parent = parent.transform;
-            g.transform.localPosition = localPosition;
-            return g;
         }
 
         static Texture2D[] Blanks(string name, int count)

@@ -151,9 +151,7 @@ namespace Example
 
         static T Child<T>(GameObject parent, string name) where T : Component
         {
-            GameObject g = new GameObject(name);
-            g.transform.parent = parent.transform;
-            g.transform.localPosition = Vector3.zero;
+            GameObject g = Child(name, parent.transform, Vector3.zero);
             return g.GetComponent<T>() ?? g.AddComponent<T>();
         }
 

@@ -15,9 +15,7 @@ namespace Example
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
         {
-            GameObject g = new GameObject(name);
-            if (parent != null) g.transform.parent = parent;
-            g.transform.localPosition = position;
+            GameObject g = Child(name, parent, position);
             g.transform.localScale = scale;
             g.AddComponent<BoxCollider>().isTrigger = trigger;
             return g;
@@ -40,7 +38,7 @@ namespace Example
 
         static ParticleEmitter Emitter(string name, Transform parent)
         {
-            GameObject g = parent == null ? new GameObject(name) : Child(name, parent, Vector3.zero);
+            GameObject g = Child(name, parent, Vector3.zero);
             ParticleEmitter e = g.AddComponent<EllipsoidParticleEmitter>();
             e.emit = false;
             g.AddComponent<ParticleRenderer>();
