@@ -90,6 +90,7 @@ namespace Example
             // that the boats float clear of its bed, and the truck still meets the Boat.
             GameObject water = new GameObject("Water");
             water.tag = "surfaceWet";
+            water.layer = WaterLayer;
             water.transform.position = o + new Vector3(0, -5, 120);
             water.transform.localScale = new Vector3(20, 10, 60);
             water.AddComponent<BoxCollider>().isTrigger = true;
@@ -99,12 +100,15 @@ namespace Example
             Boat boat = Put<Boat>("Boat", o + new Vector3(0, 0, 115), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             boat.GetComponent<BoxCollider>().isTrigger = false;
             boat.GetComponent<BoxCollider>().size = boat.size;
+            boat.gameObject.layer = WaterLayer;
             FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 110), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
             raft.GetComponent<BoxCollider>().size = raft.size;
-            // A low bridge sliding to and fro across the boats' path, which breaks a boat that runs into it, and the boats' crash sound.
-            Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, -1, 130), false);
+            // A bridge sliding to and fro across the boats' upper half, above the truck's body, which breaks a boat that runs into
+            // it, and the boats' crash sound.
+            Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, 2, 130), false);
             bar.gameObject.AddComponent<BoxCollider>();
+            bar.gameObject.layer = WaterLayer;
             bar.transform.localScale = new Vector3(12, 1, 2);
             bar.ForwardStartX = bar.ForwardEndX = 4;
             bar.BackStartX = bar.BackEndX = -4;

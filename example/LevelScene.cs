@@ -11,7 +11,8 @@ namespace Example
         // Layers the level's scripts test: 8 the truck; 20 the level's zones, which the roof sensor (Spark) ignores.
         // Zones lie low (y -1.9..3.9): the truck's body passes through them, its roof sensor above them.
         // 15 the breakable pieces that the Smasher achievement counts; 16 the truck's tyres, which the dirt's Terrainsound hears.
-        const int TruckLayer = 8, ZoneLayer = 20, PieceLayer = 15, TyreLayer = 16;
+        // 10 the water, its Boat and WaterBridge: the roof sensor passes 10 (and 21), so a roof that dips into them is not damaged.
+        const int TruckLayer = 8, ZoneLayer = 20, PieceLayer = 15, TyreLayer = 16, WaterLayer = 10;
 
         static GameObject Box(string name, Vector3 position, Vector3 scale, bool trigger, Transform parent = null)
         {

@@ -86,7 +86,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void G3_ThrottleAndReverseReachBlackboxAndTheSpeedNeedle()
+        public void G3_ThrottleAndReverseReachBlackboxAndTheSpeedNeedle_TheTruckCrossesTheWaterUndamaged()
         {
             string output = Play(Go + "axis Vertical 1\nframes 60\nget Blackbox.uni_carspeed\nframes 60\nget Blackbox.uni_carspeed\nget Blackbox.gameplayCarMotorSpeed\n"
                 + "axis Vertical -1\nframes 200\nget Blackbox.uni_carspeed\n");
@@ -94,6 +94,13 @@ namespace GameTests
             Assert.True(speed[0] > 10 && speed[1] > speed[0], string.Join(",", speed));
             Assert.True(Numbers(output, "Blackbox.gameplayCarMotorSpeed")[0] > 5);
             Assert.True(speed[2] < 0, "reverse: " + speed[2]);
+
+            // at full throttle through the water (z 90-150) past the Boat, the roof undamaged; slowly, under the WaterBridge (z 130) on to the House (z 450)
+            string fast = Play(Go + "axis Vertical 1\nframes 240\nget Car.carDamage\nshow " + Truck + "\n");
+            Assert.Equal(new[] { 0f }, Numbers(fast, "Car.carDamage"));
+            Assert.True(Places(fast, Truck)[0][2] > 150, "through the water");
+            string slow = Play(Go + "axis Vertical 0.15\nframes 1500\nshow " + Truck + "\n");
+            Assert.True(Places(slow, Truck)[0][2] > 440, "at the House: " + Places(slow, Truck)[0][2]);
         }
 
         [Fact]
