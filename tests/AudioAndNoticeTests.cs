@@ -57,6 +57,7 @@ namespace GameTests
             Assert.DoesNotContain(GUI.Drawn, c => c.text == "Achievement Unlocked");
 
             manager.IncrementProgress((int)AchievementManager.AchievID.ID_DECATHLON, 1);
+            manager.IncrementProgress(99, 1); // no such achievement: nothing happens
             Assert.Equal(30, manager.Score);
         }
     }

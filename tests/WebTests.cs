@@ -67,6 +67,9 @@ namespace GameTests
                     Assert.DoesNotContain("exception:", output);
                 }
             }
+            // An answer without the optional entry date, country and date fields still reads.
+            LeaderboardEntry[] board = new JSONDataHandler().processIncomingTimesLeaderboardJSONData("{\"leaderboardEntries\":[{\"rank\":\"1\",\"playerName\":\"Dan\",\"time\":\"42\"}]}", true);
+            Assert.Equal("Dan", board[0].playerName);
         }
 
         [Fact]

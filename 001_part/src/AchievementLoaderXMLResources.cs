@@ -74,7 +74,7 @@ public class AchievementLoaderXMLResources : AchievementLoader
                     }
                     else if (xmlReader.Name == "goal")
                     {
-                        loadedAchievement.Goal = XmlConvert.ToInt32(lastNodeValue);
+                        loadedAchievement.Goal = XmlConvert.ToSingle(lastNodeValue);
                     }
                     else if (xmlReader.Name == "iconid")
                     {

@@ -95,7 +95,10 @@ public partial class AchievementManager : MonoBehaviour
             Achievement theAchievement = kv.Value;
             theAchievement.Earned = false;
             theAchievement.Progress = 0f;
-            achivementProgressStorage.DeleteAchievementProgress(theAchievement);
+            if (achivementProgressStorage != null)
+            {
+                achivementProgressStorage.DeleteAchievementProgress(theAchievement);
+            }
         }
     }
 
@@ -305,6 +308,12 @@ public partial class AchievementManager : MonoBehaviour
     public void IncrementProgress(int achievementID, float progressAmount)
     {
         Achievement theAchievement = GetAchievementById(achievementID);
+        if (theAchievement == null)
+        {
+            Debug.LogWarning("AchievementManager::IncrementProgress() - Trying to add progress to an achievemnet that doesn't exist: " + achievementID);
+            return;
+        }
+
         theAchievement.IncrementProgress(progressAmount);
     }
 

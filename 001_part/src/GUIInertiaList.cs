@@ -231,7 +231,7 @@ public class GUIInertiaList : MonoBehaviour
 		focussedItemIndex = Mathf.Min(listItemCount-1, Mathf.Max(0, newVal));
 		if (shouldTriggerListIndexChangeEvent)
 		{
-			onSelectedItemChange(currentlySelectedListIndex);
+			onSelectedItemChange(focussedItemIndex);
 		}
 	}
 	
@@ -604,8 +604,8 @@ public class GUIInertiaList : MonoBehaviour
 	        inertia.x = diff.x;
         }
 
-		// The yield defers the final clear by one frame; `Update` has already cleared the flag
-		// before starting this coroutine.
+		// The yield defers the clear to the end of the frame, so `OnGUI` still sees the drag and
+		// does not take the release as a tap on a row.
 		yield return new WaitForEndOfFrame();
         isDragging = false;
     }
@@ -688,7 +688,6 @@ public class GUIInertiaList : MonoBehaviour
 				// this same frame.
 				if(Input.GetMouseButtonUp(0) && !Input.GetMouseButtonDown(0) && !Input.GetMouseButton(0))
 				{
-					isDragging = false;
 					StartCoroutine(handleMouseUp());
 				}
 			}
@@ -928,7 +927,7 @@ public class GUIInertiaList : MonoBehaviour
 					{
 						if (bgAlpha!=1)
 						{
-							GUI.color = new Color(255,255,255,0.79f);
+							GUI.color = new Color(255,255,255,bgAlpha);
 						}
 						// Tiles are laid from the right edge leftward, with one extra to cover a
 						// partial tile, e.g. a width of 300 gives 3 tiles at x 172, 44 and -84.

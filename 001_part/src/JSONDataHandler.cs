@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Xml.Serialization;
 using LitJson;
 
@@ -15,7 +16,7 @@ public class JSONDataHandler : MonoBehaviour {
 	public LeaderboardEntry[] processIncomingTimesLeaderboardJSONData(string jsonString, bool alsoCompareEntryDate) {
 
 		JsonData jsonData = JsonMapper.ToObject(jsonString);
-		if(jsonData == null || jsonData["leaderboardEntries"] == null || jsonData["leaderboardEntries"].Count < 1) {
+		if(jsonData == null || ((IDictionary)jsonData)["leaderboardEntries"] == null || jsonData["leaderboardEntries"].Count < 1) {
 			jsonData = null;
 			return null;
 		}
@@ -27,7 +28,7 @@ public class JSONDataHandler : MonoBehaviour {
 		string myEntryDateString = string.Empty;
 		if(alsoCompareEntryDate) {
 			// Store date to identify player's entry in the leaderboard
-			if(jsonData["myEntryDate"] != null) {
+			if(((IDictionary)jsonData)["myEntryDate"] != null) {
 				myEntryDateString = (string)jsonData["myEntryDate"];
 			}
 		}
@@ -35,23 +36,23 @@ public class JSONDataHandler : MonoBehaviour {
 		for(int i=0; i<jsonData["leaderboardEntries"].Count; i++) {
 			LeaderboardEntry leaderboardEntry = new LeaderboardEntry();
 
-			if(jsonData["leaderboardEntries"][i]["rank"] != null) {
+			if(((IDictionary)jsonData["leaderboardEntries"][i])["rank"] != null) {
 				leaderboardEntry.rank = (string)jsonData["leaderboardEntries"][i]["rank"];
 
-				if(jsonData["leaderboardEntries"][i]["playerName"] != null) {
+				if(((IDictionary)jsonData["leaderboardEntries"][i])["playerName"] != null) {
 					leaderboardEntry.playerName = (string)jsonData["leaderboardEntries"][i]["playerName"];
 					leaderboardEntry.country = string.Empty;
 
-					if(jsonData["leaderboardEntries"][i]["country"] != null) {
+					if(((IDictionary)jsonData["leaderboardEntries"][i])["country"] != null) {
 						leaderboardEntry.country = (string)jsonData["leaderboardEntries"][i]["country"];
 					}
-					if(jsonData["leaderboardEntries"][i]["time"] != null) {
+					if(((IDictionary)jsonData["leaderboardEntries"][i])["time"] != null) {
 						leaderboardEntry.time = (string)jsonData["leaderboardEntries"][i]["time"];
 					}
 
 
 					if(alsoCompareEntryDate) {
-						if(jsonData["leaderboardEntries"][i]["date"] != null) {
+						if(((IDictionary)jsonData["leaderboardEntries"][i])["date"] != null) {
 							leaderboardEntry.date = (string)jsonData["leaderboardEntries"][i]["date"];
 
 							// compare date with whatever was returned by "myEntryDate"
@@ -79,7 +80,7 @@ public class JSONDataHandler : MonoBehaviour {
 	public LeaderboardEntry[] processIncomingScoresLeaderboardJSONData(string jsonString, bool alsoCompareEntryDate) {
 
 		JsonData jsonData = JsonMapper.ToObject(jsonString);
-		if(jsonData == null || jsonData["leaderboardEntries"] == null || jsonData["leaderboardEntries"].Count < 1) {
+		if(jsonData == null || ((IDictionary)jsonData)["leaderboardEntries"] == null || jsonData["leaderboardEntries"].Count < 1) {
 			jsonData = null;
 			return null;
 		}
@@ -93,7 +94,7 @@ public class JSONDataHandler : MonoBehaviour {
 		string myEntryDateString = string.Empty;
 		if(alsoCompareEntryDate) {
 			// Store date to identify player's entry in the leaderboard
-			if(jsonData["myEntryDate"] != null) {
+			if(((IDictionary)jsonData)["myEntryDate"] != null) {
 				myEntryDateString = (string)jsonData["myEntryDate"];
 			}
 		}
@@ -101,22 +102,22 @@ public class JSONDataHandler : MonoBehaviour {
 		for(int i=0; i<jsonData["leaderboardEntries"].Count; i++) {
 			LeaderboardEntry leaderboardEntry = new LeaderboardEntry();
 
-			if(jsonData["leaderboardEntries"][i]["rank"] != null) {
+			if(((IDictionary)jsonData["leaderboardEntries"][i])["rank"] != null) {
 				leaderboardEntry.rank = (string)jsonData["leaderboardEntries"][i]["rank"];
 
-				if(jsonData["leaderboardEntries"][i]["playerName"] != null) {
+				if(((IDictionary)jsonData["leaderboardEntries"][i])["playerName"] != null) {
 					leaderboardEntry.playerName = (string)jsonData["leaderboardEntries"][i]["playerName"];
 					leaderboardEntry.country = string.Empty;
 
-					if(jsonData["leaderboardEntries"][i]["country"] != null) {
+					if(((IDictionary)jsonData["leaderboardEntries"][i])["country"] != null) {
 						leaderboardEntry.country = (string)jsonData["leaderboardEntries"][i]["country"];
 					}
-					if(jsonData["leaderboardEntries"][i]["score"] != null) {
+					if(((IDictionary)jsonData["leaderboardEntries"][i])["score"] != null) {
 						leaderboardEntry.score = (string)jsonData["leaderboardEntries"][i]["score"];
 					}
 
 					if(alsoCompareEntryDate) {
-						if(jsonData["leaderboardEntries"][i]["date"] != null) {
+						if(((IDictionary)jsonData["leaderboardEntries"][i])["date"] != null) {
 							leaderboardEntry.date = (string)jsonData["leaderboardEntries"][i]["date"];
 
 
