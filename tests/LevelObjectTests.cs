@@ -78,6 +78,15 @@ namespace GameTests
         }
 
         [Fact]
+        public void G9_AStarsAndAMuffinsRingsGrowAndGo_ThenThePickupsGo()
+        {
+            string output = new HostProcess().Run(Play + Touch("Star") + Touch("Muffin") + "frames 30\nshow ring(Clone)\nshow Star\nshow Muffin\nquit\n");
+            Assert.Contains("show: no object ring(Clone)", output); // grown past 80 in a quarter second, not left standing
+            Assert.Contains("show: no object Star", output);
+            Assert.Contains("show: no object Muffin", output);
+        }
+
+        [Fact]
         public void G10_TheOneMinuteBonusTakesAMinuteOffTheClock_Once()
         {
             string output = new HostProcess().Run(Play + "get EndofControl.gametimemintes\n" + Touch("Bonus") + "get EndofControl.gametimemintes\nshow minbonus(Clone)\n" +
@@ -248,6 +257,45 @@ namespace GameTests
             Assert.Equal(new[] { "0", "20" }, Gets(output, "Blackbox.gameplayDollarPower"));
             Assert.Contains("show: barel_D1(Clone)", output);
             Assert.Contains("0Achievement.3.Progress\t2", Prefs(host)); // the truck drove on into the House's wall and roof
+        }
+    }
+
+    // G16 and G18 in process: water foam's quads, a spinning decoration and a truck's rim between its wheels.
+    [Collection("in-process")]
+    public class LevelDecorationTests
+    {
+        [Fact]
+        public void G16_FoamPatchesFaceUpWithBothTriangles()
+        {
+            UnityEngine.Engine.Reset();
+            UnityEngine.GameObject g = new UnityEngine.GameObject("Foam");
+            g.AddComponent<UnityEngine.BoxCollider>();
+            UnityEngine.Mesh mesh = g.AddComponent<UnityEngine.MeshFilter>().mesh;
+            WaterSpume foam = g.AddComponent<WaterSpume>();
+            UnityEngine.Engine.Frame();
+            foam.AddFoamParticles(new UnityEngine.Vector3(1, 0, 1), new UnityEngine.Vector3(4, 0, 4), 1);
+            UnityEngine.Engine.Frame();
+            Assert.NotEmpty(mesh.triangles);
+            for (int i = 0; i < mesh.triangles.Length; i += 3)
+            {
+                UnityEngine.Vector3 a = mesh.vertices[mesh.triangles[i]], b = mesh.vertices[mesh.triangles[i + 1]], c = mesh.vertices[mesh.triangles[i + 2]];
+                Assert.True(UnityEngine.Vector3.Cross(b - a, c - a).y > 0); // clockwise seen from above
+            }
+        }
+
+        [Fact]
+        public void G18_ASpinnerKeepsTurning_ARimTiltsAsItsWheelsDifferInHeight()
+        {
+            UnityEngine.Engine.Reset();
+            SpinZ spin = new UnityEngine.GameObject("Spinner").AddComponent<SpinZ>();
+            spin.speed = 90;
+            Car_Rim rim = new UnityEngine.GameObject("Rim").AddComponent<Car_Rim>();
+            rim.follow1 = new UnityEngine.GameObject("WheelL").transform;
+            rim.follow2 = new UnityEngine.GameObject("WheelR").transform;
+            rim.follow2.position = new UnityEngine.Vector3(0, 0.2f, 0);
+            for (int i = 0; i < 180; i++) UnityEngine.Engine.Frame();
+            Assert.InRange(spin.transform.localEulerAngles.z, 265f, 275f); // 3 s at 90 degrees a second, past half a turn
+            Assert.Equal(new UnityEngine.Vector3(0, 0, 20), rim.transform.eulerAngles);
         }
     }
 }

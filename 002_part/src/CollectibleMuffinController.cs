@@ -38,6 +38,7 @@ public class CollectibleMuffinController : MonoBehaviour
 			if (expring.transform.localScale.y >= 80)
 			{
 				Destroy(expring);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -63,7 +64,6 @@ public class CollectibleMuffinController : MonoBehaviour
 				gameplayController.muffinIndex1Collected = true;
 			if (this.muffinIndex == 2)
 				gameplayController.muffinIndex2Collected = true;
-			Destroy(gameObject);
 		}
 	}
 

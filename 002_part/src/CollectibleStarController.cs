@@ -38,6 +38,7 @@ public class CollectibleStarController : MonoBehaviour
 			if (expring.transform.localScale.y >= 80)
 			{
 				Destroy(expring);
+				Destroy(gameObject);
 			}
 		}
 	}
@@ -58,7 +59,6 @@ public class CollectibleStarController : MonoBehaviour
 			expring = (GameObject) Instantiate(ring, transform.position, transform.rotation);
 			this.one1 = false;
 			Blackbox.setCurrentLevelStarUnlockedIndex(curLevelInfo,starIndex,1);
-			Destroy(gameObject);
 		}
 	}
 

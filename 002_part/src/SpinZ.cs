@@ -12,10 +12,10 @@ public class SpinZ : MonoBehaviour
 
     public void Update ()
     {
-        var newZ = transform.localRotation.z + speed * Time.deltaTime;
-        var rotation = transform.localRotation;
+        var newZ = transform.localEulerAngles.z + speed * Time.deltaTime;
+        var rotation = transform.localEulerAngles;
         rotation.z = newZ;
-        transform.localRotation = rotation;
+        transform.localEulerAngles = rotation;
     }
 
 }

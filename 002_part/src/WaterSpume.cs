@@ -165,13 +165,13 @@ public class WaterSpume : MonoBehaviour
 			uvs[(int)(segmentCount * 4 + 2)] = new Vector2 (1, 1);
 			uvs[(int)(segmentCount * 4 + 3)] = new Vector2 (0, 1);
 			
-			// Two triangles, 0-1-2 and 2-0-3, cover the quad.
+			// Two triangles, 0-1-2 and 2-3-0, cover the quad.
 			triangles[(int)(segmentCount * 6 + 0)] = (int)(segmentCount * 4 + 0);
 			triangles[(int)(segmentCount * 6 + 1)] = (int)(segmentCount * 4 + 1);
 			triangles[(int)(segmentCount * 6 + 2)] = (int)(segmentCount * 4 + 2);
 			triangles[(int)(segmentCount * 6 + 3)] = (int)(segmentCount * 4 + 2);  
-			triangles[(int)(segmentCount * 6 + 4)] = (int)(segmentCount * 4 + 0);
-			triangles[(int)(segmentCount * 6 + 5)] = (int)(segmentCount * 4 + 3);
+			triangles[(int)(segmentCount * 6 + 4)] = (int)(segmentCount * 4 + 3);
+			triangles[(int)(segmentCount * 6 + 5)] = (int)(segmentCount * 4 + 0);
 			
 			segmentCount ++;
 		}
