@@ -76,7 +76,10 @@ public class EngineAudioController : MonoBehaviour
         {
             this.audioup = -5f;
         }
-        this.audioup = -10f;
+        else
+        {
+            this.audioup = -10f;
+        }
         this.terrainexit = false;
     }
 

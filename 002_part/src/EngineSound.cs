@@ -131,7 +131,10 @@ public class EngineSound : MonoBehaviour
         {
             this.audioup = -5f;
         }
-        this.audioup = -10f;
+        else
+        {
+            this.audioup = -10f;
+        }
         this.terrainexit = false;
         this.terrainexit1 = false;
         this.half4 = false;

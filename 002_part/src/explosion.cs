@@ -1,7 +1,7 @@
 /*
  * Breaks a barrel-style object and awards money the first time a layer-8 collider enters its
  * trigger. Every Barel among its children gets coll and coll1 set. Blackbox.gameplayCarMotorSpeed
- * then picks the award: above 20 and up to 59 copies Blackbox.gameplayDollar1, and above 60 copies
+ * then picks the award: above 20 and up to 60 copies Blackbox.gameplayDollar1, and above 60 copies
  * Blackbox.doller2 and also spawns ft. Both of these play the audio. The resulting
  * Blackbox.gameplayDollar then selects which dollar prefab, if any, appears at this position.
  */
@@ -79,7 +79,7 @@ public class explosion : MonoBehaviour
 			// Example: at speed 45 gameplayDollar becomes gameplayDollar1, and if that is 20,
 			// dollerparticel20 is spawned below. At speed 20 or less neither branch runs, so
 			// gameplayDollar keeps its earlier value, and that value still picks a prefab.
-			if(Blackbox.gameplayCarMotorSpeed > 20f && Blackbox.gameplayCarMotorSpeed <= 59){
+			if(Blackbox.gameplayCarMotorSpeed > 20f && Blackbox.gameplayCarMotorSpeed <= 60){
 				Blackbox.gameplayDollar = Blackbox.gameplayDollar1;
 				Blackbox.gameplayDollarDisplay = Blackbox.gameplayDollar1;
 				audio.Play();

@@ -2,7 +2,7 @@
  * A lighter breakable crate that reacts once to a layer-8 collider, and only while
  * Blackbox.gameplayCarMotorSpeed is above 4. OnTriggerEnter runs as a coroutine. It sets coll on
  * every child Barel, spawns the explosion prefab, plays the clip at master volume and waits half a
- * second. It then picks the award from the speed at that later moment: above 4 and up to 29 gives
+ * second. It then picks the award from the speed at that later moment: above 4 and up to 30 gives
  * gameplayDollar1, above 30 gives doller2. Finally it spawns the dollar prefab that matches
  * Blackbox.gameplayDollar.
  */
@@ -87,7 +87,7 @@ var explosion1 = (GameObject)Instantiate(this.explosion,transform.position,trans
 			// earns gameplayDollar1 instead of doller2.
 			yield return new WaitForSeconds(0.5f);
 			
-			if(Blackbox.gameplayCarMotorSpeed > 4f && Blackbox.gameplayCarMotorSpeed <= 29){
+			if(Blackbox.gameplayCarMotorSpeed > 4f && Blackbox.gameplayCarMotorSpeed <= 30){
 				Blackbox.gameplayDollar = Blackbox.gameplayDollar1;
 				Blackbox.gameplayDollarDisplay = Blackbox.gameplayDollar1;
 			}

@@ -49,7 +49,7 @@ public class houserigbody : UnityEngine.MonoBehaviour
 				i++;
 			}
 			ones = false;
-			if (!(Blackbox.gameplayCarMotorSpeed <= 20f) && !(Blackbox.gameplayCarMotorSpeed > 59f))
+			if (!(Blackbox.gameplayCarMotorSpeed <= 20f) && !(Blackbox.gameplayCarMotorSpeed > 60f))
 			{
 				Blackbox.gameplayDollar = Blackbox.gameplayDollar1;
 				Blackbox.gameplayDollarDisplay = Blackbox.gameplayDollar1;
