@@ -79,21 +79,21 @@ namespace GameTests
         }
 
         [Theory]
-        [InlineData(3, 122, 1, 3, 1)]
-        [InlineData(5, 124, 2, 4, 2)]
-        public void M10_CustomizingRecomposesTheBodyAndIsReadBackAfterRestart(int flameRow, int flameTexture, int wheelA, int wheelB, int wheelC)
+        [InlineData(3, 122, 1, 3, 1, 3)]
+        [InlineData(5, 124, 2, 4, 2, 4)]
+        public void M10_CustomizingRecomposesTheBodyAndIsReadBackAfterRestart(int flameRow, int flameTexture, int wheelA, int wheelB, int wheelC, int wheelD)
         {
             HostProcess host = Profile(10);
-            // Vinyls > Flames > a flame; Esc twice; Wheels: A, B, back to A (each switch shows).
+            // Vinyls > Flames > a flame; Esc twice; Wheels: A, B, back to A, back to B (each switch shows).
             string output = Run(host, Customize + "frames 2\n" + Row(2) + "frames 2\n" + Row(0) + "frames 2\n" + Row(flameRow) + "frames 2\n" + Esc + "frames 2\n" + Esc
-                + "frames 2\n" + Row(5) + "frames 2\n" + Row(wheelA - 1) + "frames 2\n" + Row(wheelB - 1) + "frames 2\n" + Row(wheelC - 1));
+                + "frames 2\n" + Row(5) + "frames 2\n" + Row(wheelA - 1) + "frames 2\n" + Row(wheelB - 1) + "frames 2\n" + Row(wheelC - 1) + "frames 2\n" + Row(wheelD - 1));
             Assert.Contains("garage body: color 9,0,69, layers chassisBaseBodyTexture Strips7 Customtexture" + flameTexture, output);
             string[] wheels = output.Split('\n').Where(l => l.StartsWith("garage truck: Truck1, wheels Wheel")).Select(l => l.Substring(29, 6)).ToArray();
-            Assert.Equal(new[] { "Wheel4", "Wheel" + wheelA, "Wheel" + wheelB, "Wheel" + wheelC }, wheels);
+            Assert.Equal(new[] { "Wheel4", "Wheel" + wheelA, "Wheel" + wheelB, "Wheel" + wheelC, "Wheel" + wheelD }, wheels);
 
             output = Run(host, Customize + "frames 2\n" + Row(2) + "frames 2\n" + Row(0) + "frames 2\n");
             Assert.Contains("Customtexture" + flameTexture, Last(output, "garage body:"));
-            Assert.Equal("garage truck: Truck1, wheels Wheel" + wheelC + " Wheel" + wheelC + " Wheel" + wheelC + " Wheel" + wheelC, Last(output, "garage truck:"));
+            Assert.Equal("garage truck: Truck1, wheels Wheel" + wheelD + " Wheel" + wheelD + " Wheel" + wheelD + " Wheel" + wheelD, Last(output, "garage truck:"));
             Assert.Contains("Label (0," + (64 + 40 * flameRow) + ",200,40) Flames " + flameRow, output);
         }
 
