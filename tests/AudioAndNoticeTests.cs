@@ -36,6 +36,14 @@ namespace GameTests
 
             music.playTrackWithIndex(7);
             Assert.Equal("a", source.clip.name);
+
+            // A one-track playlist: a level's track index and the end of the track both come back to it.
+            music.playlistTracks = new[] { new AudioClip { name = "solo", length = 1 } };
+            music.playTrackWithIndex(1);
+            music.setLoopingEnabled(false);
+            Frames(150);
+            Assert.Equal("solo", source.clip.name);
+            Assert.True(source.isPlaying);
         }
 
         [Fact]

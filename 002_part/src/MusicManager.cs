@@ -16,7 +16,7 @@ public class MusicManager : MonoBehaviour
         this.currentplaylistIndex = Mathf.Max(0, this.currentplaylistIndex);
         if (this.currentplaylistIndex > this.playlistTracks.Length - 1)
         {
-            this.currentplaylistIndex = 1;
+            this.currentplaylistIndex = Mathf.Min(1, this.playlistTracks.Length - 1);
         }
         if (this.playlistTracks.Length > 0)
         {
@@ -41,7 +41,7 @@ public class MusicManager : MonoBehaviour
         this.currentplaylistIndex = index;
         if (this.currentplaylistIndex > this.playlistTracks.Length - 1)
         {
-            this.currentplaylistIndex = 1;
+            this.currentplaylistIndex = Mathf.Min(1, this.playlistTracks.Length - 1);
         }
         this.audio.clip = this.playlistTracks[this.currentplaylistIndex];
         this.audio.Play();
@@ -60,7 +60,7 @@ public class MusicManager : MonoBehaviour
             this.currentplaylistIndex++;
             if (this.currentplaylistIndex > this.playlistTracks.Length - 1)
             {
-                this.currentplaylistIndex = 1;
+                this.currentplaylistIndex = Mathf.Min(1, this.playlistTracks.Length - 1);
             }
             this.audio.clip = this.playlistTracks[this.currentplaylistIndex];
             this.audio.Play();
