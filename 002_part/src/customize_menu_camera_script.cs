@@ -463,10 +463,11 @@ public partial class customize_menu_camera : MonoBehaviour
 
 	public virtual void checkplayer()
 	{
-		for (int i = 1; i <= 10; i++)
+		DuplicateNameCount = 0;
+		for (int i = 0; i < 10; i++)
 		{
 			string profileNum = Blackbox.getProfileNum("monster_profile" + i);
-			DuplicateNameCount = (profileNum == playersprofilename) ? (DuplicateNameCount + 1) : 0;
+			DuplicateNameCount = (profileNum == playersprofilename) ? (DuplicateNameCount + 1) : DuplicateNameCount;
 		}
 		if (DuplicateNameCount != 0)
 		{

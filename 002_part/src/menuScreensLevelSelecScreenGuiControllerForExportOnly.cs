@@ -99,6 +99,7 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
     public virtual void Start()
     {
         base.useGUILayout = false;
+        this.audioSource = base.audio;
         this.init();
     }
 
