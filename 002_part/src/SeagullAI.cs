@@ -69,6 +69,10 @@ public class SeagullAI : MonoBehaviour
 
     public virtual void ApplyDamage()
     {
+        if (dead)
+        {
+            return;
+        }
         dead = true;
         // Gravity together with a -10 vertical velocity makes the bird drop, and Destroy removes
         // it two seconds later.

@@ -54,7 +54,7 @@ public class ZmashZombie : PumpkinBehaviour {
 	
 	public virtual void OnDamage(float damageAmount) {
 		
-		if (m_Health == 0)
+		if (m_Health <= 0)
 			return;
 
 		m_Health -= damageAmount;
@@ -120,7 +120,7 @@ public class ZmashZombie : PumpkinBehaviour {
 			// 0º
 			currentFrame = 7;
 			}
-		else if ( normAngle >= 337  && normAngle < 359 ) {
+		else if ( normAngle >= 337  && normAngle < 360 ) {
 			// 0º
 			currentFrame = 7;
 			}

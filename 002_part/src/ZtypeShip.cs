@@ -79,7 +79,7 @@ public class ZtypeShip : PumpkinBehaviour
 	public override void OnDestroyed()
 	{
 		SendMessageUpwards("PlayerDead"); //tell the game screen the player is dead
-		GameObject fx = (GameObject)Instantiate(ZtypeApp.instance.alienExplodePrefab);
+		GameObject fx = (GameObject)Instantiate(ZtypeApp.instance.shipExplodePrefab);
 		fx.transform.position = transform.position - new Vector3(3,0,-3);
 		transform.position = startPos;
 	}

@@ -254,7 +254,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     {
                         returnkey = false;
                     }
-                    Blackbox.currentLevelIndex = (int) Mathf.Floor((float) page);
+                    Blackbox.currentLevelIndex = levelIndex;
                     if (Blackbox.getCurrentLevelBeaten() == 1)
                     {
                         GUI.color = Color.black;

@@ -256,9 +256,9 @@ public virtual IEnumerator getinfo1() {
 		}
 
 		LeaderboardEntries = null;
-		w.Dispose();
 		
     }
+    w.Dispose();
     
     if(leaderboardRankLabels == "")
     {

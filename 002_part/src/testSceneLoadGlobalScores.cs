@@ -310,8 +310,8 @@ public class testSceneLoadGlobalScores : MonoBehaviour
 					leaderboardTimeLabels += currentEntry.time + "\n";
 				}
 			}
-			w.Dispose();
 		}
+		w.Dispose();
 		// An empty rank column covers a request error, a null parse and a zero-length result
 		// alike, and all three show the same message.
 		if (leaderboardRankLabels == string.Empty)
@@ -407,6 +407,7 @@ public class testSceneLoadGlobalScores : MonoBehaviour
 			tablename1 = "Bonus";
 			URL1 = LeaderboardUrl;
 			form1.AddField("myform_table", tablename1);
+			form1QueryString = "?myform_table=" + tablename1;
 			if (siteconnect1 && levelselectionroll != previouslyLoadedGlobalLeaderboardsForlevelselectionroll)
 			{
 				previouslyLoadedGlobalLeaderboardsForlevelselectionroll = levelselectionroll;

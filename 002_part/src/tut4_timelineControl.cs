@@ -64,7 +64,7 @@ public class Tut4_timelineControl : MonoBehaviour
 	/// <param name="e">MouseEvent</param>
 	public virtual void onTimelineDown(MouseEvent e)
 	{
-		timeline_hit.addEventListener( MouseEvent.MOUSE_MOVE, timelineMoveCallback);
+		stage.addEventListener( MouseEvent.MOUSE_MOVE, timelineMoveCallback);
 		stage.addEventListener( MouseEvent.MOUSE_UP, timelineUpCallback);
 	}
 	
@@ -76,7 +76,7 @@ public class Tut4_timelineControl : MonoBehaviour
 	
 	public virtual void onTimelineUp(MouseEvent e)
 	{
-		timeline_hit.removeEventListener( MouseEvent.MOUSE_MOVE, timelineMoveCallback);
+		stage.removeEventListener( MouseEvent.MOUSE_MOVE, timelineMoveCallback);
 		stage.removeEventListener( MouseEvent.MOUSE_UP, timelineUpCallback);
 		int n = (int)((mc.mouseX - cursorStart)/8);
 		mc.gotoAndStop(n+1);
