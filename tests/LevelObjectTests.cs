@@ -121,6 +121,7 @@ namespace GameTests
             string prefs = Prefs(host);
             Assert.Contains("0numberOfLevelsBeaten\t1", prefs);
             Assert.Contains("0_Level30\t1", prefs);
+            Assert.Contains("0levelId0goldMedal\t1", prefs); // level 1 (id 0) keeps its gold
             Assert.Matches(@"Level1_Player1\t\d", prefs);
             Assert.Contains("Level1_Player1name\tTester", prefs);
         }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 
 namespace GameTests
@@ -233,6 +234,41 @@ namespace GameTests
                 + "touch " + Truck + " Checkpoint2\nframes 1\ntouch " + Truck + " Checkpoint1\nframes 1\nget Blackbox.uni_check_z\n");
             Assert.Equal(new[] { "0" }, Gets(output, "Blackbox.gameplayAlreadyTriggeredACheckpoint"));
             Assert.Equal(new[] { 600f }, Numbers(output, "Blackbox.uni_check_z"));
+        }
+    }
+
+    /// <summary>Level parts whose order or camera no host scene gives, run in this process.</summary>
+    [Collection("in-process")]
+    public class LevelPartTests
+    {
+        [Fact]
+        public void G1_TheDefaultWheelsStayWhenTheFourthModelStartsFirst()
+        {
+            Engine.Reset();
+            Blackbox.chosenWheelsIndex = 0;
+            GameObject fourth = new GameObject("Graphic3");
+            fourth.AddComponent<DestoryMeWheel3>();
+            new GameObject("Graphic2").AddComponent<DestoryMeWheel2>();
+            Engine.Frame();
+            Engine.Frame();
+            Assert.True(fourth != null, "the chosen (default) wheel model is kept");
+        }
+
+        [Fact]
+        public void G2_TheBonusCameraPlaysTheIntroClipNamedAfterTheLevel()
+        {
+            Engine.Reset();
+            Application.levels = Example.Scenes.Names;
+            Application.loadedLevelName = "Level1";
+            GameObject cam = new GameObject("Main Camera");
+            cam.AddComponent<Camera>();
+            Animation intro = cam.AddComponent<Animation>();
+            intro.playAutomatically = false;
+            intro.AddClip(new AnimationClip { name = "Level1", length = 4 }, "Level1");
+            cam.AddComponent<CameraFollowing1_Bonus>().countdown = new GameObject("Countdown").AddComponent<Countdown>();
+            for (int i = 0; i < 10; i++) Engine.Frame();
+            Assert.True(intro.IsPlaying("Level1"));
+            Assert.Equal(0, Blackbox.cameratocar);
         }
     }
 }

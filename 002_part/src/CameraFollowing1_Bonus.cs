@@ -80,8 +80,8 @@ public class CameraFollowing1_Bonus : MonoBehaviour
         tempcamera = changecameratarget;
         changecameratarget = 5;
 
-        // The clip name is the loaded level's index as text, so index 3 plays a clip named 3.
-        string name1 = Application.loadedLevel.ToString();
+        // The clip is named after the loaded level, the name that FixedUpdate checks.
+        string name1 = Application.loadedLevelName;
 
         animation.Play(name1);
     }

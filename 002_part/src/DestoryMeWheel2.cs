@@ -3,7 +3,7 @@ using System;
 [Serializable]
 public class DestoryMeWheel2 : UnityEngine.MonoBehaviour
 {
-	public virtual void  Start()
+	public virtual void  Awake()
 	{
 		if (Blackbox.chosenWheelsIndex == 0)
 		{

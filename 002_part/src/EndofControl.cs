@@ -452,7 +452,7 @@ public class EndofControl : MonoBehaviour
 	private void increaseNumberOfLevelsBeaten() {
 		Blackbox.setCurrentLevelBeaten( 1 );
 		if( Blackbox.getGoldMedalInLevelCollected(curLevelInfo.levelId) != 1 && tempmedal == 1 ) {
-			if( curLevelInfo != null && curLevelInfo.levelId != 0 && curLevelInfo.levelId >= 0) {
+			if( curLevelInfo != null && curLevelInfo.levelId >= 0) {
 				Blackbox.setGoldMedalInLevelCollected( curLevelInfo.levelId, 1 );
 			}
 			Blackbox.setCollectedGoldMedalForThisLevelForTheFirstTimeThisPlaythrough( 1 );
