@@ -83,6 +83,7 @@ public class CameraFollowing : MonoBehaviour
     public float UnusedTimer;    
     public float calculatetime;
     bool ones = true;
+    bool introSkipPressed;
     int tempcamera;
     bool fieldOfViewones = true;
     public bool cameraplayanimation;
@@ -178,7 +179,7 @@ public class CameraFollowing : MonoBehaviour
         // The intro ends when that clip stops or MenuEnter skips it; ones makes the handoff run
         // once, restoring target and mode, starting the countdown and moving the camera to the
         // reset point.
-        if (animation.IsPlaying(Application.loadedLevelName) == false || Input.GetButtonDown("MenuEnter")==true)
+        if (animation.IsPlaying(Application.loadedLevelName) == false || Input.GetButtonDown("MenuEnter")==true || introSkipPressed)
             if (ones == true)
         {
             target = temptarget;
@@ -228,7 +229,8 @@ public class CameraFollowing : MonoBehaviour
     	int cameraSpeedLowLimit = 0;
     	if (Time.timeScale <= 0) return;
     	if(Blackbox.gamePlayPlayerIsStuck && Time.time > Blackbox.playerStuckOffsetTime + 2) return;
-    	
+    	// keeps a skip press made in a frame without a fixed step for the next FixedUpdate
+    	if (ones && Input.GetButtonDown("MenuEnter")) introSkipPressed = true;
       
             // Lockkey gates input, checkpoint resets and per-mode distance and height; while it is
             // 0 the camera is still placed with the last values.
@@ -432,7 +434,7 @@ public class CameraFollowing : MonoBehaviour
 		            	// once within 1 degree.
 		            	if(Time.time > zoomOutTimeStartTimeOffset + 3 || !car.inAir || car.distanceFromGround <= 5 || Blackbox.startcarcontrol == 0) {
 		            		previousFrameWaszoomingOut = false;
-		            		if(camera.fieldOfView > (normalTargetFov - 1)) camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, normalTargetFov, Time.deltaTime * (zoomFovSmoothing * 0.25f));
+		            		if(camera.fieldOfView > (normalTargetFov + 1)) camera.fieldOfView = Mathf.Lerp(camera.fieldOfView, normalTargetFov, Time.deltaTime * (zoomFovSmoothing * 0.25f));
 		            		else camera.fieldOfView = normalTargetFov;
 		            	}
 		            }

@@ -621,7 +621,7 @@ public class Car : MonoBehaviour
             endOfControl.addNDisplayTrickscore(13);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 2.75f && (((useVel > (float)20) ? true : false)))
+        if (backWheelTimer > 2.75f && (((num > (float)20) ? true : false)))
         {
             endOfControl.addNDisplayTrickscore(14);
             backWheelyTimeOffset = Time.time;
@@ -1075,7 +1075,7 @@ public class Car : MonoBehaviour
                 inAir = false;
                 alreadyTouchedGround = true;
             }
-            down = transform.InverseTransformDirection(Vector3.down);
+            down = transform.TransformDirection(Vector3.down);
             if ((Physics.Raycast(transform.position, down, out hit, 1000f)) && hit.collider.gameObject.layer != 8)
             {
                 distanceFromGround = hit.distance;

@@ -185,6 +185,10 @@ public class CustomeTexture : UnityEngine.MonoBehaviour
 		}
 		if (!compositionJockeyBodyRenderTexture || !customizeMenuController)
 		{
+			if (compositionJockeyBodyRenderTexture)
+			{
+				UnityEngine.Object.Destroy(compositionJockeyBodyRenderTexture);
+			}
 			compositionJockeyBodyRenderTexture = new UnityEngine.RenderTexture(targetComposedJockeyBodyTextureSize, targetComposedJockeyBodyTextureSize, 16);
 			compositionJockeyBodyRenderTexture.isPowerOfTwo = true;
 			compositionJockeyBodyRenderTexture.Create();
@@ -201,6 +205,10 @@ public class CustomeTexture : UnityEngine.MonoBehaviour
 		targetBodyCompositionCam.targetTexture = compositionJockeyBodyRenderTexture;
 		if (!targetBodyTexture || !customizeMenuController)
 		{
+			if (targetBodyTexture)
+			{
+				UnityEngine.Object.Destroy(targetBodyTexture);
+			}
 			targetBodyTexture = new UnityEngine.Texture2D(targetComposedJockeyBodyTextureSize, targetComposedJockeyBodyTextureSize, UnityEngine.TextureFormat.RGB24, false);
 		}
 		UnityEngine.Color shadingColor = new UnityEngine.Color(0.5f, 0.5f, 0.5f, 1);

@@ -15,7 +15,7 @@ public class DollerPower : MonoBehaviour {
 		print("screen height"+(Screen.height-temp3)+"     "+"Screen.width"+(Screen.width-temp4));
 		if(Blackbox.gameplayDisplayInfo!=0) {
 			GetComponent<GUITexture>().texture=speedometertexture[1];
-			GetComponent<GUITexture>().pixelInset=new Rect((float)(Screen.height-temp3), (float)(Screen.width-temp4), 40f, 40f);
+			GetComponent<GUITexture>().pixelInset=new Rect((float)(Screen.width-temp4), (float)(Screen.height-temp3), 40f, 40f);
 		}
 	}
     public virtual void Main(){}

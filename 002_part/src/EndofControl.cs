@@ -284,7 +284,7 @@ public class EndofControl : MonoBehaviour
 			case 5:	  text = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
 			case 6:	  text = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
 			case 7:	  text = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 400;		break;
+			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
 			case 9:	  text = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
 			case 10:  text = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
 			case 11:  text = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
@@ -326,7 +326,7 @@ public class EndofControl : MonoBehaviour
 			case 5:	  text = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
 			case 6:	  text = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
 			case 7:	  text = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 400;		break;
+			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
 			case 9:	  text = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
 			case 10:  text = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
 			case 11:  text = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
@@ -763,9 +763,9 @@ public class EndofControl : MonoBehaviour
 					audio.PlayOneShot(Lost);
 				}
 				  
-				if (gametime>58) {
+				if (gametime>59) {
 					gametime=0;
-					gametime1=0;
+					gametime1-=60;
 					gametimemintes+=1;
 				}
 				if (gametime>99) pressedEsc1=true;

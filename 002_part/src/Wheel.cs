@@ -230,8 +230,8 @@ public class Wheel : UnityEngine.MonoBehaviour
 
     /// <summary>
     /// Spawns sand at the contact about every 0.15 s when asked. Independently, it leaves a trail
-    /// of sand on every 20th tick at Fantastic quality when speed exceeds 7 and at least 0.2 s have
-    /// passed since the last one.
+    /// of sand on every 20th tick at Fantastic quality when the wheel touches the ground, speed
+    /// exceeds 7 and at least 0.2 s have passed since the last one.
     /// </summary>
     public virtual void call1(object isLandingParticle)
     {
@@ -244,7 +244,7 @@ public class Wheel : UnityEngine.MonoBehaviour
                 UnityEngine.Object.Instantiate(sand, hit.point, rot);
             }
         }
-        if ((bool)sand && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic && (int)(ticks % 20) == 0 && !(UnityEngine.Mathf.Abs(speed) <= 7) && !(UnityEngine.Time.time <= lastDustSpawnTime + 0.2f) && (bool)sand)
+        if ((bool)sand && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic && (int)(ticks % 20) == 0 && !(UnityEngine.Mathf.Abs(speed) <= 7) && !(UnityEngine.Time.time <= lastDustSpawnTime + 0.2f) && (bool)sand && !car.wheels[myWheelIndex].inAir)
         {
             UnityEngine.Object.Instantiate(sand, hit.point, rot);
             lastDustSpawnTime = UnityEngine.Time.time;
