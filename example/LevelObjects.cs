@@ -88,6 +88,7 @@ namespace Example
             // Water on the track ahead (it stays when touched), a boat for the truck and a floating boat on it, a pond that the
             // truck's touch does away with, and a deep, icy part. The water (z 90-150, its top 4 above the ground) is deep enough
             // that the boats float clear of its bed, and the truck still meets the Boat.
+            // Each boat comes with its body, as a prefab does; the boat's Start makes it anew.
             GameObject water = new GameObject("Water");
             water.tag = "surfaceWet";
             water.layer = WaterLayer;
@@ -101,9 +102,11 @@ namespace Example
             boat.GetComponent<BoxCollider>().isTrigger = false;
             boat.GetComponent<BoxCollider>().size = boat.size;
             boat.gameObject.layer = WaterLayer;
+            boat.gameObject.AddComponent<Rigidbody>();
             FloatingBoat raft = Put<FloatingBoat>("FloatingBoat", o + new Vector3(5, 2, 110), "explosion", "objec1", "objec2", "objec3", "objec4", "objec5", "objec6");
             raft.GetComponent<BoxCollider>().isTrigger = false;
             raft.GetComponent<BoxCollider>().size = raft.size;
+            raft.gameObject.AddComponent<Rigidbody>();
             // A bridge sliding to and fro across the boats' upper half, above the truck's body, which breaks a boat that runs into
             // it, and the boats' crash sound.
             Brige_mov_x bar = Put<Brige_mov_x>("WaterBridge", o + new Vector3(-4, 2, 130), false);

@@ -98,7 +98,7 @@ public class Boat : MonoBehaviour
 	{
 		car = FindObjectOfType(typeof(Car)) as Car;
 		useGUILayout = false;
-		if (!GetComponent(typeof(ConfigurableJoint)) && GetComponent("Rigidbody")) Destroy(GetComponent("Rigidbody"));
+		if (!GetComponent(typeof(ConfigurableJoint)) && GetComponent("Rigidbody")) DestroyImmediate(GetComponent("Rigidbody"));
 		
 		boatcollider = GameObject.Find("Boat Collider(Clone)");
 		if (gameObject.rigidbody == null) gameObject.AddComponent("Rigidbody");
@@ -356,6 +356,7 @@ timespanAtWhichLastTouchedPlayer = Time.time;
 		if(other1.gameObject.layer == 8)
 		{
 		timespanAtWhichLastTouchedPlayer = Time.time;
+		contactWithCar = false;
 		}
 	}
 

@@ -70,7 +70,7 @@ public class FloatingBoat : MonoBehaviour
 		useGUILayout = false;
 		if (!GetComponent(typeof(ConfigurableJoint))){
 			if(rigidbody)
-				Destroy(rigidbody);
+				DestroyImmediate(rigidbody);
 			gameObject.AddComponent(typeof(Rigidbody));
 		}
 		

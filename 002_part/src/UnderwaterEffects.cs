@@ -13,7 +13,7 @@ public class UnderwaterEffects : MonoBehaviour
 {
 	private Light[] lights;
 	/// <summary>
-	/// Set only in Start's fallback search; otherwise it stays false, so a dive turns the glow off.
+	/// The glow's enabled state as Start finds it; a dive restores it.
 	/// </summary>
 	private bool  glowEnabledAtStart;
 	private ColorCorrectionCurves colorCorrectionCurves;
@@ -106,7 +106,8 @@ public class UnderwaterEffects : MonoBehaviour
 			   glowEffect = d ;
 				glowEnabledAtStart = glowEffect.enabled;
 			}
-		}
+		} else
+			glowEnabledAtStart = glowEffect.enabled;
 	}
 
 	public virtual void  Update ()

@@ -6,7 +6,7 @@ public class underwater_detection : MonoBehaviour
 {
 	public AudioClip win;
 	float b=2.0f;
-	private	bool ones=true;
+	private	bool ones=false;
 	private	bool oness=true;
 	object temp;
 	public SnowVisibility snowEffect;
@@ -41,7 +41,7 @@ public class underwater_detection : MonoBehaviour
 		if(other.gameObject.layer==8&&oness)
 		{
 		oness=false;
-		if(Blackbox.getUniCameraBlur()==0)
+		if(Blackbox.getUniCameraBlur()==0&&car)
 			car.setSurfaceFXWaterEnabled(false,false);
 		Blackbox.setUniCameraBlur(1);
 		StartCoroutine(playsound());
