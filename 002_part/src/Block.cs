@@ -11,6 +11,7 @@ public class Block : MonoBehaviour
 	public float laserWidth;
 	private Vector3 originalposition;
 	private float offset;
+	private bool paused;
 	
 	public Block ()
 	{
@@ -25,14 +26,17 @@ public class Block : MonoBehaviour
 	
 	public virtual void  Update (){
 		offset =  (1+Mathf.Sin(Time.time*speed + timingoffset)) * height/2;
-		StartCoroutine(Blockmove());
+		if(!paused)
+			StartCoroutine(Blockmove());
 		
 		
 	}
 	
 	public virtual IEnumerator  Blockmove (){
+		paused = offset < 0.5f;
 		if(offset < 0.5f)
 			yield return new WaitForSeconds(15.0f);
+		paused = false;
 		transform.position = originalposition + new Vector3(0,offset,0);
 	}
 }

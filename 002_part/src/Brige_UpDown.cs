@@ -15,7 +15,7 @@ public class Brige_UpDown : MonoBehaviour {
 
 	private float tim;
 	
-	private bool par = false;
+	private bool par = true;
 	
 	public virtual void Update () {
 	if(transform.localPosition.y <= raiseLimit && one && par)

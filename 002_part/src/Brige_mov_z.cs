@@ -22,7 +22,7 @@ public class Brige_mov_z : MonoBehaviour
 
     public void Update ()
     {
-        if (!(transform.localPosition.z > ForwardStartZ) && one) {
+        if (!(transform.position.z > ForwardStartZ) && one) {
             var newZ = transform.position.z + Time.deltaTime * speed;
             var position = transform.position;
             position.z = newZ;

@@ -12,6 +12,7 @@ public class Button4 : MonoBehaviour
 	public GameObject brigerot;
 	public int count;
 	public float DisplayTimer;
+	public float PressedHeight;
 	public float ReleasedHeight;
 	public float FirstMovement;
 	public float SecondMovement;
@@ -32,7 +33,7 @@ public class Button4 : MonoBehaviour
 
 	public Button4() : base()
 	{
-		DisplayTimer = (float)-1.98107910;
+		PressedHeight = (float)-1.98107910;
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
@@ -48,10 +49,15 @@ public class Button4 : MonoBehaviour
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
 
+	public virtual void Update()
+	{
+		waitTimer += (float)(2 * Time.deltaTime);
+	}
+
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)DisplayTimer;
+		localPosition.y = (float)PressedHeight;
 		button.transform.localPosition = localPosition;
 		audio.PlayOneShot(impact);
 		if (ones)
@@ -77,7 +83,6 @@ public class Button4 : MonoBehaviour
 		{
 			count = (int)3;
 		}
-		waitTimer += (float)(2 * Time.deltaTime);
 		if ((waitTimer > (float)0.100000001490116))
 		{
 			ones = (bool)true;

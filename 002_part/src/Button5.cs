@@ -74,15 +74,15 @@ public class Button5 : MonoBehaviour
 		if (two)
 		{
 			anims = brigerot.GetComponentsInChildren(typeof(Animation));
-			IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(((UnityEngine.Component)this).animation);
-			while (enumerator.MoveNext())
-			{
-				AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-				animationState.speed = (float)-0.5;
-				UnityRuntimeServices.Update(enumerator, animationState);
-			}
 			foreach (Component animationComponent in anims)
 			{
+				IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(animationComponent);
+				while (enumerator.MoveNext())
+				{
+					AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
+					animationState.speed = (float)-0.5;
+					UnityRuntimeServices.Update(enumerator, animationState);
+				}
 				((Animation)animationComponent).Play();
 			}
 			two = (bool)false;

@@ -55,6 +55,8 @@ public class SwkingRod : MonoBehaviour
 				Destroy(@object);
 				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
 				@object.transform.parent=transform;
+				if(enablescale)
+					@object.transform.localScale=new Vector3(@object.transform.localScale.x,@object.transform.localScale.y,scaleZ);
 			}
 		}
 		if(Blackbox.gamePlayPlayerIsStuck && create && onesstruck )
@@ -64,6 +66,9 @@ public class SwkingRod : MonoBehaviour
 			if(shouldDestroyWaterWhenPlayerTouchesIt) {
 				Destroy(@object);
 				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
+				@object.transform.parent=transform;
+				if(enablescale)
+					@object.transform.localScale=new Vector3(@object.transform.localScale.x,@object.transform.localScale.y,scaleZ);
 			}
 		}
 		if(!Blackbox.gamePlayPlayerIsStuck)
