@@ -39,6 +39,7 @@ public class IronrodSound_Rig : MonoBehaviour
         if (collision.gameObject.layer == 8)
         {
             this.audio.volume = Blackbox.gameSettingsMasterVolume;
+            StartCoroutine(this.playsound());
         }
     }
 

@@ -15,6 +15,8 @@ public class Rigidbody_Sleep : MonoBehaviour
 	}
 
 	public virtual void Start()  {
+		if (!rigidbody)
+			return;
 		rigidbody.Sleep();
 		rigidbody.mass = 0.1f;
 	}

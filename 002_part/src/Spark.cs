@@ -34,7 +34,8 @@ public class Spark : MonoBehaviour
 
     public virtual void Update()
     {
-        this.temp = Mathf.Abs(this.car.rigidbody.velocity.z);
+        if (this.car)
+            this.temp = Mathf.Abs(this.car.rigidbody.velocity.z);
     }
 	
 	public void playsound(AudioClip targetClip)
@@ -63,7 +64,8 @@ public class Spark : MonoBehaviour
 
     public virtual void OnTriggerExit(Collider other)
     {
-        this.car.carRoofTouchesGround = false;
+        if (this.car)
+            this.car.carRoofTouchesGround = false;
 		if((bool)this.exp){
 			this.exp.emit = false;
 		}

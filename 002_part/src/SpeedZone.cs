@@ -13,8 +13,8 @@ public class SpeedZone : MonoBehaviour
 		if (car) 
 		{
 			carmotorspeed = car.motorSpeed;
+			carmaxmotorspeed = car.maxMotorSpeed;
 		}
-		carmaxmotorspeed = car.maxMotorSpeed;
 	}
 
 	public virtual void OnTriggerEnter( Collider other  )  {
