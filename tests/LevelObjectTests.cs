@@ -1,10 +1,12 @@
 // The level's jobs G8-G13, G16 and G18 run through the host as the player plays them: a new profile, Select Level,
 // PLAY on Level 1, then the truck touches the level's objects (pickups, bonus, finish, water, switches) or drives.
+// The G18 objects that the host's level does not hold are built and run in process (LevelObjectPartsTests).
 using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
+using UnityEngine;
 using Xunit;
 using Server = ScoreServer.ScoreServer;
 
@@ -205,7 +207,7 @@ namespace GameTests
         public void G16_TheTruckDrivesTheBoat_ABoatFloats_ItBreaksOnTheMovingBridge_UnderWaterTheAirRunsDownAndOut()
         {
             string output = new HostProcess().Run(Play + "show Boat\nbutton DriveBoat\nframes 100\nshow Boat\nunbutton DriveBoat\naxis Vertical 1\nframes 150\naxis Vertical 0\nshow Boat\nshow FloatingBoat\nframes 60\nshow Boat\n" +
-                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nframes 300\nshow Boat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\n" +
+                "button DriveBoat\nframes 150\nshow Boat\nshow FloatingBoat\nframes 300\nshow Boat\nunbutton DriveBoat\n" + Touch("Pond") + "show Pond\nshow Water\n" + Touch("DeepWater") + "frames 120\nget Blackbox.uni_camera_Blur\nget UnderwaterEffects.below\nget UnderwaterEffects.glowEnabledAtStart\n" +
                 "get Blackbox.gamePlayPlayerIsStuck\nframes 800\nget Blackbox.gamePlayPlayerIsStuck\nquit\n");
             Assert.True(Z(output, "Boat", 1) < Z(output, "Boat", 0)); // before the truck touches it, DriveBoat does not move it
             Assert.True(Z(output, "Boat", 3) < Z(output, "Boat", 2)); // left alone it drifts back
@@ -218,7 +220,17 @@ namespace GameTests
             Assert.Matches(@"Label \(10,150,290,40\) Air left: [1-8]\d", output);
             Assert.Equal("1", Get(output, "Blackbox.uni_camera_Blur"));
             Assert.Equal("True", Get(output, "UnderwaterEffects.below"));
+            Assert.Equal("True", Get(output, "UnderwaterEffects.glowEnabledAtStart")); // the dive keeps the glow on
+            Assert.Contains("play: DeepWater win", output); // the splash
+            Assert.DoesNotContain("exception:", output); // the boats renew their bodies
             Assert.Equal(new[] { "False", "True" }, Gets(output, "Blackbox.gamePlayPlayerIsStuck")); // out of air: back to the checkpoint
+        }
+
+        [Fact]
+        public void G16_ATruckThatLeftTheBoatReversesFreelyWhileTheBoatIsDriven()
+        {
+            string output = new HostProcess().Run(Play + "axis Vertical 1\nframes 150\naxis Vertical 0\nframes 60\nbutton DriveBoat\naxis Vertical -0.5\nframes 120\nget Car.motorSpeed\nquit\n");
+            Assert.True(float.Parse(Get(output, "Car.motorSpeed"), CultureInfo.InvariantCulture) < -20); // the truck drove through the boat and on
         }
 
         [Fact]
@@ -248,6 +260,109 @@ namespace GameTests
             Assert.Equal(new[] { "0", "20" }, Gets(output, "Blackbox.gameplayDollarPower"));
             Assert.Contains("show: barel_D1(Clone)", output);
             Assert.Contains("0Achievement.3.Progress\t2", Prefs(host)); // the truck drove on into the House's wall and roof
+        }
+    }
+
+    /// <summary>G18's level objects that the host's level does not hold, built and run in process.</summary>
+    [Collection("in-process")]
+    public class LevelObjectPartsTests
+    {
+        class QuietEnd : EndofControl { public override void Awake() { } public override void Start() { } public override void FixedUpdate() { } public override void Update() { } public override void OnGUI() { } }
+
+        static void Frames(int n) { for (int i = 0; i < n; i++) Engine.Frame(); }
+        static T Put<T>(string name) where T : Component { GameObject g = new GameObject(name); g.AddComponent<AudioSource>(); return g.AddComponent<T>(); }
+        static GameObject Child(Component parent, string name) { GameObject g = new GameObject(name); g.transform.parent = parent.transform; return g; }
+        /// <summary>A button's cap, sign and bridge (its animation "open" returned), as a level holds them.</summary>
+        static Animation Rig(MonoBehaviour button)
+        {
+            GameObject bridge = new GameObject("Bridge");
+            foreach (var f in new[] { ("button", Child(button, "Cap")), ("brigerot", bridge), ("show", new GameObject("Sign")) }) button.GetType().GetField(f.Item1).SetValue(button, f.Item2);
+            Animation a = bridge.AddComponent<Animation>();
+            a.playAutomatically = false;
+            a.clip = new AnimationClip { name = "open", length = 1 };
+            return a;
+        }
+
+        [Fact]
+        public void G18_TheLiftRises_AndABridgeUnderAnOffsetParentSlidesToItsWorldLimit()
+        {
+            Engine.Reset();
+            Brige_UpDown lift = Put<Brige_UpDown>("Lift");
+            lift.raiseLimit = lift.topHeight = 100;
+            Brige_mov_z slide = Child(new GameObject("Rail").transform, "Slide").AddComponent<Brige_mov_z>();
+            slide.transform.parent.position = new Vector3(0, 0, -100);
+            slide.transform.position = Vector3.zero;
+            slide.ForwardStartZ = slide.ForwardEndZ = 10;
+            Frames(30);
+            Assert.True(lift.transform.position.y > 10);
+            Assert.True(slide.transform.position.z > 0.5f);
+        }
+
+        [Fact]
+        public void G18_EachPressOfTheCountingButtonSinksIt_AndEachPressAndLeaveCounts()
+        {
+            Engine.Reset();
+            Button4 b = Put<Button4>("Button4");
+            Rig(b);
+            b.Textur = new[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
+            for (int i = 0; i < 3; i++)
+            {
+                Frames(90);
+                b.OnTriggerEnter(null);
+                Assert.Equal(-1.98f, b.button.transform.localPosition.y, 2);
+                Frames(10);
+                b.OnTriggerExit(null);
+            }
+            Assert.Equal(3, b.count);
+        }
+
+        [Fact]
+        public void G18_TheBridgeOfTheOneWayButtonRunsBackWhenTheTruckLeaves()
+        {
+            Engine.Reset();
+            Button5 b = Put<Button5>("Button5");
+            Animation bridge = Rig(b);
+            GameObject truck = new GameObject("Truck");
+            truck.layer = 8;
+            Frames(2);
+            b.OnTriggerEnter(truck.AddComponent<BoxCollider>());
+            Frames(30);
+            b.OnTriggerExit(truck.GetComponent<BoxCollider>());
+            Assert.Equal(-0.5f, bridge["open"].speed);
+        }
+
+        [Fact]
+        public void G18_TheBlockRestsAtTheBottomOfItsSwing()
+        {
+            Engine.Reset();
+            Block block = Put<Block>("Block");
+            Frames(180); // 3 s: the swing (1 + sin 2t) * 1.6 fell below 0.5 at 1.95 s and is back at 1.15
+            Assert.True(block.transform.position.y < 0.6f);
+        }
+
+        [Fact]
+        public void G18_ARodMadeAgainOnARetryOrWhenStuckHangsFromItsHolder_Scaled()
+        {
+            Engine.Reset();
+            Put<QuietEnd>("EndofControl");
+            SwkingRod holder = Put<SwkingRod>("RodHolder");
+            holder.Rod = Engine.Prefab(new GameObject("Rod"));
+            holder.create = holder.enablescale = true;
+            Frames(2);
+            Blackbox.gameplayAlreadyTriggeredACheckpoint = 1;
+            try
+            {
+                Input.HoldButton("BackToCheckpoint");
+                Frames(1);
+                Input.ReleaseButton("BackToCheckpoint");
+                Assert.Equal(holder.scaleZ, holder.@object.transform.localScale.z);
+                Frames(1);
+                Blackbox.gamePlayPlayerIsStuck = true;
+                Frames(1);
+                Assert.Same(holder.transform, holder.@object.transform.parent);
+                Assert.Equal(holder.scaleZ, holder.@object.transform.localScale.z);
+            }
+            finally { Blackbox.gameplayAlreadyTriggeredACheckpoint = 0; Blackbox.gamePlayPlayerIsStuck = false; }
         }
     }
 }
