@@ -1,6 +1,6 @@
 // The level's jobs G8-G13, G16 and G18 run through the host as the player plays them: a new profile, Select Level,
 // PLAY on Level 1, then the truck touches the level's objects (pickups, bonus, finish, water, switches) or drives.
-// The G18 objects that the host's level does not hold are built and run in process (LevelObjectPartsTests).
+// The G16 and G18 objects that the host's level does not hold are built and run in process (LevelObjectPartsTests).
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -273,46 +273,7 @@ namespace GameTests
         }
     }
 
-    // G16 and G18 in process: water foam's quads, a spinning decoration and a truck's rim between its wheels.
-    [Collection("in-process")]
-    public class LevelDecorationTests
-    {
-        [Fact]
-        public void G16_FoamPatchesFaceUpWithBothTriangles()
-        {
-            UnityEngine.Engine.Reset();
-            UnityEngine.GameObject g = new UnityEngine.GameObject("Foam");
-            g.AddComponent<UnityEngine.BoxCollider>();
-            UnityEngine.Mesh mesh = g.AddComponent<UnityEngine.MeshFilter>().mesh;
-            WaterSpume foam = g.AddComponent<WaterSpume>();
-            UnityEngine.Engine.Frame();
-            foam.AddFoamParticles(new UnityEngine.Vector3(1, 0, 1), new UnityEngine.Vector3(4, 0, 4), 1);
-            UnityEngine.Engine.Frame();
-            Assert.NotEmpty(mesh.triangles);
-            for (int i = 0; i < mesh.triangles.Length; i += 3)
-            {
-                UnityEngine.Vector3 a = mesh.vertices[mesh.triangles[i]], b = mesh.vertices[mesh.triangles[i + 1]], c = mesh.vertices[mesh.triangles[i + 2]];
-                Assert.True(UnityEngine.Vector3.Cross(b - a, c - a).y > 0); // clockwise seen from above
-            }
-        }
-
-        [Fact]
-        public void G18_ASpinnerKeepsTurning_ARimTiltsAsItsWheelsDifferInHeight()
-        {
-            UnityEngine.Engine.Reset();
-            SpinZ spin = new UnityEngine.GameObject("Spinner").AddComponent<SpinZ>();
-            spin.speed = 90;
-            Car_Rim rim = new UnityEngine.GameObject("Rim").AddComponent<Car_Rim>();
-            rim.follow1 = new UnityEngine.GameObject("WheelL").transform;
-            rim.follow2 = new UnityEngine.GameObject("WheelR").transform;
-            rim.follow2.position = new UnityEngine.Vector3(0, 0.2f, 0);
-            for (int i = 0; i < 180; i++) UnityEngine.Engine.Frame();
-            Assert.InRange(spin.transform.localEulerAngles.z, 265f, 275f); // 3 s at 90 degrees a second, past half a turn
-            Assert.Equal(new UnityEngine.Vector3(0, 0, 20), rim.transform.eulerAngles);
-        }
-    }
-
-    /// <summary>G18's level objects that the host's level does not hold, built and run in process.</summary>
+    /// <summary>G16's and G18's level objects that the host's level does not hold (foam, a spinner, a rim, lifts, buttons, a block, a rod), built and run in process.</summary>
     [Collection("in-process")]
     public class LevelObjectPartsTests
     {
@@ -412,6 +373,40 @@ namespace GameTests
                 Assert.Equal(holder.scaleZ, holder.@object.transform.localScale.z);
             }
             finally { Blackbox.gameplayAlreadyTriggeredACheckpoint = 0; Blackbox.gamePlayPlayerIsStuck = false; }
+        }
+
+        [Fact]
+        public void G16_FoamPatchesFaceUpWithBothTriangles()
+        {
+            Engine.Reset();
+            GameObject g = new GameObject("Foam");
+            g.AddComponent<BoxCollider>();
+            Mesh mesh = g.AddComponent<MeshFilter>().mesh;
+            WaterSpume foam = g.AddComponent<WaterSpume>();
+            Engine.Frame();
+            foam.AddFoamParticles(new Vector3(1, 0, 1), new Vector3(4, 0, 4), 1);
+            Engine.Frame();
+            Assert.NotEmpty(mesh.triangles);
+            for (int i = 0; i < mesh.triangles.Length; i += 3)
+            {
+                Vector3 a = mesh.vertices[mesh.triangles[i]], b = mesh.vertices[mesh.triangles[i + 1]], c = mesh.vertices[mesh.triangles[i + 2]];
+                Assert.True(Vector3.Cross(b - a, c - a).y > 0); // clockwise seen from above
+            }
+        }
+
+        [Fact]
+        public void G18_ASpinnerKeepsTurning_ARimTiltsAsItsWheelsDifferInHeight()
+        {
+            Engine.Reset();
+            SpinZ spin = new GameObject("Spinner").AddComponent<SpinZ>();
+            spin.speed = 90;
+            Car_Rim rim = new GameObject("Rim").AddComponent<Car_Rim>();
+            rim.follow1 = new GameObject("WheelL").transform;
+            rim.follow2 = new GameObject("WheelR").transform;
+            rim.follow2.position = new Vector3(0, 0.2f, 0);
+            Frames(180);
+            Assert.InRange(spin.transform.localEulerAngles.z, 265f, 275f); // 3 s at 90 degrees a second, past half a turn
+            Assert.Equal(new Vector3(0, 0, 20), rim.transform.eulerAngles);
         }
     }
 }
