@@ -107,14 +107,14 @@ public partial class AchievementManager : MonoBehaviour
         upArrow = Input.GetKey(KeyCode.UpArrow);
         downArrow = Input.GetKey(KeyCode.DownArrow);
 
-        float leftAndRightArrows = Input.GetAxis("MenuVertical");
+        float menuVertical = Input.GetAxis("MenuVertical");
 
-        if (leftAndRightArrows > 0)
+        if (menuVertical > 0)
         {
             upArrow = true;
         }
 
-        if (leftAndRightArrows < 0)
+        if (menuVertical < 0)
         {
             downArrow = true;
         }
