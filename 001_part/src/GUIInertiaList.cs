@@ -183,7 +183,7 @@ public class GUIInertiaList : MonoBehaviour
         // The callback is skipped for -1, which is what clamping yields on an empty list.
         if (currentlySelectedListIndex >= 0)
         {
-            callbackFn((int)currentlySelectedListIndex);
+            callbackFn(currentlySelectedListIndex);
         }
     }
 	
@@ -491,8 +491,7 @@ public class GUIInertiaList : MonoBehaviour
 				}
 				else
 				{
-					Rect tmpRect = new Rect(posRec.x + i, posRec.y + j, posRec.width, posRec.height);
-					GUI.Label( tmpRect, textToWrite,  outlineText);
+					GUI.Label( new Rect(posRec.x + i, posRec.y + j, posRec.width, posRec.height), textToWrite,  outlineText);
 				}
 			}
 		}
@@ -673,16 +672,16 @@ public class GUIInertiaList : MonoBehaviour
 	
 			// Converts the mouse position to GUI coordinates, with y counted from the top, so it
 			// can be tested against the GUI rect.
-			Vector2 m=new Vector2(Input.mousePosition.x, Screen.height-Input.mousePosition.y);
+			Vector2 guiMousePos=new Vector2(Input.mousePosition.x, Screen.height-Input.mousePosition.y);
 			
 	        // User has presses his finger over our scroll rect
-	        if (scrollerTargetPosition.Contains(m) && Input.GetMouseButtonDown(0))
+	        if (scrollerTargetPosition.Contains(guiMousePos) && Input.GetMouseButtonDown(0))
 	        {
 	        	handleMouseDown();
 	        }
 	        
 	        // handleMouseUp
-			if (isDragging || scrollerTargetPosition.Contains(m))
+			if (isDragging || scrollerTargetPosition.Contains(guiMousePos))
 			{
 				// A release is accepted only when the button is not also pressed or still held in
 				// this same frame.
@@ -693,7 +692,7 @@ public class GUIInertiaList : MonoBehaviour
 			}
 			
 	       // handleMouseMove
-			if (isDragging || scrollerTargetPosition.Contains(m))
+			if (isDragging || scrollerTargetPosition.Contains(guiMousePos))
 			{
 				if(shouldHandleMouseMove)
 				{
