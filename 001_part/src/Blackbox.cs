@@ -392,9 +392,9 @@ public class Blackbox : MonoBehaviour
 
 	public static int chosenWheelsIndex 								= 1;
 	
-	public static void saveMusicVolumeSetting(float Musicvolume)
+	public static void saveMusicVolumeSetting(float musicVolume)
 	{
-		PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "uni_musicvolume", Musicvolume);
+		PlayerPrefsEvolved.SetFloat(chosenPlayerProfile.uniqueIndexId + "uni_musicvolume", musicVolume);
 	}
 
 	public static float getSavedMusicVolumeSetting()
