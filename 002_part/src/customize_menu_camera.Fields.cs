@@ -1,4 +1,3 @@
-// This part holds the fields that the other customize_menu_camera parts use, plus drawBlackFrameBox and levelSelectionPagingVersionStart.
 using UnityEngine;
 using System;
 
