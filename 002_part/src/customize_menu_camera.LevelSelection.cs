@@ -10,16 +10,16 @@ public partial class customize_menu_camera : MonoBehaviour
             return;
         }
         pageWidth = Screen.width;
-        pageWidthHalf = ((int) (((float) pageWidth) * 0.5f));
+        pageWidthHalf = ((int) (pageWidth * 0.5f));
         if ((previousFramePage != page) && globalrankdisplay)
         {
             siteconnect1 = true;
         }
         previousFramePage = page;
         levelButtonCountedPress = true;
-        menuBgRect = new Rect((float) 0, (float) 120, (float) Screen.width, (float) 300);
+        menuBgRect = new Rect(0, 120, Screen.width, 300);
         totalPages = Blackbox.LevelInfoList.Count;
-        pagingCircleRect.y = (float) (Screen.height - 30);
+        pagingCircleRect.y = Screen.height - 30;
         menuOffsetX = 150;
         menuOffsetY = 150;
         float targetPageXPos;
@@ -47,7 +47,7 @@ public partial class customize_menu_camera : MonoBehaviour
             Color loadingColor = GUI.color;
             loadingColor.a = 1f;
             GUI.color = loadingColor;
-            GUI.DrawTexture(new Rect((float) 196, (float) 271, (float) 128, (float) 128), this.loadingTextG, ScaleMode.StretchToFill, true, 0f);
+            GUI.DrawTexture(new Rect(196, 271, 128, 128), this.loadingTextG, ScaleMode.StretchToFill, true, 0f);
         }
         Color fadeColor = GUI.color;
         fadeColor.a = guiAlpha;
@@ -83,7 +83,7 @@ public partial class customize_menu_camera : MonoBehaviour
             texture = emptyPageTexture;
             if (texture)
             {
-                GUI.DrawTexture(new Rect(pageImageXPos + ((page - 1) * pageWidth), (float) 0, (float) 512, (float) 512), texture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(pageImageXPos + ((page - 1) * pageWidth), 0, 512, 512), texture, ScaleMode.StretchToFill, true, 0f);
             }
         }
         if (page == (totalPages - 1))
@@ -91,13 +91,13 @@ public partial class customize_menu_camera : MonoBehaviour
             texture = emptyPageTexture;
             if (texture)
             {
-                GUI.DrawTexture(new Rect(pageImageXPos + ((page + 1) * pageWidth), (float) 0, (float) 512, (float) 512), texture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(pageImageXPos + ((page + 1) * pageWidth), 0, 512, 512), texture, ScaleMode.StretchToFill, true, 0f);
             }
         }
         targetXPos = pageImageXPos + (page * pageWidth);
         if ((targetCurrentSelectedButonnMarkerPos.x != 0) && (targetCurrentPageVar == page))
         {
-            GUI.DrawTexture(new Rect(((targetCurrentSelectedButonnMarkerPos.x - 8f) + ((float) targetXPos)), targetCurrentSelectedButonnMarkerPos.y - 7f, (float) 128, (float) 128), this.selectedButtonMarker, ScaleMode.StretchToFill, true, 0f);
+            GUI.DrawTexture(new Rect(((targetCurrentSelectedButonnMarkerPos.x - 8f) + targetXPos), targetCurrentSelectedButonnMarkerPos.y - 7f, 128, 128), this.selectedButtonMarker, ScaleMode.StretchToFill, true, 0f);
         }
         acceptButtonIsPressed = Input.GetButton("MenuEnter");
         info = null;
@@ -120,14 +120,14 @@ public partial class customize_menu_camera : MonoBehaviour
                 GUI.skin = this.button;
                 menuOffsetX = 100;
                 menuOffsetY = 100;
-                GUI.Label(new Rect(((((float) targetXPos) + menuOffsetX) + 185f), (menuOffsetY + 275f), 150f, 150f), "Top Five");
-                GUI.Label(new Rect(((((float) targetXPos) + menuOffsetX) + 475f), (menuOffsetY + 275f), 100f, 50f), "Global Score");
+                GUI.Label(new Rect(((targetXPos + menuOffsetX) + 185f), (menuOffsetY + 275f), 150f, 150f), "Top Five");
+                GUI.Label(new Rect(((targetXPos + menuOffsetX) + 475f), (menuOffsetY + 275f), 100f, 50f), "Global Score");
                 dragDistance = Mathf.Abs((float) (Input.mousePosition.x - mouseXPosInMouseDownMoment));
                 if (Input.GetMouseButtonUp(0) && (dragDistance > 20f))
                 {
                     levelButtonCountedPress = false;
                 }
-                topFiveButtonEvent = DetailedEventButton(new Rect(((((float) targetXPos) + menuOffsetX) + 190f), (menuOffsetY + 270f), 70f, 30f), new GUIContent(string.Empty), rightButtonStyle);
+                topFiveButtonEvent = DetailedEventButton(new Rect(((targetXPos + menuOffsetX) + 190f), (menuOffsetY + 270f), 70f, 30f), new GUIContent(string.Empty), rightButtonStyle);
                 if (topFiveButtonEvent == EventType.MouseDown)
                 {
                 }
@@ -148,7 +148,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 {
                     levelButtonCountedPress = false;
                 }
-                globalScoreButtonEvent = DetailedEventButton(new Rect(((((float) targetXPos) + menuOffsetX) + 470f), (menuOffsetY + 270f), 100f, 30f), new GUIContent(string.Empty), rightButtonStyle);
+                globalScoreButtonEvent = DetailedEventButton(new Rect(((targetXPos + menuOffsetX) + 470f), (menuOffsetY + 270f), 100f, 30f), new GUIContent(string.Empty), rightButtonStyle);
                 if (globalScoreButtonEvent == EventType.MouseDown)
                 {
                 }
@@ -173,24 +173,24 @@ public partial class customize_menu_camera : MonoBehaviour
                 }
                 menuOffsetX = 150;
                 menuOffsetY = 150;
-                this.showCollectedMuffinsAndStars((int) ((((float) targetXPos) + menuOffsetX) + 150f), ((int) menuOffsetY), 25, info);
-                GUI.Label(new Rect(((((float) targetXPos) + menuOffsetX) + 250f), menuOffsetY - 30f, 350f, 350f), (((("Level " + levelNumber) + "      ") + info.levelDisplayName)));
+                this.showCollectedMuffinsAndStars((int) ((targetXPos + menuOffsetX) + 150f), ((int) menuOffsetY), 25, info);
+                GUI.Label(new Rect(((targetXPos + menuOffsetX) + 250f), menuOffsetY - 30f, 350f, 350f), (((("Level " + levelNumber) + "      ") + info.levelDisplayName)));
                 if ((Blackbox.getNumberOfLevelsBeaten() + 2) < levelselectionroll)
                 {
-                    GUI.Label(new Rect(((((float) targetXPos) + menuOffsetX) + 261f), menuOffsetY + 36f, 132f, 132f), this.lockimage);
-                    GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) - 60f, menuOffsetY - 9f, 162f, 162f), "Beat at least one of the levels you haven't beaten yet to unlock more levels");
+                    GUI.Label(new Rect(((targetXPos + menuOffsetX) + 261f), menuOffsetY + 36f, 132f, 132f), this.lockimage);
+                    GUI.Label(new Rect((targetXPos + menuOffsetX) - 60f, menuOffsetY - 9f, 162f, 162f), "Beat at least one of the levels you haven't beaten yet to unlock more levels");
                 }
                 else
                 {
-                    if ((Blackbox.getNumberOfLevelsBeaten() + 2) >= (Mathf.Floor((float) page) + 1f))
+                    if ((Blackbox.getNumberOfLevelsBeaten() + 2) >= (Mathf.Floor(page) + 1f))
                     {
-                        GUI.DrawTexture(new Rect((float) (Screen.width - 200), (float) (Screen.height - 120), (float) 64, (float) 64), this.arrowIcon);
+                        GUI.DrawTexture(new Rect(Screen.width - 200, Screen.height - 120, 64, 64), this.arrowIcon);
                         GUI.color = Color.black;
-                        GUI.Label(new Rect((float) (Screen.width - 137), (float) (Screen.height - 97), 150f, 150f), "PLAY");
+                        GUI.Label(new Rect(Screen.width - 137, Screen.height - 97, 150f, 150f), "PLAY");
                         GUI.color = Color.white;
-                        if (GUI.Button(new Rect((float) (Screen.width - 210), (float) (Screen.height - 120), (float) 210, (float) 100), string.Empty, rightButtonStyle))
+                        if (GUI.Button(new Rect(Screen.width - 210, Screen.height - 120, 210, 100), string.Empty, rightButtonStyle))
                         {
-                            this.onLevelSelectionButtonPressed((int) (Mathf.Floor((float) page) + 1f));
+                            this.onLevelSelectionButtonPressed((int) (Mathf.Floor(page) + 1f));
                         }
                     }
                     if (Input.GetMouseButtonDown(0))
@@ -202,7 +202,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     {
                         levelButtonCountedPress = false;
                     }
-                    if ((Blackbox.getNumberOfLevelsBeaten() + 2) >= (Mathf.Floor((float) page) + 1f))
+                    if ((Blackbox.getNumberOfLevelsBeaten() + 2) >= (Mathf.Floor(page) + 1f))
                     {
                         if ((acceptButtonIsPressed && !returnkey) && levelButtonCountedPress)
                         {
@@ -212,11 +212,11 @@ public partial class customize_menu_camera : MonoBehaviour
                             }
                             base.audio.Play();
                             returnkey = true;
-                            this.onLevelSelectionButtonPressed((int) (Mathf.Floor((float) page) + 1f));
+                            this.onLevelSelectionButtonPressed((int) (Mathf.Floor(page) + 1f));
                             alreadyTriggeredSwitchToOtherScene = true;
                             break;
                         }
-                        previewButtonEvent = DetailedEventButton(new Rect(((float) targetXPos) + 290f, 150f, this.Level2_3, this.Level2_4 - 50f), new GUIContent(string.Empty), rightButtonStyle);
+                        previewButtonEvent = DetailedEventButton(new Rect(targetXPos + 290f, 150f, this.Level2_3, this.Level2_4 - 50f), new GUIContent(string.Empty), rightButtonStyle);
                         if (previewButtonEvent == EventType.MouseDown)
                         {
                             levelButtonCountedPress = true;
@@ -232,7 +232,7 @@ public partial class customize_menu_camera : MonoBehaviour
                                         return;
                                     }
                                     base.audio.Play();
-                                    this.onLevelSelectionButtonPressed((int) (Mathf.Floor((float) page) + 1f));
+                                    this.onLevelSelectionButtonPressed((int) (Mathf.Floor(page) + 1f));
                                     alreadyTriggeredSwitchToOtherScene = true;
                                 }
                             }
@@ -261,18 +261,18 @@ public partial class customize_menu_camera : MonoBehaviour
                         Color faintShadowColor = GUI.color;
                         faintShadowColor.a = 0.125f;
                         GUI.color = faintShadowColor;
-                        GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) + 431f, menuOffsetY + 5f, 132f, 132f), "BEATEN");
-                        GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) + 430f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
+                        GUI.Label(new Rect((targetXPos + menuOffsetX) + 431f, menuOffsetY + 5f, 132f, 132f), "BEATEN");
+                        GUI.Label(new Rect((targetXPos + menuOffsetX) + 430f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
                         Color shadowColor = GUI.color;
                         shadowColor.a = 0.425f;
                         GUI.color = shadowColor;
-                        GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) + 432f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
-                        GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) + 431f, menuOffsetY + 7f, 132f, 132f), "BEATEN");
+                        GUI.Label(new Rect((targetXPos + menuOffsetX) + 432f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
+                        GUI.Label(new Rect((targetXPos + menuOffsetX) + 431f, menuOffsetY + 7f, 132f, 132f), "BEATEN");
                         GUI.color = Color.white;
                         Color textColor = GUI.color;
                         textColor.a = 1f;
                         GUI.color = textColor;
-                        GUI.Label(new Rect((((float) targetXPos) + menuOffsetX) + 431f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
+                        GUI.Label(new Rect((targetXPos + menuOffsetX) + 431f, menuOffsetY + 6f, 132f, 132f), "BEATEN");
                         GUI.color = Color.white;
                     }
                 }
@@ -312,27 +312,27 @@ public partial class customize_menu_camera : MonoBehaviour
             {
                 circleOffset = circleIndex * ((pagingCircleWidth + pagingCircleSpacing) * 2);
                 targetXPos = (circleOffset * 0.5f) + ((pageWidth / 2) + (pagingCircleSpacing * 2)) - (pageWidth / 4);
-                GUI.DrawTexture(new Rect((float) targetXPos, pagingCircleRect.y, (float) pagingCircleWidth, (float) 8), this.pagingGreyCircle, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(targetXPos, pagingCircleRect.y, pagingCircleWidth, 8), this.pagingGreyCircle, ScaleMode.StretchToFill, true, 0f);
             }
             if (page != 0)
             {
                 targetXPos = (pageImageXPos + ((page - 1) * pageWidth)) + ((pageWidth - 35) - 10);
                 if ((targetXPos >= -20f) && (targetXPos <= pageWidth))
                 {
-                    GUI.Label(new Rect((float) targetXPos, menuBgRect.y + 5f, 512f, 64f), (page.ToString() + "/") + totalPages, this.pagingLabelStyle);
+                    GUI.Label(new Rect(targetXPos, menuBgRect.y + 5f, 512f, 64f), (page.ToString() + "/") + totalPages, this.pagingLabelStyle);
                 }
             }
             targetXPos = (pageImageXPos + (page * pageWidth)) + ((pageWidth - 35) - 10);
             if ((targetXPos >= -20f) && (targetXPos <= pageWidth))
             {
-                GUI.Label(new Rect((float) targetXPos, menuBgRect.y + 5f, 512f, 64f), ((page + 1).ToString() + "/") + totalPages, this.pagingLabelStyle);
+                GUI.Label(new Rect(targetXPos, menuBgRect.y + 5f, 512f, 64f), ((page + 1).ToString() + "/") + totalPages, this.pagingLabelStyle);
             }
             if (page != (totalPages - 1))
             {
                 targetXPos = (pageImageXPos + ((page + 1) * pageWidth)) + ((pageWidth - 35) - 10);
                 if ((targetXPos >= -20f) && (targetXPos <= pageWidth))
                 {
-                    GUI.Label(new Rect((float) targetXPos, menuBgRect.y + 5f, 512f, 64f), ((page + 2).ToString() + "/") + totalPages, this.pagingLabelStyle);
+                    GUI.Label(new Rect(targetXPos, menuBgRect.y + 5f, 512f, 64f), ((page + 2).ToString() + "/") + totalPages, this.pagingLabelStyle);
                 }
             }
             this.rightArrow = Input.GetKeyDown(KeyCode.RightArrow);
@@ -401,7 +401,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     this.rightButtonIsPressed = false;
                     rightkey = false;
                 }
-                rightButtonEvent = DetailedEventButton(new Rect((float) (Screen.width - 60), 130f, 55f, 64f), new GUIContent(string.Empty), rightButtonStyle);
+                rightButtonEvent = DetailedEventButton(new Rect(Screen.width - 60, 130f, 55f, 64f), new GUIContent(string.Empty), rightButtonStyle);
                 if (rightButtonEvent == EventType.MouseDown)
                 {
                     levelButtonCountedPress = false;
@@ -437,22 +437,22 @@ public partial class customize_menu_camera : MonoBehaviour
         {
             if (leftButtonIsPressed)
             {
-                GUI.DrawTexture(new Rect((float) 17, (float) 145, (float) 32, (float) 32), this.leftButtonPressedTexture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(17, 145, 32, 32), this.leftButtonPressedTexture, ScaleMode.StretchToFill, true, 0f);
             }
             else
             {
-                GUI.DrawTexture(new Rect((float) 17, (float) 145, (float) 32, (float) 32), this.leftButtonTexture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(17, 145, 32, 32), this.leftButtonTexture, ScaleMode.StretchToFill, true, 0f);
             }
         }
         if (page < (totalPages - 1))
         {
             if (rightButtonIsPressed)
             {
-                GUI.DrawTexture(new Rect((float) (pageWidth - 48), (float) 145, (float) 32, (float) 32), this.rightButtonPressedTexture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(pageWidth - 48, 145, 32, 32), this.rightButtonPressedTexture, ScaleMode.StretchToFill, true, 0f);
             }
             else
             {
-                GUI.DrawTexture(new Rect((float) (pageWidth - 48), (float) 145, (float) 32, (float) 32), this.rightButtonTexture, ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(pageWidth - 48, 145, 32, 32), this.rightButtonTexture, ScaleMode.StretchToFill, true, 0f);
             }
         }
         GUI.skin = this.button;
@@ -463,14 +463,14 @@ public partial class customize_menu_camera : MonoBehaviour
 
     public virtual void fade(bool direction)
     {
-        float num;
+        float remainingFraction;
         if (direction)
         {
             if (guiAlpha < 1f)
             {
                 timeLeft -= this.fixedDeltaTime;
-                num = this.timeLeft / this.fadeDuration;
-                this.guiAlpha = 0.5f - (num / 2f);
+                remainingFraction = this.timeLeft / this.fadeDuration;
+                this.guiAlpha = 0.5f - (remainingFraction / 2f);
             }
             else
             {
@@ -483,8 +483,8 @@ public partial class customize_menu_camera : MonoBehaviour
             if (guiAlpha > 0f)
             {
                 timeLeft -= this.fixedDeltaTime;
-                num = this.timeLeft / this.fadeDuration;
-                this.guiAlpha = num / 2f;
+                remainingFraction = this.timeLeft / this.fadeDuration;
+                this.guiAlpha = remainingFraction / 2f;
             }
             else
             {
@@ -523,21 +523,21 @@ public partial class customize_menu_camera : MonoBehaviour
             mouseXPosInMouseDownMoment = Input.mousePosition.x;
             mouseXPosInMouseUpMoment = Input.mousePosition.x;
         }
-        float num;
+        float mouseDeltaX;
         if (!Input.GetMouseButton(0))
         {
             lastFrameMouseX = Input.mousePosition.x;
         }
         else if (lastFrameMouseX != Input.mousePosition.x)
         {
-            num = Input.mousePosition.x - lastFrameMouseX;
+            mouseDeltaX = Input.mousePosition.x - lastFrameMouseX;
             if (this.invertedDragScrolling)
             {
-                pageImageXPos -= num;
+                pageImageXPos -= mouseDeltaX;
             }
             else
             {
-                pageImageXPos += num;
+                pageImageXPos += mouseDeltaX;
             }
             lastFrameMouseX = Input.mousePosition.x;
         }
@@ -562,10 +562,10 @@ public partial class customize_menu_camera : MonoBehaviour
         mouseXPosInMouseUpMoment = Input.mousePosition.x;
         if (Mathf.Abs((float) (mouseXPosInMouseUpMoment - mouseXPosInMouseDownMoment)) > (pageWidthHalf / 4))
         {
-            float num = mouseXPosInMouseUpMoment - mouseXPosInMouseDownMoment;
+            float dragDistanceX = mouseXPosInMouseUpMoment - mouseXPosInMouseDownMoment;
             if (invertedDragScrolling)
             {
-                if (num > (pageWidthHalf / 4))
+                if (dragDistanceX > (pageWidthHalf / 4))
                 {
                     if (page < (totalPages - 1))
                     {
@@ -575,7 +575,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     }
                     return;
                 }
-                if ((num < -(pageWidthHalf / 4)) && (page > 0))
+                if ((dragDistanceX < -(pageWidthHalf / 4)) && (page > 0))
                 {
                     page--;
                     doneWithPageSwitchingThisMouseUp = true;
@@ -583,7 +583,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 }
                 return;
             }
-            if (num < (pageWidthHalf / 4))
+            if (dragDistanceX < (pageWidthHalf / 4))
             {
                 if (page < (totalPages - 1))
                 {
@@ -593,7 +593,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 }
                 return;
             }
-            if ((num > -(pageWidthHalf / 4)) && (page > 0))
+            if ((dragDistanceX > -(pageWidthHalf / 4)) && (page > 0))
             {
                 page--;
                 doneWithPageSwitchingThisMouseUp = true;
@@ -659,11 +659,11 @@ public partial class customize_menu_camera : MonoBehaviour
         Blackbox.setCollectedGoldMedalForThisLevelForTheFirstTimeThisPlaythrough(0);
         if (!AchievementManager.Instance.GetAchievementById(10).Earned)
         {
-            AchievementManager.Instance.SetProgressToAchievement(10, (float) 0);
+            AchievementManager.Instance.SetProgressToAchievement(10, 0);
         }
         if (!AchievementManager.Instance.GetAchievementById(2).Earned)
         {
-            AchievementManager.Instance.SetProgressToAchievement(2, (float) 0);
+            AchievementManager.Instance.SetProgressToAchievement(2, 0);
         }
     }
 
@@ -705,7 +705,7 @@ public partial class customize_menu_camera : MonoBehaviour
     private bool enteredNameIsBad(string incomingString)
     {
         int index;
-        bool flag = false;
+        bool isBad = false;
         incomingString = incomingString.ToLower();
         for (index = 0; index < this.badWordsList.Length; index++)
         {
@@ -713,12 +713,12 @@ public partial class customize_menu_camera : MonoBehaviour
             {
                 if (((incomingString != "lasse") && (incomingString != "ed")) && ((incomingString != "ted") && (incomingString != "fred")))
                 {
-                    flag = true;
+                    isBad = true;
                     break;
                 }
             }
         }
-        return flag;
+        return isBad;
     }
 
     public virtual IEnumerator showLoadingDisplay()
