@@ -23,7 +23,7 @@ public partial class customize_menu_camera : MonoBehaviour
             setglobalvariables();
             this.autoLoginSelectedProfile();
             if (Blackbox.getMthFirstPlayInitDone() == 0 ||
-                (object)Blackbox.chosenPlayerProfile == null)
+                Blackbox.chosenPlayerProfile == null)
             {
                 Blackbox.profilemenu = 1;
             }
@@ -110,10 +110,10 @@ public partial class customize_menu_camera : MonoBehaviour
         animation.Play("IntroAnimation", PlayMode.StopAll);
         this.temphig1 = Screen.height;
         Musicvolume = Blackbox.gameSettingsMusicVolume;
-        if ((object)Blackbox.chosenPlayerProfile != null)
+        if (Blackbox.chosenPlayerProfile != null)
             Blackbox.gameSettingsMasterVolume = Blackbox.getUniMasterVolume();
         Mastervolume = Blackbox.gameSettingsMasterVolume;
-        if ((object)Blackbox.chosenPlayerProfile != null)
+        if (Blackbox.chosenPlayerProfile != null)
             AudioListener.volume = Blackbox.getUniMasterVolume();
         else
             AudioListener.volume = Mastervolume;
@@ -142,12 +142,12 @@ public partial class customize_menu_camera : MonoBehaviour
 
     public virtual void Start()
     {
-        this.achievementWindowRect = new Rect((float)200, (float)80, (float)(Screen.width - 200),
-            (float)(Screen.height - 160));
+        this.achievementWindowRect = new Rect(200, 80, Screen.width - 200,
+            Screen.height - 160);
         getGoing();
         this.DownloadNews();
-        this.mainMenuNewsTempRect = new Rect((float)(Screen.width / 2 - 255), (float)4,
-            (float)540, (float)55);
+        this.mainMenuNewsTempRect = new Rect(Screen.width / 2 - 255, 4,
+            540, 55);
         this.levelSelectionPagingVersionStart();
     }
 
@@ -272,7 +272,7 @@ public partial class customize_menu_camera : MonoBehaviour
 
     public virtual void Update()
     {
-        if (this.inLevel && !((Behaviour)this.inertiaList).enabled)
+        if (this.inLevel && !this.inertiaList.enabled)
             return;
         rightArrow = Input.GetKeyDown(KeyCode.RightArrow);
         leftArrow = Input.GetKeyDown(KeyCode.LeftArrow);
@@ -305,15 +305,15 @@ public partial class customize_menu_camera : MonoBehaviour
             if (Blackbox.isRunningOnMobile && page < 4 &&
                 (this.loadingDisplayGO == null || !this.loadingDisplayGO.active))
             {
-                GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 256), (float)(Screen.height / 2 - 150),
-                    (float)512,
-                    (float)300), this.keyboardcontrolsiOS);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 256, Screen.height / 2 - 150,
+                    512,
+                    300), this.keyboardcontrolsiOS);
             }
             else
             {
-                GUI.DrawTexture(new Rect((float)(Screen.width / 2 - 256), (float)(Screen.height / 2 - 256),
-                    (float)512,
-                    (float)512), this.logoTexture);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 256, Screen.height / 2 - 256,
+                    512,
+                    512), this.logoTexture);
             }
 
             GUI.skin = this.loadingtextGUISkin;
@@ -321,16 +321,16 @@ public partial class customize_menu_camera : MonoBehaviour
             var shadowColor = GUI.color;
             shadowColor.a = 0.25f;
             GUI.color = shadowColor;
-            GUI.Label(new Rect((float)(Screen.width / 2 - 38), (float)(Screen.height - 101), (float)200,
-                (float)50), "Loading");
-            GUI.Label(new Rect((float)(Screen.width / 2 - 42), (float)(Screen.height - 99), (float)200, (float)50),
+            GUI.Label(new Rect(Screen.width / 2 - 38, Screen.height - 101, 200,
+                50), "Loading");
+            GUI.Label(new Rect(Screen.width / 2 - 42, Screen.height - 99, 200, 50),
                 "Loading");
             var opaqueColor = GUI.color;
             opaqueColor.a = 1f;
             GUI.color = opaqueColor;
             GUI.color = Color.white;
-            GUI.Label(new Rect((float)(Screen.width / 2 - 40), (float)(Screen.height - 100), (float)200,
-                (float)50), "Loading");
+            GUI.Label(new Rect(Screen.width / 2 - 40, Screen.height - 100, 200,
+                50), "Loading");
         }
 
         if (this.inLevel && MainMenuState != "levelselection")
@@ -349,14 +349,14 @@ public partial class customize_menu_camera : MonoBehaviour
         this.menuOffsetX = 0;
 
         this.BackgroundSkin.label.fontSize =
-            (int)Mathf.Round((float)Screen.width * 0.04f);
-        this.ProfileSkin.label.fontSize = (int)Mathf.Round((float)Screen.width * 0.025f);
+            (int)Mathf.Round(Screen.width * 0.04f);
+        this.ProfileSkin.label.fontSize = (int)Mathf.Round(Screen.width * 0.025f);
         this.EnterKeySkin.label.fontSize =
-            (int)Mathf.Round((float)Screen.width * 0.04f);
+            (int)Mathf.Round(Screen.width * 0.04f);
         this.CarDetailsSkin.label.fontSize =
-            (int)Mathf.Round((float)Screen.width * 0.04f);
+            (int)Mathf.Round(Screen.width * 0.04f);
         this.CarInfoSkin.label.fontSize =
-            (int)Mathf.Round((float)Screen.width * 0.04f);
+            (int)Mathf.Round(Screen.width * 0.04f);
         if (!activation)
         {
             if (playerprofilemenu)
@@ -392,12 +392,12 @@ public partial class customize_menu_camera : MonoBehaviour
                 this.previouslyLoadedGlobalLeaderboardsForlevelselectionroll = -1;
                 this.targetXPos = 0;
                 levelButtonCountedPress = false;
-                ((Behaviour)rotateSceneController).enabled = true;
+                rotateSceneController.enabled = true;
                 creditsrolllitem = 0;
                 dragRotateSceneController.dragAtMouseXGreater = 200;
                 this.MainMenuMobile();
-                GUI.Label(new Rect((float)(Screen.width - 205), (float)(Screen.height - 84), (float)192,
-                        (float)241),
+                GUI.Label(new Rect(Screen.width - 205, Screen.height - 84, 192,
+                        241),
                     Enterkey);
             }
             else if (strKey == "colorpalette")
@@ -422,12 +422,12 @@ public partial class customize_menu_camera : MonoBehaviour
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
-                ((Behaviour)rotateSceneController).enabled = false;
+                rotateSceneController.enabled = false;
                 inSettingsMenu = true;
                 GUI.skin = button;
-                GUI.Label(new Rect((float)10,
-                        (float)10, (float)200,
-                        (float)40),
+                GUI.Label(new Rect(10,
+                        10, 200,
+                        40),
                     "Settings", button.GetStyle("headline"));
                 GUI.skin = guiSkinAchievementManager;
                 var windowColor = GUI.color;
@@ -439,8 +439,8 @@ public partial class customize_menu_camera : MonoBehaviour
                 GUI.skin = button;
                 if (!menuEscapeButtonDown)
                     escapekey = false;
-                if ((menuEscapeButtonDown || GUI.Button(new Rect((float)0,
-                        (float)(Screen.height - 59), (float)163, (float)72), string.Empty)) &&
+                if ((menuEscapeButtonDown || GUI.Button(new Rect(0,
+                        Screen.height - 59, 163, 72), string.Empty)) &&
                     !escapekey)
                 {
                     this.audio.Play();
@@ -454,7 +454,7 @@ public partial class customize_menu_camera : MonoBehaviour
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
-                ((Behaviour)rotateSceneController).enabled = false;
+                rotateSceneController.enabled = false;
                 inInstructionsMenu = true;
                 this.instruction();
             }
@@ -525,7 +525,7 @@ public partial class customize_menu_camera : MonoBehaviour
             {
                 inLevelSelectionMenu = true;
                 if (!inLevel)
-                    ((Behaviour)rotateSceneController).enabled = false;
+                    rotateSceneController.enabled = false;
                 drawBlackFrameBox();
                 this.CustomLevelselectionMobile();
                 if (inLevelSelectionMenu)
@@ -605,7 +605,7 @@ public partial class customize_menu_camera : MonoBehaviour
             else if (strKey == "showAchievementsWindow")
             {
                 drawBlackFrameBox();
-                ((Behaviour)rotateSceneController).enabled = false;
+                rotateSceneController.enabled = false;
                 inCreditsMenu = false;
                 shouldShowAchievementsWindow = true;
                 this.showAchievementsWindow();
@@ -615,8 +615,8 @@ public partial class customize_menu_camera : MonoBehaviour
                 drawBlackFrameBox();
                 inCreditsMenu = true;
                 GUI.skin = button;
-                GUI.Label(new Rect((float)10, (float)10,
-                        (float)200, (float)40),
+                GUI.Label(new Rect(10, 10,
+                        200, 40),
                     "Credits", button.GetStyle("headline"));
                 this.credits();
             }
@@ -637,21 +637,21 @@ public partial class customize_menu_camera : MonoBehaviour
         if (MainMenuState != string.Empty && MainMenuState != "mainmenu")
         {
             GUI.skin = button;
-            GUI.Label(new Rect((float)-20, (float)(Screen.height - 52),
-                (float)390, (float)57), Esckey1);
+            GUI.Label(new Rect(-20, Screen.height - 52,
+                390, 57), Esckey1);
         }
 
         if (MainMenuState == "buycarmenu")
         {
             GUI.skin = button;
             GUI.Label(
-                new Rect((float)(Screen.width - 211), (float)(Screen.height - 73), (float)192, (float)241),
+                new Rect(Screen.width - 211, Screen.height - 73, 192, 241),
                 this.buykey);
             var blinkColor = GUI.color;
             blinkColor.a = Mathf.PingPong(Time.time, 1f);
             GUI.color = blinkColor;
             GUI.DrawTexture(
-                new Rect((float)(Screen.width - 218), (float)(Screen.height - 68), (float)64, (float)64),
+                new Rect(Screen.width - 218, Screen.height - 68, 64, 64),
                 this.arrowIcon);
             var solidColor = GUI.color;
             solidColor.a = 1f;
@@ -660,13 +660,13 @@ public partial class customize_menu_camera : MonoBehaviour
 
         if (!inInstructionsMenu && !playerprofilemenu && (!inSettingsMenu && !inCreditsMenu) &&
             (!inColorPaletteMenu && MainMenuState != "showAchievementsWindow") &&
-            (object)Blackbox.chosenPlayerProfile != null)
+            Blackbox.chosenPlayerProfile != null)
         {
             GUI.skin = EnterKeySkin;
             if (!string.IsNullOrEmpty(Blackbox.chosenPlayerProfile.playerName))
-                GUI.Label(new Rect((float)10, 5f, (float)200, (float)300),
+                GUI.Label(new Rect(10, 5f, 200, 300),
                     "Welcome " + Blackbox.chosenPlayerProfile.playerName + " !");
-            GUI.Label(new Rect((float)10, 25f, (float)300, (float)300),
+            GUI.Label(new Rect(10, 25f, 300, 300),
                 "$" + Blackbox.getSavedMoneyCollectedAmount() + "  I  Levels beaten: " +
                 Blackbox.getNumberOfLevelsBeaten());
         }
@@ -674,11 +674,11 @@ public partial class customize_menu_camera : MonoBehaviour
         if (!(MainMenuState == "mainmenu"))
             return;
         if (Blackbox.isRunningOnMobile)
-            GUI.DrawTexture(new Rect((float)(Screen.width - 170), -45f, (float)148, (float)148),
+            GUI.DrawTexture(new Rect(Screen.width - 170, -45f, 148, 148),
                 logoTexture);
         else
             GUI.DrawTexture(
-                new Rect((float)(Screen.width / 2 - 228), -115f, (float)456, (float)456), logoTexture);
+                new Rect(Screen.width / 2 - 228, -115f, 456, 456), logoTexture);
         GUI.skin = button;
         if (newsText != string.Empty && newsURL != string.Empty &&
             GUI.Button(mainMenuNewsTempRect, newsText, GUI.skin.GetStyle("NewsBox")) &&
