@@ -253,9 +253,9 @@ public partial class customize_menu_camera : MonoBehaviour
             return;
         this.wantedRotationAngle = -this.target.eulerAngles.y - this.MenuScale;
         this.wantedHeight = this.target.position.y + this.height;
-        var targetEulerAngles = this.mainCam.transform.eulerAngles;
-        targetEulerAngles.y = 300f;
-        this.mainCam.transform.eulerAngles = targetEulerAngles;
+        var cameraEulerAngles = this.mainCam.transform.eulerAngles;
+        cameraEulerAngles.y = 300f;
+        this.mainCam.transform.eulerAngles = cameraEulerAngles;
         this.currentRotationAngle = this.mainCam.transform.eulerAngles.y + this.SecondaryScale;
         this.currentHeight = this.mainCam.transform.position.y;
         this.currentHeight =
@@ -264,9 +264,9 @@ public partial class customize_menu_camera : MonoBehaviour
         this.mainCam.transform.position = this.target.position;
         this.mainCam.transform.position = this.mainCam.transform.position -
                                           this.currentRotation * Vector3.forward * this.distance;
-        var targetPosition = this.mainCam.transform.position;
-        targetPosition.y = this.currentHeight;
-        this.mainCam.transform.position = targetPosition;
+        var newCameraPosition = this.mainCam.transform.position;
+        newCameraPosition.y = this.currentHeight;
+        this.mainCam.transform.position = newCameraPosition;
         this.mainCam.transform.LookAt(this.target);
     }
 
@@ -276,10 +276,10 @@ public partial class customize_menu_camera : MonoBehaviour
             return;
         rightArrow = Input.GetKeyDown(KeyCode.RightArrow);
         leftArrow = Input.GetKeyDown(KeyCode.LeftArrow);
-        var axis1 = Input.GetAxis("MenuHorizontal");
-        if (axis1 > 0f)
+        var horizontalAxis = Input.GetAxis("MenuHorizontal");
+        if (horizontalAxis > 0f)
             rightArrow = true;
-        if (axis1 < 0f)
+        if (horizontalAxis < 0f)
             leftArrow = true;
         if (Input.GetButton("MenuEnter") || Input.GetKeyDown(KeyCode.Return) || Input.GetKey(KeyCode.Return) ||
             Input.GetButtonDown("MenuEnter"))
@@ -291,10 +291,10 @@ public partial class customize_menu_camera : MonoBehaviour
         menuEscapeButtonDown = Input.GetButtonDown("MenuEscape");
         upArrow = Input.GetKeyDown(KeyCode.UpArrow);
         downArrow = Input.GetKeyDown(KeyCode.DownArrow);
-        var axis2 = Input.GetAxis("MenuVertical");
-        if (axis2 > 0f)
+        var verticalAxis = Input.GetAxis("MenuVertical");
+        if (verticalAxis > 0f)
             upArrow = true;
-        if (axis2 < 0f)
+        if (verticalAxis < 0f)
             downArrow = true;
     }
 
@@ -375,8 +375,8 @@ public partial class customize_menu_camera : MonoBehaviour
             inColorPaletteMenu = false;
             distance = 22;
             height = -5;
-            var strKey = MainMenuState;
-            if (strKey == "mainmenu")
+            var menuState = MainMenuState;
+            if (menuState == "mainmenu")
             {
                 if (this.mainMenu3DObjectsContainer)
                 {
@@ -400,7 +400,7 @@ public partial class customize_menu_camera : MonoBehaviour
                         241),
                     Enterkey);
             }
-            else if (strKey == "colorpalette")
+            else if (menuState == "colorpalette")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -408,7 +408,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 dragRotateSceneController.dragAtMouseXGreater = 240;
                 this.colorpalettefunction(false);
             }
-            else if (strKey == "colorpaletteglass")
+            else if (menuState == "colorpaletteglass")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -418,7 +418,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 height = 14;
                 this.colorpalettefunction(true);
             }
-            else if (strKey == "setup")
+            else if (menuState == "setup")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -450,7 +450,7 @@ public partial class customize_menu_camera : MonoBehaviour
                     PlayerPrefsEvolved.Save();
                 }
             }
-            else if (strKey == "Help")
+            else if (menuState == "Help")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -458,20 +458,20 @@ public partial class customize_menu_camera : MonoBehaviour
                 inInstructionsMenu = true;
                 this.instruction();
             }
-            else if (strKey == "buycarmenu")
+            else if (menuState == "buycarmenu")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.buycars();
             }
-            else if (strKey == "buyedcarmenu")
+            else if (menuState == "buyedcarmenu")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 Blackbox.chosenWheelsIndex = Blackbox.getChosenWheelIndex();
                 this.buyedcarmenu();
             }
-            else if (strKey == "customize1")
+            else if (menuState == "customize1")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -481,14 +481,14 @@ public partial class customize_menu_camera : MonoBehaviour
                 this.escandenterkey(true, true);
                 this.CustomizeMyCarBuyedBody();
             }
-            else if (strKey == "customize1carbody")
+            else if (menuState == "customize1carbody")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarbodys1();
             }
-            else if (strKey == "customize")
+            else if (menuState == "customize")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
@@ -521,7 +521,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 this.escandenterkey(true, true);
                 this.CustomizeMyCar();
             }
-            else if (strKey == "levelselection")
+            else if (menuState == "levelselection")
             {
                 inLevelSelectionMenu = true;
                 if (!inLevel)
@@ -532,77 +532,77 @@ public partial class customize_menu_camera : MonoBehaviour
                     this.levelSelectionPagingVersionUpdate();
                 this.escandenterkey(true, true);
             }
-            else if (strKey == "Vinyls")
+            else if (menuState == "Vinyls")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarVinylsmenu();
             }
-            else if (strKey == "customizecarflame")
+            else if (menuState == "customizecarflame")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarflames();
             }
-            else if (strKey == "customizecarmonsters")
+            else if (menuState == "customizecarmonsters")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarmonsters();
             }
-            else if (strKey == "customizecarchicks")
+            else if (menuState == "customizecarchicks")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarchicks();
             }
-            else if (strKey == "customizecarstripe")
+            else if (menuState == "customizecarstripe")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarstripes();
             }
-            else if (strKey == "customizecarnationalflag")
+            else if (menuState == "customizecarnationalflag")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarnationalflags();
             }
-            else if (strKey == "customizecarnumber")
+            else if (menuState == "customizecarnumber")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarnumbers();
             }
-            else if (strKey == "customizecarbody")
+            else if (menuState == "customizecarbody")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizecarbodys();
             }
-            else if (strKey == "customizecarwheel")
+            else if (menuState == "customizecarwheel")
             {
                 drawBlackFrameBox();
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 this.escandenterkey(true, true);
                 this.customizecarwheels();
             }
-            else if (strKey == "speedometer")
+            else if (menuState == "speedometer")
             {
                 this.inertiaListHandleKeyboardAndJoypadInput();
                 drawBlackFrameBox();
                 this.escandenterkey(true, true);
                 this.customizespeedometer();
             }
-            else if (strKey == "showAchievementsWindow")
+            else if (menuState == "showAchievementsWindow")
             {
                 drawBlackFrameBox();
                 rotateSceneController.enabled = false;
@@ -610,7 +610,7 @@ public partial class customize_menu_camera : MonoBehaviour
                 shouldShowAchievementsWindow = true;
                 this.showAchievementsWindow();
             }
-            else if (strKey == "credites")
+            else if (menuState == "credites")
             {
                 drawBlackFrameBox();
                 inCreditsMenu = true;
