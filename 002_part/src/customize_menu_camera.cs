@@ -21,9 +21,8 @@ public virtual void showLevelSelectionLocalRankingDisplay(int levelselectionroll
         colorr.a = 0.85f;
         GUI.color = colorr;
         GUI.DrawTexture(new Rect(menuOffsetX, 420,Screen.width, 170), blackBg);
-        float nmbr = 1;
         colorr = GUI.color;
-        colorr.a = nmbr;
+        colorr.a = 1;
         GUI.color = colorr;
 
         menuOffsetX=0-50;
@@ -144,16 +143,14 @@ public virtual void showLevelSelectionGlobalRankingDisplay(LevelInfo currentLeve
 		menuOffsetX = 0;
 		GUI.color= Color.white; 
 
-        float nmbr = 0.85f;
         Color colorr = GUI.color;
-        colorr.a = nmbr;
+        colorr.a = 0.85f;
         GUI.color = colorr;
         
         // blackBg
         GUI.DrawTexture(new Rect(menuOffsetX, 420,Screen.width, Mathf.Max(Mathf.Min(Screen.height-64,170), Screen.height - (115 + menuOffsetYY + 251 + (64)))), blackBg);
-        nmbr = 1;
         colorr = GUI.color;
-        colorr.a = nmbr;
+        colorr.a = 1;
         GUI.color = colorr;
 
 	  	menuOffsetX=0-50;
@@ -218,7 +215,7 @@ public virtual void showLevelSelectionGlobalRankingDisplay(LevelInfo currentLeve
 		}
 }
 
-private void onLevelSelectionButtonPressed(int levelselectionrollTempu)
+private void onLevelSelectionButtonPressed(int levelNumber)
 {
 		if( alreadyTriggeredSwitchToOtherScene )
 			return;
@@ -228,30 +225,29 @@ private void onLevelSelectionButtonPressed(int levelselectionrollTempu)
 
 		PlayerPrefsEvolved.Save();
 		Input.ResetInputAxes();
-		int levelselectionrollT = levelselectionrollTempu;
 		Input.ResetInputAxes();
 		
 		levelButtonCountedPress = false;
 		StartCoroutine(showLoadingDisplay());
-		Debug.Log("onLevelSelectionButtonPressed(),levelselectionroll:" + levelselectionrollT);
+		Debug.Log("onLevelSelectionButtonPressed(),levelselectionroll:" + levelNumber);
 
 		//setting them up anyway
 		Blackbox.setChosenCarIndex(Blackbox.getChosenCarIndex());
 
 		audio.Play();
 
-		LevelInfo currentLevelInfo = (Blackbox.LevelInfoList[levelselectionrollT - 1] as LevelInfo);
+		LevelInfo currentLevelInfo = (Blackbox.LevelInfoList[levelNumber - 1] as LevelInfo);
 
-		Blackbox.currentLevelIndex = levelselectionrollT - 1;
-		if(Blackbox.getLevelMade(currentLevelInfo.levelId+1) != 0 || Blackbox.getCurrentLevelBeaten() != 0 || Blackbox.getNumberOfLevelsBeaten() + 2 >= levelselectionrollT){
+		Blackbox.currentLevelIndex = levelNumber - 1;
+		if(Blackbox.getLevelMade(currentLevelInfo.levelId+1) != 0 || Blackbox.getCurrentLevelBeaten() != 0 || Blackbox.getNumberOfLevelsBeaten() + 2 >= levelNumber){
 
-			if (levelselectionrollT != 26 && Blackbox.getNumberOfLevelsBeaten() + 2 >= levelselectionrollT){
+			if (levelNumber != 26 && Blackbox.getNumberOfLevelsBeaten() + 2 >= levelNumber){
 				print("ok");
 
 				StartCoroutine(showLoadingDisplay());
-				Blackbox.saveLastSelectedLevelNumber(levelselectionrollT - 1);
-				lastVisitedPage = page = levelselectionrollT - 1;
-				Blackbox.currentLevelIndex = levelselectionrollT - 1;
+				Blackbox.saveLastSelectedLevelNumber(levelNumber - 1);
+				lastVisitedPage = page = levelNumber - 1;
+				Blackbox.currentLevelIndex = levelNumber - 1;
 				onSwitchToLevel();
 				resetLevelSpecificTempAchievementTrackingStuff();
 				if (Time.timeScale < 1) 
@@ -278,16 +274,16 @@ public virtual void levelSelectionPagingVersionAwake() {
 
 		timeLeft = fadeDuration;
 
-		levelButtonsPositions.push(new Vector2( (float) 76,(float) 91));
-		levelButtonsPositions.push(new Vector2( (float) 145,(float) 91));
-		levelButtonsPositions.push(new Vector2( (float) 216,(float) 91));
-		levelButtonsPositions.push(new Vector2( (float) 285,(float) 91));
-		levelButtonsPositions.push(new Vector2( (float) 355,(float) 91));
-		levelButtonsPositions.push(new Vector2( (float) 76, (float) 161));
-		levelButtonsPositions.push(new Vector2( (float) 145, (float) 161));
-		levelButtonsPositions.push(new Vector2( (float) 216, (float) 161));
-		levelButtonsPositions.push(new Vector2( (float) 285, (float) 161));
-		levelButtonsPositions.push(new Vector2( (float) 355, (float) 161));
+		levelButtonsPositions.push(new Vector2( 76,91));
+		levelButtonsPositions.push(new Vector2( 145,91));
+		levelButtonsPositions.push(new Vector2( 216,91));
+		levelButtonsPositions.push(new Vector2( 285,91));
+		levelButtonsPositions.push(new Vector2( 355,91));
+		levelButtonsPositions.push(new Vector2( 76, 161));
+		levelButtonsPositions.push(new Vector2( 145, 161));
+		levelButtonsPositions.push(new Vector2( 216, 161));
+		levelButtonsPositions.push(new Vector2( 285, 161));
+		levelButtonsPositions.push(new Vector2( 355, 161));
 }
 	
 public virtual void init(){
