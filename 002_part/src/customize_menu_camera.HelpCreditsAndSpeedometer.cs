@@ -16,25 +16,22 @@ public virtual void credits ()
       
       GUI.color = Color.black;
       
-      float a = 0.23f;
       Color tempColor = GUI.color;
-      tempColor.a = a;
+      tempColor.a = 0.23f;
 		
       GUI.color = tempColor;      GUI.Label (new Rect (Screen.width / 2f -129-3 , Screen.height-Screen.height/2 - creditsrolllitem - 1 ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");	
 	GUI.Label (new Rect (Screen.width / 2f -129-2 , Screen.height-Screen.height/2 - creditsrolllitem - 1 ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");
         
         
-      a = 0.35f;
       tempColor = GUI.color;
-      tempColor.a = a;
+      tempColor.a = 0.35f;
       GUI.color = tempColor;
         	
 	GUI.Label (new Rect (Screen.width / 2f - 129-1 , Screen.height-Screen.height/2 - creditsrolllitem - 1 ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");	
 	GUI.Label (new Rect (Screen.width / 2f - 129+1 , Screen.height-Screen.height/2 - creditsrolllitem - 1 ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");
         
-       a = 0.23f;
       tempColor = GUI.color;
-      tempColor.a = a;
+      tempColor.a = 0.23f;
       GUI.color = tempColor;
         
 	GUI.Label (new Rect (Screen.width / 2f -129+3 , Screen.height-Screen.height/2 - creditsrolllitem - 1 ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");	
@@ -43,10 +40,9 @@ public virtual void credits ()
         
       GUI.color = Color.white;
       
-      int b = 1;
       Color tempColor1 = GUI.color;
       
-      tempColor1.a = b;
+      tempColor1.a = 1;
       GUI.color = tempColor1;
 	
 	GUI.Label (new Rect (Screen.width / 2f -129 , Screen.height-Screen.height/2 - creditsrolllitem ,1500, 2000), "Monster Truck Hero HD \n"+"brought to you by \n"+"Gardalia \n"+"www.gardalia.example \n"+" \n"+"Design & development \n"+"Kim Varga \n"+"and \n"+"Lee Durand \n"+" \n"+"\"Downtown Chase\" \n"+"audio track \n"+"by\n"+"Pat D. Holm\n\n"+"\"Je dormais\" \n"+" \"Le cocker sans pattes\" \n"+" \"Loutre Style\" \n"+" \"TektoPaNik\" \n"+"audio tracks \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Rene Morel\n"+"(sound.example)\n\n"+"Monsters and Chicks \n"+"stickers \n"+"curtesy of Sample Sound Ltd\n"+"by\n"+"Claire Bonnet\n"+"(sound.example)\n\n"+"Achievements System \n"+"using\n"+"Progress\n"+"by\n"+"Tom Brandt\n\n"+"\nBetatesting, \n"+"great feedback and suggestions:\n"+"Mira Lenz\n"+"Jon Weller\n"+"Ray Cobb\n\n"+"Special Thanks to\n"+"our friends and families\n"+"and especially to\n"+"Mira Lenz\n"+"and thanks to you \n"+"for playing and buying the game =)");
@@ -85,17 +81,15 @@ returnkey = true;
    {
      GUI.color = Color.white;
      
-     float a = 0.85f;
 	 Color tempColor = GUI.color;
-     tempColor.a = a;
+     tempColor.a = 0.85f;
      GUI.color = tempColor;
      
         GUI.DrawTexture (new Rect (menuOffsetX,  menuOffsetY+0, Screen.width,  200), blackBg);
      
-     int b = 1;
   	
    Color tempColor1 = GUI.color;
-     tempColor1.a = b;
+     tempColor1.a = 1;
      GUI.color = tempColor1;
      
    return;
@@ -148,36 +142,33 @@ triggerSwitchToMenu("mainmenu");
  case "Keyboardcontrols" :
  GUI.skin = button;
  GUI.skin = BackgroundSkin;
- float adgg = 220;
+ float leftLimitX = 220;
  GUI.color = Color.black;
-float Sinealpha = 0.5f;
      Color oldCol1 = GUI.color;
-     oldCol1.a = Sinealpha;
+     oldCol1.a = 0.5f;
      GUI.color = oldCol1; 
 
-	GUI.DrawTexture (new Rect(Mathf.Max(adgg+1,menuOffsetX+61), menuOffsetY+(Screen.height/3)-253, 384, 221), controlsHelpKeyboard);
-    GUI.DrawTexture (new Rect(Mathf.Max(adgg+1,menuOffsetX+481), menuOffsetY+(Screen.height/3)-253, 384, 221), controlsHelpXboxPad);
+	GUI.DrawTexture (new Rect(Mathf.Max(leftLimitX+1,menuOffsetX+61), menuOffsetY+(Screen.height/3)-253, 384, 221), controlsHelpKeyboard);
+    GUI.DrawTexture (new Rect(Mathf.Max(leftLimitX+1,menuOffsetX+481), menuOffsetY+(Screen.height/3)-253, 384, 221), controlsHelpXboxPad);
        
      GUI.color = Color.white;
      
-      int b = 1;
       Color oldCol = GUI.color;
-     oldCol.a = b;
+     oldCol.a = 1;
      GUI.color = oldCol;
      
-     GUI.DrawTexture (new Rect(Mathf.Max(adgg,menuOffsetX+60), menuOffsetY+(Screen.height/3)-254, 384, 221), controlsHelpKeyboard);
-     GUI.DrawTexture (new Rect(Mathf.Max(adgg,menuOffsetX+480), menuOffsetY+(Screen.height/3)-254, 384, 221), controlsHelpXboxPad);
+     GUI.DrawTexture (new Rect(Mathf.Max(leftLimitX,menuOffsetX+60), menuOffsetY+(Screen.height/3)-254, 384, 221), controlsHelpKeyboard);
+     GUI.DrawTexture (new Rect(Mathf.Max(leftLimitX,menuOffsetX+480), menuOffsetY+(Screen.height/3)-254, 384, 221), controlsHelpXboxPad);
 	GUI.color = Color.white;
 	GUI.skin = ski1AlignLeft;
-	GUI.Label (new Rect(Mathf.Max(adgg,menuOffsetX+10), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Accelerate\nBrake/Reverse\nRoll Left\nRoll Right\nNitro Boost\nPause Game\nBack to Checkpoint\nChange Camera");
-	GUI.Label (new Rect(Mathf.Max(adgg+190,menuOffsetX+200), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Up Arrow\nDown Arrow\nLeft Arrow\nRight Arrow\nAlt Key\nP Key\nBackspace\nC Key");
-	GUI.Label (new Rect(Mathf.Max(adgg,menuOffsetX+590), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Right Trigger\nLeft Trigger\nLeft Stick to the left\nLeft Stick to the right\nA Button\nStart Button\nBack Button\nDPad");
+	GUI.Label (new Rect(Mathf.Max(leftLimitX,menuOffsetX+10), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Accelerate\nBrake/Reverse\nRoll Left\nRoll Right\nNitro Boost\nPause Game\nBack to Checkpoint\nChange Camera");
+	GUI.Label (new Rect(Mathf.Max(leftLimitX+190,menuOffsetX+200), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Up Arrow\nDown Arrow\nLeft Arrow\nRight Arrow\nAlt Key\nP Key\nBackspace\nC Key");
+	GUI.Label (new Rect(Mathf.Max(leftLimitX,menuOffsetX+590), menuOffsetY+(Screen.height/3)-254 + 231, 384, 221), "Right Trigger\nLeft Trigger\nLeft Stick to the left\nLeft Stick to the right\nA Button\nStart Button\nBack Button\nDPad");
 	GUI.skin = button;
   	break;
 }
- int b1 = 1;
       Color oldCol1Alt = GUI.color;
-     oldCol1Alt.a = b1;
+     oldCol1Alt.a = 1;
      GUI.color = oldCol1Alt;
  GUI.skin = button;
  GUI.Label (new Rect (10,10, 200,40), "Info","headline");
@@ -356,7 +347,7 @@ triggerSwitchToMenu("mainmenu");
 
 public virtual void customizespeedometer() {
 		
-		float speedspeed = 15;
+		float arrowPressOffset = 15;
 		
         GUI.Label (new Rect (20, -70 , 500 ,500), backgroundimage);
         
@@ -368,18 +359,16 @@ public virtual void customizespeedometer() {
         GUI.Label (new Rect (6-mainmenuarrow*2, 68 , 69 , 64),  hori_Rightarrow_main);
 	
 			
-          float a = Mathf.PingPong(Time.time, 1.0f);
         Color tempColor = GUI.color;
      
-     tempColor.a = a;
+     tempColor.a = Mathf.PingPong(Time.time, 1.0f);
      GUI.color = tempColor;
      
      GUI.Label (new Rect (456, 57-mainmenuarrow1/2 , 83 , 94+mainmenuarrow1),  hori_Leftarrow);
      GUI.Label (new Rect (35, 57-mainmenuarrow/2 , 83 , 94+mainmenuarrow),  hori_Rightarrow);
      
-      float b = 1;
       Color tempColor1 = GUI.color;
-     tempColor1.a = b;
+     tempColor1.a = 1;
      GUI.color = tempColor1;
 		
 
@@ -395,7 +384,7 @@ audio.Play();
 speedometerselectionitem = speedometerselectionitem - 150;
 speedometerselectionitemroll--;
 leftkey = true;
-mainmenuarrow = (int)speedspeed;
+mainmenuarrow = (int)arrowPressOffset;
 customizeleft = true;
 customizeright = false;
 speedometercustomizebutton2 = 0;
@@ -419,7 +408,7 @@ audio.Play();
 speedometerselectionitem = speedometerselectionitem + 150;
 speedometerselectionitemroll++;
 rightkey = true;
-mainmenuarrow1 = (int)speedspeed;
+mainmenuarrow1 = (int)arrowPressOffset;
 customizeleft = false;
 customizeright = true;
 speedometercustomizebutton2 = 170;
