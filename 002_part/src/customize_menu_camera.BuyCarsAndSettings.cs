@@ -102,8 +102,8 @@ public partial class customize_menu_camera : MonoBehaviour
 				if (buycarmenuselectionitemroll == 1) {
 					if (Blackbox.getIsChosenCar (2) == 0)
 					if (Blackbox.getSavedMoneyCollectedAmount () > cars_Price [Mathf.Abs (buycarmenuselectionitemroll)]) {
-						int reward0 = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
-						Blackbox.setSavedMoneyCollectedAmount (reward0);
+						int moneyLeft = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
+						Blackbox.setSavedMoneyCollectedAmount (moneyLeft);
 						Blackbox.setIsChosenCar (2, 1);
 						Blackbox.setChosenCarIndex (2);
 						Blackbox.setChosenCarIndex (2);
@@ -122,8 +122,8 @@ public partial class customize_menu_camera : MonoBehaviour
 				if (buycarmenuselectionitemroll == 2)
 				if (Blackbox.getIsChosenCar (3) == 0)
 				if (Blackbox.getSavedMoneyCollectedAmount () > cars_Price [Mathf.Abs (buycarmenuselectionitemroll)]) {
-					int reward1 = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
-					Blackbox.setSavedMoneyCollectedAmount (reward1);
+					int moneyLeft = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
+					Blackbox.setSavedMoneyCollectedAmount (moneyLeft);
 					Blackbox.setIsChosenCar (3, 1);
 					Blackbox.setChosenCarIndex (3);
 					Blackbox.setChosenCarIndex (3);
@@ -141,8 +141,8 @@ public partial class customize_menu_camera : MonoBehaviour
 				if (buycarmenuselectionitemroll == 3)
 				if (Blackbox.getIsChosenCar (4) == 0)
 				if (Blackbox.getSavedMoneyCollectedAmount () > cars_Price [Mathf.Abs (buycarmenuselectionitemroll)]) {
-					int reward2 = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
-					Blackbox.setSavedMoneyCollectedAmount (reward2);
+					int moneyLeft = Blackbox.getSavedMoneyCollectedAmount () - cars_Price [Mathf.Abs (buycarmenuselectionitemroll)];
+					Blackbox.setSavedMoneyCollectedAmount (moneyLeft);
 					Blackbox.setIsChosenCar (4, 1);
 					Blackbox.setChosenCarIndex (4);
 					Blackbox.setChosenCarIndex (4);
