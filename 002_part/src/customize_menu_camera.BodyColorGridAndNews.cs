@@ -17,7 +17,7 @@ public partial class customize_menu_camera : MonoBehaviour
         int firstColumn = 55;
         if (this.selectionGridInt == 0)
         {
-            temp6 = 55;
+            temp6 = firstColumn;
             temp5 = 45;
             Blackbox.setChosenCarBodyColorRed(10);
             Blackbox.setChosenCarBodyColorGreen(10);
@@ -26,7 +26,7 @@ public partial class customize_menu_camera : MonoBehaviour
 
         if (this.selectionGridInt == 1)
         {
-            temp6 = 96;
+            temp6 = secondColumn;
             temp5 = 45;
             Blackbox.setChosenCarBodyColorRed(66);
             Blackbox.setChosenCarBodyColorGreen(66);
@@ -35,7 +35,7 @@ public partial class customize_menu_camera : MonoBehaviour
 
         if (this.selectionGridInt == 2)
         {
-            temp6 = 135;
+            temp6 = thirdColumn;
             temp5 = 45;
             Blackbox.setChosenCarBodyColorRed(115);
             Blackbox.setChosenCarBodyColorGreen(115);
@@ -44,7 +44,7 @@ public partial class customize_menu_camera : MonoBehaviour
 
         if (this.selectionGridInt == 3)
         {
-            temp6 = 174;
+            temp6 = fourthColumn;
             temp5 = 45;
             Blackbox.setChosenCarBodyColorRed(181);
             Blackbox.setChosenCarBodyColorGreen(181);
@@ -53,7 +53,7 @@ public partial class customize_menu_camera : MonoBehaviour
 
         if (this.selectionGridInt == 4)
         {
-            temp6 = 212;
+            temp6 = fifthColumn;
             temp5 = 45;
             Blackbox.setChosenCarBodyColorRed(214);
             Blackbox.setChosenCarBodyColorGreen(214);
@@ -63,7 +63,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (this.selectionGridInt == 5)
         {
             temp5 = 71;
-            temp6 = 55;
+            temp6 = firstColumn;
             Blackbox.setChosenCarBodyColorRed(82);
             Blackbox.setChosenCarBodyColorGreen(0);
             Blackbox.setChosenCarBodyColorBlue(0);
@@ -72,7 +72,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (this.selectionGridInt == 6)
         {
             temp5 = 71;
-            temp6 = 96;
+            temp6 = secondColumn;
             Blackbox.setChosenCarBodyColorRed(148);
             Blackbox.setChosenCarBodyColorGreen(0);
             Blackbox.setChosenCarBodyColorBlue(0);
@@ -81,7 +81,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (this.selectionGridInt == 7)
         {
             temp5 = 71;
-            temp6 = 135;
+            temp6 = thirdColumn;
             Blackbox.setChosenCarBodyColorRed(255);
             Blackbox.setChosenCarBodyColorGreen(0);
             Blackbox.setChosenCarBodyColorBlue(0);
@@ -90,7 +90,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (this.selectionGridInt == 8)
         {
             temp5 = 71;
-            temp6 = 174;
+            temp6 = fourthColumn;
             Blackbox.setChosenCarBodyColorRed(255);
             Blackbox.setChosenCarBodyColorGreen(66);
             Blackbox.setChosenCarBodyColorBlue(66);
@@ -99,7 +99,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (this.selectionGridInt == 9)
         {
             temp5 = 71;
-            temp6 = 212;
+            temp6 = fifthColumn;
             Blackbox.setChosenCarBodyColorRed(255);
             Blackbox.setChosenCarBodyColorGreen(132);
             Blackbox.setChosenCarBodyColorBlue(132);

@@ -11,7 +11,7 @@ public partial class customize_menu_camera : MonoBehaviour
         int firstColumnX = 55;
         if (selectionGridInt == 0)
         {
-            temp6 = 55;
+            temp6 = firstColumnX;
             temp5 = 45;
             Blackbox.setChosenCarGlassColorRed(16);
             Blackbox.setChosenCarGlassColorGreen(16);
@@ -19,7 +19,7 @@ public partial class customize_menu_camera : MonoBehaviour
         }
         if (selectionGridInt == 1)
         {
-            temp6 = 96;
+            temp6 = secondColumnX;
             temp5 = 45;
             Blackbox.setChosenCarGlassColorRed(66);
             Blackbox.setChosenCarGlassColorGreen(66);
@@ -27,7 +27,7 @@ public partial class customize_menu_camera : MonoBehaviour
         }
         if (selectionGridInt == 2)
         {
-            temp6 = 135;
+            temp6 = thirdColumnX;
             temp5 = 45;
             Blackbox.setChosenCarGlassColorRed(115);
             Blackbox.setChosenCarGlassColorGreen(115);
@@ -35,7 +35,7 @@ public partial class customize_menu_camera : MonoBehaviour
         }
         if (selectionGridInt == 3)
         {
-            temp6 = 174;
+            temp6 = fourthColumnX;
             temp5 = 45;
             Blackbox.setChosenCarGlassColorRed(181);
             Blackbox.setChosenCarGlassColorGreen(181);
@@ -43,7 +43,7 @@ public partial class customize_menu_camera : MonoBehaviour
         }
         if (selectionGridInt == 4)
         {
-            temp6 = 212;
+            temp6 = fifthColumnX;
             temp5 = 45;
             Blackbox.setChosenCarGlassColorRed(214);
             Blackbox.setChosenCarGlassColorGreen(214);
@@ -52,7 +52,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (selectionGridInt == 5)
         {
             temp5 = 71;
-            temp6 = 55;
+            temp6 = firstColumnX;
             Blackbox.setChosenCarGlassColorRed(82);
             Blackbox.setChosenCarGlassColorGreen(0);
             Blackbox.setChosenCarGlassColorBlue(0);
@@ -60,7 +60,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (selectionGridInt == 6)
         {
             temp5 = 71;
-            temp6 = 96;
+            temp6 = secondColumnX;
             Blackbox.setChosenCarGlassColorRed(148);
             Blackbox.setChosenCarGlassColorGreen(0);
             Blackbox.setChosenCarGlassColorBlue(0);
@@ -68,7 +68,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (selectionGridInt == 7)
         {
             temp5 = 71;
-            temp6 = 135;
+            temp6 = thirdColumnX;
             Blackbox.setChosenCarGlassColorRed(255);
             Blackbox.setChosenCarGlassColorGreen(0);
             Blackbox.setChosenCarGlassColorBlue(0);
@@ -76,7 +76,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (selectionGridInt == 8)
         {
             temp5 = 71;
-            temp6 = 174;
+            temp6 = fourthColumnX;
             Blackbox.setChosenCarGlassColorRed(255);
             Blackbox.setChosenCarGlassColorGreen(66);
             Blackbox.setChosenCarGlassColorBlue(66);
@@ -84,7 +84,7 @@ public partial class customize_menu_camera : MonoBehaviour
         if (selectionGridInt == 9)
         {
             temp5 = 71;
-            temp6 = 212;
+            temp6 = fifthColumnX;
             Blackbox.setChosenCarGlassColorRed(255);
             Blackbox.setChosenCarGlassColorGreen(132);
             Blackbox.setChosenCarGlassColorBlue(132);
