@@ -49,7 +49,7 @@ public class CompanyLogo : MonoBehaviour
         Blackbox.gameSettingsMasterVolume = 1f;
         Blackbox.gameSettingsMusicVolume = 1f;
         Blackbox.gameSettingsMusicVolume1 = 1f;
-        if ((object)Blackbox.chosenPlayerProfile != null)
+        if (Blackbox.chosenPlayerProfile != null)
         {
         Blackbox.setChosenCarBodyColorRed(0);
         Blackbox.setChosenCarBodyColorGreen(0);
@@ -100,7 +100,7 @@ public class CompanyLogo : MonoBehaviour
                 }
             }
         }
-        if ((object)Blackbox.chosenPlayerProfile != null)
+        if (Blackbox.chosenPlayerProfile != null)
         {
         Blackbox.setChosenCarNationalFlag(0);
         Blackbox.setChosenCarNumbers(-1);
@@ -110,7 +110,7 @@ public class CompanyLogo : MonoBehaviour
         this.Mastervolume = Blackbox.gameSettingsMasterVolume;
         this.Musicvolume = Blackbox.gameSettingsMusicVolume;
         Blackbox.chosenWheelsIndex = 1;
-        if ((object)Blackbox.chosenPlayerProfile != null && Blackbox.getChosenCarIndex() == null)
+        if (Blackbox.chosenPlayerProfile != null && Blackbox.getChosenCarIndex() == null)
         {
             Blackbox.setChosenCarIndex(1);
         }

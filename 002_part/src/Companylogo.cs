@@ -12,6 +12,6 @@ public class Companylogo : UnityEngine.MonoBehaviour
 	}
 	public virtual void  OnGUI()
 	{
-		UnityEngine.GUI.Label(new UnityEngine.Rect((float)(UnityEngine.Screen.width/2 - 193), (float)(UnityEngine.Screen.height - 366), 400, 400), companylogo);
+		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width/2 - 193, UnityEngine.Screen.height - 366, 400, 400), companylogo);
 	}
 }

@@ -356,8 +356,8 @@ public partial class customize_menu_camera : MonoBehaviour
     {
         if (blackBg == null)
             return;
-        GUI.DrawTexture(new Rect(0f, 0f, (float) Screen.width, 64f), blackBg);
-        GUI.DrawTexture(new Rect(0f, (float) (Screen.height - 64), (float) Screen.width, 64f), blackBg);
+        GUI.DrawTexture(new Rect(0f, 0f, Screen.width, 64f), blackBg);
+        GUI.DrawTexture(new Rect(0f, Screen.height - 64, Screen.width, 64f), blackBg);
     }
 
     public virtual void gamesetup(int windowID)
