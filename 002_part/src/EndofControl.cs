@@ -604,23 +604,23 @@ public class EndofControl : MonoBehaviour
 		Blackbox.uni_Level_oneplace = curLevelInfo.nex_time1_string;
 		Blackbox.setUniLevelTwoPlace( curLevelInfo.nex_time2_string );
 		Blackbox.setUniLevelThreePlace( curLevelInfo.nex_time3_string );
-		var tempTimeMilliseconds = curLevelInfo.nex_time1_string.Split(":"[0]);
-		var tempTimeAsInt = int.Parse( string.Join( String.Empty, tempTimeMilliseconds ) );
-		nex_time1 = tempTimeAsInt;
+		var timeParts = curLevelInfo.nex_time1_string.Split(":"[0]);
+		var timeAsNumber = int.Parse( string.Join( String.Empty, timeParts ) );
+		nex_time1 = timeAsNumber;
 		Blackbox.uni_Level_oneplace1 = (int)nex_time1;
-		nex_time1_timer = tempTimeAsInt-10;
+		nex_time1_timer = timeAsNumber-10;
 		Blackbox.setUniLevelTimerNum( 1, (int)nex_time1_timer );
-		tempTimeMilliseconds = curLevelInfo.nex_time2_string.Split(":"[0]);
-		tempTimeAsInt = int.Parse( string.Join( String.Empty, tempTimeMilliseconds ) );
-		nex_time2 = tempTimeAsInt;
+		timeParts = curLevelInfo.nex_time2_string.Split(":"[0]);
+		timeAsNumber = int.Parse( string.Join( String.Empty, timeParts ) );
+		nex_time2 = timeAsNumber;
 		Blackbox.uni_Level_twoplace1 = (int)nex_time2;
-		nex_time2_timer = tempTimeAsInt-10;
+		nex_time2_timer = timeAsNumber-10;
 		Blackbox.setUniLevelTimerNum( 2, (int)nex_time2_timer );
-		tempTimeMilliseconds = curLevelInfo.nex_time3_string.Split(":"[0]);
-		tempTimeAsInt = int.Parse( string.Join( String.Empty, tempTimeMilliseconds ) );
-		nex_time3 = tempTimeAsInt;
+		timeParts = curLevelInfo.nex_time3_string.Split(":"[0]);
+		timeAsNumber = int.Parse( string.Join( String.Empty, timeParts ) );
+		nex_time3 = timeAsNumber;
 		Blackbox.uni_Level_threeplace1 = (int)nex_time3;
-		nex_time3_timer = tempTimeAsInt-10;
+		nex_time3_timer = timeAsNumber-10;
 		Blackbox.setUniLevelTimerNum( 3, (int)nex_time3_timer );
 		
 		//					Get the glow-properties from the camera path
@@ -640,8 +640,8 @@ public class EndofControl : MonoBehaviour
 		                              
 		if(glow == null) {
 			var comps = Screencamera.GetComponentsInChildren(typeof(GlowEffect), true);
-			foreach( var curCompsIdx in comps) {
-				glow = curCompsIdx as GlowEffect;
+			foreach( var comp in comps) {
+				glow = comp as GlowEffect;
 
 				glowInitIntensity = glow.glowIntensity;
 				Debug.Log("glowInitIntensity:"+glowInitIntensity);
@@ -701,7 +701,7 @@ public class EndofControl : MonoBehaviour
 		Blackbox.uniStop=1;
 		Blackbox.setStop(1);
 		
-		globalMenuController.inertiaList.initialize( new Rect((float)0, (float)64, (float)200, (float)(Screen.height-128)), Menu1, this.onSelectedItemChangePauseMenuMobile, false );
+		globalMenuController.inertiaList.initialize( new Rect(0, 64, 200, Screen.height-128), Menu1, this.onSelectedItemChangePauseMenuMobile, false );
 		globalMenuController.inertiaList.bgAlpha = 0.94f;
 		globalMenuController.inertiaList.enabled = true;
 	}
@@ -730,10 +730,10 @@ public class EndofControl : MonoBehaviour
 		upArrowDown = Input.GetKeyDown( KeyCode.UpArrow );
         downArrowDown = Input.GetKeyDown( KeyCode.DownArrow );
 
-		var moveH=Input.GetAxis("MenuVertical");
-		if (moveH>0)
+		var menuVerticalAxis=Input.GetAxis("MenuVertical");
+		if (menuVerticalAxis>0)
 			upArrowDown = true;
-		if (moveH<0)
+		if (menuVerticalAxis<0)
 			downArrowDown=true;
 
 		menuEscapeButtonDown = Input.GetButtonDown("MenuEscape");
@@ -1166,19 +1166,19 @@ public class EndofControl : MonoBehaviour
 		var temp_color=GUI.color;
 		temp_color.a=temp_alpha;
 		GUI.color=temp_color;
-		var tempRect = new Rect( Screen.width-220, 20, 450, 60);
+		var labelRect = new Rect( Screen.width-220, 20, 450, 60);
 		if( Blackbox.isRetinaDPI )
-			tempRect.x = tempRect.x-220;
+			labelRect.x = labelRect.x-220;
 		
-		GUI.Label(new Rect(tempRect.x-1,19,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
-		GUI.Label(new Rect(tempRect.x+1,21,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
-		GUI.Label(new Rect(tempRect.x-1,21,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
+		GUI.Label(new Rect(labelRect.x-1,19,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
+		GUI.Label(new Rect(labelRect.x+1,21,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
+		GUI.Label(new Rect(labelRect.x-1,21,450,60),"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);		
 		GUI.color=Color.white;
 		temp_alpha=1;
 		temp_color=GUI.color;
 		temp_color.a=temp_alpha;
 		GUI.color=temp_color;
-		GUI.Label(tempRect,"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);
+		GUI.Label(labelRect,"Level "+(Blackbox.currentLevelIndex+1)+"   "+curLevelInfo.levelDisplayName);
 	}
 	
 	public virtual void showPauseMenuMobile() {
@@ -2102,16 +2102,16 @@ public class EndofControl : MonoBehaviour
 	}
 	
 	public virtual string convert(int score) {
-		string txt = null;
-		string sec = null;
-		int tens, minuts;
+		string timeText = null;
+		string secondsText = null;
+		int seconds, minuts;
 		minuts=Mathf.Abs(score)/100*100;
-		tens=Mathf.Abs(minuts-Mathf.Abs(score));
-		if (tens<10) sec="0"+tens;
-		else sec=""+tens;
-		if (minuts/100<10) txt="0"+(minuts/100)+":"+sec;
-		else txt=""+(minuts/100)+":"+sec;
-		return txt;
+		seconds=Mathf.Abs(minuts-Mathf.Abs(score));
+		if (seconds<10) secondsText="0"+seconds;
+		else secondsText=""+seconds;
+		if (minuts/100<10) timeText="0"+(minuts/100)+":"+secondsText;
+		else timeText=""+(minuts/100)+":"+secondsText;
+		return timeText;
 	}
 	
 	public virtual void playtimesound() {
@@ -2124,8 +2124,8 @@ public class EndofControl : MonoBehaviour
 			//					Get the glow-properties from the camera path
 			if(glow==null) {
 				comps = Screencamera.GetComponentsInChildren(typeof(GlowEffect), true);
-				foreach( var compsIdx in comps) {
-					glow = compsIdx as GlowEffect;
+				foreach( var comp in comps) {
+					glow = comp as GlowEffect;
 				}
 			}
 			
@@ -2137,8 +2137,8 @@ public class EndofControl : MonoBehaviour
 		} else {
 			if(glow==null) {
 				comps = Screencamera.GetComponentsInChildren(typeof(GlowEffect), true);
-				foreach( var compsIdx in comps) {
-					glow = compsIdx as GlowEffect;
+				foreach( var comp in comps) {
+					glow = comp as GlowEffect;
 				}
 			}
 			glow.glowIntensity = glowInitIntensity;
@@ -2569,11 +2569,11 @@ public class EndofControl : MonoBehaviour
 		
 		alreadyTriggeredSwitchToNextScene = false;
 		if (menuName=="levelEndMenuWithNextLevelOption") {
-			globalMenuController.inertiaList.initialize( new Rect((float) (Screen.width-200), (float)64, (float)200, (float)(Screen.height-128)), Menu2, this.onSelectedItemChangeLevelEndMenuWithNextLevelOption, false );
+			globalMenuController.inertiaList.initialize( new Rect(Screen.width-200, 64, 200, Screen.height-128), Menu2, this.onSelectedItemChangeLevelEndMenuWithNextLevelOption, false );
 			globalMenuController.inertiaList.bgAlpha = 0.96f;
 			globalMenuController.inertiaList.enabled = true;
 		} else if( menuName=="levelEndMenuWithoutNextLevelOption") {
-			globalMenuController.inertiaList.initialize( new Rect((float) (Screen.width-200), (float)64, (float)200, (float)(Screen.height-128)), Menu3, this.onSelectedItemChangeLevelEndMenuWithoutNextLevelOption, false );
+			globalMenuController.inertiaList.initialize( new Rect(Screen.width-200, 64, 200, Screen.height-128), Menu3, this.onSelectedItemChangeLevelEndMenuWithoutNextLevelOption, false );
 			globalMenuController.inertiaList.bgAlpha = 0.96f;
 			globalMenuController.inertiaList.enabled = true;
 		}
