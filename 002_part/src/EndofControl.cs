@@ -155,7 +155,7 @@ public class EndofControl : MonoBehaviour
 	public Texture2D[] LevelAccomplished;
 	public int levelcompleted;
 	private int playersrank;
-	private int tempplayersrank;
+	private int displacedMedal;
 	private int players1rank = 3;
 	private int players2rank = 3;
 	private int players3rank = 3;
@@ -811,30 +811,30 @@ public class EndofControl : MonoBehaviour
 	}
 	
 	public virtual void playerscores() {
-		var tempname1=Blackbox.getNameOfLeaderboardPlayerName(player1name);
-		var tempname2=Blackbox.getNameOfLeaderboardPlayerName(player2name);
-		var tempname3=Blackbox.getNameOfLeaderboardPlayerName(player3name);
-		var tempname4=Blackbox.getNameOfLeaderboardPlayerName(player4name);
-		var tempname5=Blackbox.getNameOfLeaderboardPlayerName(player5name);
-		var temprank1=Blackbox.getRankForLeaderboardPlayerRank(player1rank);
-		var temprank2=Blackbox.getRankForLeaderboardPlayerRank(player2rank);
-		var temprank3=Blackbox.getRankForLeaderboardPlayerRank(player3rank);
-		var temprank4=Blackbox.getRankForLeaderboardPlayerRank(player4rank);
-		var temprank5=Blackbox.getRankForLeaderboardPlayerRank(player5rank);
-		var tempscore1=Blackbox.getScoreOfLeaderboardPlayerScoreName(player1score);
-		var tempscore2=Blackbox.getScoreOfLeaderboardPlayerScoreName(player2score);
-		var tempscore3=Blackbox.getScoreOfLeaderboardPlayerScoreName(player3score);
-		var tempscore4=Blackbox.getScoreOfLeaderboardPlayerScoreName(player4score);
-		var tempscore5=Blackbox.getScoreOfLeaderboardPlayerScoreName(player5score);
-		var temp5=false;
-		var temp6=false;
-		var temp7=false;
-		var temp8=false;
+		var oldName1=Blackbox.getNameOfLeaderboardPlayerName(player1name);
+		var oldName2=Blackbox.getNameOfLeaderboardPlayerName(player2name);
+		var oldName3=Blackbox.getNameOfLeaderboardPlayerName(player3name);
+		var oldName4=Blackbox.getNameOfLeaderboardPlayerName(player4name);
+		var oldName5=Blackbox.getNameOfLeaderboardPlayerName(player5name);
+		var oldRank1=Blackbox.getRankForLeaderboardPlayerRank(player1rank);
+		var oldRank2=Blackbox.getRankForLeaderboardPlayerRank(player2rank);
+		var oldRank3=Blackbox.getRankForLeaderboardPlayerRank(player3rank);
+		var oldRank4=Blackbox.getRankForLeaderboardPlayerRank(player4rank);
+		var oldRank5=Blackbox.getRankForLeaderboardPlayerRank(player5rank);
+		var oldScore1=Blackbox.getScoreOfLeaderboardPlayerScoreName(player1score);
+		var oldScore2=Blackbox.getScoreOfLeaderboardPlayerScoreName(player2score);
+		var oldScore3=Blackbox.getScoreOfLeaderboardPlayerScoreName(player3score);
+		var oldScore4=Blackbox.getScoreOfLeaderboardPlayerScoreName(player4score);
+		var oldScore5=Blackbox.getScoreOfLeaderboardPlayerScoreName(player5score);
+		var checkSlot2=false;
+		var checkSlot3=false;
+		var checkSlot4=false;
+		var checkSlot5=false;
     	if(Blackbox.getLeaderboardPlayerNum(player1)==0 && temp==true) {
 			Blackbox.setLeaderboardPlayerNum(player1, playerscore);
 			temp=false;
 			Blackbox.setRankForLeaderboardPlayerRank(player1rank,medal);
-			if (!enableranking) tempname1 = Blackbox.getNameOfLeaderboardPlayerName(player1name);
+			if (!enableranking) oldName1 = Blackbox.getNameOfLeaderboardPlayerName(player1name);
 			if (enableranking==true) {
 				playerrank=1;
 				enableranking=false;
@@ -844,134 +844,134 @@ public class EndofControl : MonoBehaviour
 			Blackbox.setLeaderboardPlayerNum(player1,playerscore);
 			playerscore=temp4;
 			temp=false;
-			temp5=true;
-			tempplayersrank = Blackbox.getRankForLeaderboardPlayerRank(player1rank);
+			checkSlot2=true;
+			displacedMedal = Blackbox.getRankForLeaderboardPlayerRank(player1rank);
 			Blackbox.setRankForLeaderboardPlayerRank(player1rank,medal);
-			medal = tempplayersrank;
+			medal = displacedMedal;
 			if (enableranking==true) {
 				playerrank=1;
 				enableranking=false;
 			}
 		} else if (playerscore>Blackbox.getLeaderboardPlayerNum(player1) || playerscore == Blackbox.getLeaderboardPlayerNum(player1) ) {
 			if (temp) {
-				temp5=true;
+				checkSlot2=true;
 				temp=false;
 			}
 		}
-		if( Blackbox.getLeaderboardPlayerNum(player2)==0 && temp5!=false) {
+		if( Blackbox.getLeaderboardPlayerNum(player2)==0 && checkSlot2!=false) {
 			Blackbox.setLeaderboardPlayerNum(player2,playerscore);
 			if (!enableranking) {
-				Blackbox.setNameOfLeaderboardPlayerName(player2name, tempname1);
-				Blackbox.setRankForLeaderboardPlayerRank(player2rank,temprank1);
-				Blackbox.setNameOfLeaderboardPlayerName(player2score, tempscore1);
+				Blackbox.setNameOfLeaderboardPlayerName(player2name, oldName1);
+				Blackbox.setRankForLeaderboardPlayerRank(player2rank,oldRank1);
+				Blackbox.setNameOfLeaderboardPlayerName(player2score, oldScore1);
 			}
-			temp5=false;
+			checkSlot2=false;
 			Blackbox.setRankForLeaderboardPlayerRank(player2rank,medal);
 			if ( enableranking==true ) {
 				playerrank=2;
 				enableranking=false;
 			}
-		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player2) && temp5!=false) {
+		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player2) && checkSlot2!=false) {
 			temp4=Blackbox.getLeaderboardPlayerNum(player2);
 			Blackbox.setLeaderboardPlayerNum(player2,playerscore);
-			Blackbox.setNameOfLeaderboardPlayerName(player2name, tempname1);
+			Blackbox.setNameOfLeaderboardPlayerName(player2name, oldName1);
 			playerscore=temp4;
-			tempplayersrank = Blackbox.getRankForLeaderboardPlayerRank(player2rank);
+			displacedMedal = Blackbox.getRankForLeaderboardPlayerRank(player2rank);
 			Blackbox.setRankForLeaderboardPlayerRank(player2rank,medal);
-  			medal = tempplayersrank;
-			Blackbox.setNameOfLeaderboardPlayerName(player2name,tempname1);
-			Blackbox.setNameOfLeaderboardPlayerName(player2score,tempscore1);
-			temp5=false;
-			temp6=true;
+  			medal = displacedMedal;
+			Blackbox.setNameOfLeaderboardPlayerName(player2name,oldName1);
+			Blackbox.setNameOfLeaderboardPlayerName(player2score,oldScore1);
+			checkSlot2=false;
+			checkSlot3=true;
 			if ( enableranking==true ){
 				playerrank=2;
 				enableranking=false;
 			}
-		} else if ( playerscore>Blackbox.getLeaderboardPlayerNum(player2) || playerscore == Blackbox.getLeaderboardPlayerNum(player2) ) if( temp5 ) temp6=true;
-		if( Blackbox.getLeaderboardPlayerNum(player3)==0 && temp6!=false ) {
+		} else if ( playerscore>Blackbox.getLeaderboardPlayerNum(player2) || playerscore == Blackbox.getLeaderboardPlayerNum(player2) ) if( checkSlot2 ) checkSlot3=true;
+		if( Blackbox.getLeaderboardPlayerNum(player3)==0 && checkSlot3!=false ) {
 			Blackbox.setLeaderboardPlayerNum(player3,playerscore);
-			temp6=false;
+			checkSlot3=false;
 			Blackbox.setRankForLeaderboardPlayerRank(player3rank,medal);
 			if (!enableranking) {
-				Blackbox.setNameOfLeaderboardPlayerName(player3name, tempname2);
-				Blackbox.setRankForLeaderboardPlayerRank(player3rank,temprank2);
-				Blackbox.setScoreOfLeaderboardPlayerScoreName(player3score, tempscore2);
+				Blackbox.setNameOfLeaderboardPlayerName(player3name, oldName2);
+				Blackbox.setRankForLeaderboardPlayerRank(player3rank,oldRank2);
+				Blackbox.setScoreOfLeaderboardPlayerScoreName(player3score, oldScore2);
 			}
 			if (enableranking==true) {
 				playerrank=3;
 				enableranking=false;
 			}
-		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player3) && temp6!=false ) {
+		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player3) && checkSlot3!=false ) {
 			temp4=Blackbox.getLeaderboardPlayerNum(player3);
 			Blackbox.setLeaderboardPlayerNum(player3,playerscore);
-			Blackbox.setNameOfLeaderboardPlayerName(player3name, tempname2);
+			Blackbox.setNameOfLeaderboardPlayerName(player3name, oldName2);
 			playerscore=temp4;
-			tempplayersrank = Blackbox.getRankForLeaderboardPlayerRank(player3rank);
+			displacedMedal = Blackbox.getRankForLeaderboardPlayerRank(player3rank);
 			Blackbox.setRankForLeaderboardPlayerRank(player3rank,medal);
-  			medal = tempplayersrank;
-			Blackbox.setNameOfLeaderboardPlayerName(player3name,tempname2);
-			Blackbox.setScoreOfLeaderboardPlayerScoreName(player3score,tempscore2);
-			temp6=false;
-			temp7=true;
+  			medal = displacedMedal;
+			Blackbox.setNameOfLeaderboardPlayerName(player3name,oldName2);
+			Blackbox.setScoreOfLeaderboardPlayerScoreName(player3score,oldScore2);
+			checkSlot3=false;
+			checkSlot4=true;
 			if (enableranking==true) {
 				playerrank=3;
 				enableranking=false;
 			}
-		} else if (playerscore>Blackbox.getLeaderboardPlayerNum(player3) || playerscore == Blackbox.getLeaderboardPlayerNum(player3) ) if (temp6) temp7=true;
-		if( Blackbox.getLeaderboardPlayerNum(player4)==0 && temp7!=false ) {
+		} else if (playerscore>Blackbox.getLeaderboardPlayerNum(player3) || playerscore == Blackbox.getLeaderboardPlayerNum(player3) ) if (checkSlot3) checkSlot4=true;
+		if( Blackbox.getLeaderboardPlayerNum(player4)==0 && checkSlot4!=false ) {
 			Blackbox.setLeaderboardPlayerNum(player4,playerscore);
-			temp7=false;
+			checkSlot4=false;
 			Blackbox.setRankForLeaderboardPlayerRank(player4rank,medal);
 			if (!enableranking) {
-				Blackbox.setNameOfLeaderboardPlayerName(player4name, tempname3);
-				Blackbox.setRankForLeaderboardPlayerRank(player4rank,temprank3);
-				Blackbox.setScoreOfLeaderboardPlayerScoreName(player4score, tempscore3);
+				Blackbox.setNameOfLeaderboardPlayerName(player4name, oldName3);
+				Blackbox.setRankForLeaderboardPlayerRank(player4rank,oldRank3);
+				Blackbox.setScoreOfLeaderboardPlayerScoreName(player4score, oldScore3);
 			}
 			if (enableranking==true) {
 				playerrank=4;
 				enableranking=false;
 			}
-		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player4) && temp7!=false) {
+		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player4) && checkSlot4!=false) {
 			temp4=Blackbox.getLeaderboardPlayerNum(player4);
 			Blackbox.setLeaderboardPlayerNum(player4,playerscore);
-			Blackbox.setNameOfLeaderboardPlayerName(player4name,tempname3);
+			Blackbox.setNameOfLeaderboardPlayerName(player4name,oldName3);
 			playerscore=temp4;
-			tempplayersrank = Blackbox.getRankForLeaderboardPlayerRank(player4rank);
+			displacedMedal = Blackbox.getRankForLeaderboardPlayerRank(player4rank);
 			Blackbox.setRankForLeaderboardPlayerRank(player4rank,medal);
-  			medal = tempplayersrank;
-			Blackbox.setNameOfLeaderboardPlayerName(player4name,tempname3);
-			Blackbox.setScoreOfLeaderboardPlayerScoreName(player4score,tempscore3);
-			temp7=false;
-			temp8=true;
+  			medal = displacedMedal;
+			Blackbox.setNameOfLeaderboardPlayerName(player4name,oldName3);
+			Blackbox.setScoreOfLeaderboardPlayerScoreName(player4score,oldScore3);
+			checkSlot4=false;
+			checkSlot5=true;
 			if (enableranking==true) {
 				playerrank=4;
 				enableranking=false;
 			}
-		} else if (playerscore>Blackbox.getLeaderboardPlayerNum(player4) || playerscore == Blackbox.getLeaderboardPlayerNum(player4) ) if (temp7) temp8=true;
-		if( Blackbox.getLeaderboardPlayerNum(player5)==0 && temp8!=false) {
+		} else if (playerscore>Blackbox.getLeaderboardPlayerNum(player4) || playerscore == Blackbox.getLeaderboardPlayerNum(player4) ) if (checkSlot4) checkSlot5=true;
+		if( Blackbox.getLeaderboardPlayerNum(player5)==0 && checkSlot5!=false) {
 			Blackbox.setLeaderboardPlayerNum(player5,playerscore);
 			temp=false;
 			Blackbox.setRankForLeaderboardPlayerRank(player5rank,medal);
 			if (!enableranking) {
-				Blackbox.setNameOfLeaderboardPlayerName(player5name, tempname4);
-				Blackbox.setRankForLeaderboardPlayerRank(player5rank,temprank4);
-				Blackbox.setScoreOfLeaderboardPlayerScoreName(player5score, tempscore4);
+				Blackbox.setNameOfLeaderboardPlayerName(player5name, oldName4);
+				Blackbox.setRankForLeaderboardPlayerRank(player5rank,oldRank4);
+				Blackbox.setScoreOfLeaderboardPlayerScoreName(player5score, oldScore4);
 			}
 			if (enableranking==true) {
 				playerrank=5;
 				enableranking=false;
 			}
 		} else if( playerscore<Blackbox.getLeaderboardPlayerNum(player5) ) {
-			if( temp8) {
+			if( checkSlot5) {
 				temp4=Blackbox.getLeaderboardPlayerNum(player5);
 				Blackbox.setLeaderboardPlayerNum(player5,playerscore);
-				Blackbox.setNameOfLeaderboardPlayerName(player5name,tempname4);
+				Blackbox.setNameOfLeaderboardPlayerName(player5name,oldName4);
 				playerscore=temp4;
-				tempplayersrank = Blackbox.getRankForLeaderboardPlayerRank(player5rank);
+				displacedMedal = Blackbox.getRankForLeaderboardPlayerRank(player5rank);
 				Blackbox.setRankForLeaderboardPlayerRank(player5rank,medal);
-  				medal = tempplayersrank;
-				Blackbox.setNameOfLeaderboardPlayerName(player5name,tempname4);
-				Blackbox.setScoreOfLeaderboardPlayerScoreName(player5score,tempscore4);
+  				medal = displacedMedal;
+				Blackbox.setNameOfLeaderboardPlayerName(player5name,oldName4);
+				Blackbox.setScoreOfLeaderboardPlayerScoreName(player5score,oldScore4);
 				temp=true;
 				if (enableranking==true) {
 					playerrank=5;
