@@ -272,78 +272,78 @@ public class EndofControl : MonoBehaviour
 	private float gameplayTimeScaleLocalizedFromBlackbox;
 
 	public virtual void addNDisplayTrickscore( int targetTrickNum ) {
-		string text = null;
+		string trickName = null;
 		float pointsForThisTrick = 0;
 		float muffinFillAmountForThisTrick = 0;
 		
 		switch( targetTrickNum ){
-			case 1:	  text = "NICE LANDING!";						pointsForThisTrick = 25;  muffinFillAmountForThisTrick = 1;		break;
-			case 2:	  text = "GREAT LANDING!";						pointsForThisTrick = 75;  muffinFillAmountForThisTrick = 1;		break;
-			case 3:	  text = "PERFECT LANDING!";					pointsForThisTrick = 125;  muffinFillAmountForThisTrick = 1;		break;
-			case 4:	  text = "AIR";									pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 5:	  text = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
-			case 6:	  text = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 7:	  text = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 9:	  text = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
-			case 10:  text = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 11:  text = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 12:  text = "HUGE BACK WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 13:  text = "MONSTER BACK WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 14:  text = "GREETS TO THE CLOUDS BACK WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
-			case 15:  text = "WACKY FRONT WHEELIE!";				pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
-			case 16:  text = "NICE FRONT WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 17:  text = "BIG FRONT WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 18:  text = "HUGE FRONT WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 19:  text = "MONSTER FRONT WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 20:  text = "GREETS TO THE CLOUDS FRONT WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
-			case 21:  text = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
-			case 22:  text = "NICE, 90!°";							pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 23:  text = "WELL, 180°!";							pointsForThisTrick = 180;  muffinFillAmountForThisTrick = 1;		break;
-			case 24:  text = "SMASHER!";							pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 2;		break;
-			case 25:  text = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
+			case 1:	  trickName = "NICE LANDING!";						pointsForThisTrick = 25;  muffinFillAmountForThisTrick = 1;		break;
+			case 2:	  trickName = "GREAT LANDING!";						pointsForThisTrick = 75;  muffinFillAmountForThisTrick = 1;		break;
+			case 3:	  trickName = "PERFECT LANDING!";					pointsForThisTrick = 125;  muffinFillAmountForThisTrick = 1;		break;
+			case 4:	  trickName = "AIR";									pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 5:	  trickName = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
+			case 6:	  trickName = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 7:	  trickName = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 8:	  trickName = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 9:	  trickName = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
+			case 10:  trickName = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 11:  trickName = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 12:  trickName = "HUGE BACK WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 13:  trickName = "MONSTER BACK WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 14:  trickName = "GREETS TO THE CLOUDS BACK WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
+			case 15:  trickName = "WACKY FRONT WHEELIE!";				pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
+			case 16:  trickName = "NICE FRONT WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 17:  trickName = "BIG FRONT WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 18:  trickName = "HUGE FRONT WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 19:  trickName = "MONSTER FRONT WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 20:  trickName = "GREETS TO THE CLOUDS FRONT WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
+			case 21:  trickName = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
+			case 22:  trickName = "NICE, 90!°";							pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 23:  trickName = "WELL, 180°!";							pointsForThisTrick = 180;  muffinFillAmountForThisTrick = 1;		break;
+			case 24:  trickName = "SMASHER!";							pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 2;		break;
+			case 25:  trickName = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
 		}
 		
 		Blackbox.gameplayCurrentPowerBoosterValue = Mathf.Min( Blackbox.maximumAmountOfNitroOneCanGet, Blackbox.gameplayCurrentPowerBoosterValue+muffinFillAmountForThisTrick );
 		
 		trickDisplay1OffsetTime = Time.time;
-		trick1LabelTrickName = text;
+		trick1LabelTrickName = trickName;
 		trick1LabelTrickPoints = pointsForThisTrick;
 		pointsThisLevel += pointsForThisTrick;
 		shouldShowTrickDisplay1 = true;
 	}
 	
 	public virtual void addNDisplayTrickscore2( int targetTrickNum ) {
-		string text = null;
+		string trickName = null;
 		float pointsForThisTrick = 0;
 		float muffinFillAmountForThisTrick = 0;
 		
 		switch( targetTrickNum ){
-			case 1:	  text = "NICE LANDING!";						pointsForThisTrick = 25;  muffinFillAmountForThisTrick = 1;		break;
-			case 2:	  text = "GREAT LANDING!";						pointsForThisTrick = 75;  muffinFillAmountForThisTrick = 1;		break;
-			case 3:	  text = "PERFECT LANDING!";					pointsForThisTrick = 125;  muffinFillAmountForThisTrick = 1;		break;
-			case 4:	  text = "AIR";									pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 5:	  text = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
-			case 6:	  text = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 7:	  text = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 8:	  text = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 9:	  text = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
-			case 10:  text = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 11:  text = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 12:  text = "HUGE BACK WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 13:  text = "MONSTER BACK WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 14:  text = "GREETS TO THE CLOUDS BACK WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
-			case 15:  text = "WACKY FRONT WHEELIE!";				pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
-			case 16:  text = "NICE FRONT WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
-			case 17:  text = "BIG FRONT WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 18:  text = "HUGE FRONT WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
-			case 19:  text = "MONSTER FRONT WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
-			case 20:  text = "GREETS TO THE CLOUDS FRONT WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
-			case 21:  text = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
-			case 22:  text = "NICE, 90!°";							pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
-			case 23:  text = "WELL, 180°!";							pointsForThisTrick = 180;  muffinFillAmountForThisTrick = 1;		break;
-			case 24:  text = "SMASHER!";							pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 2;		break;
-			case 25:  text = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
+			case 1:	  trickName = "NICE LANDING!";						pointsForThisTrick = 25;  muffinFillAmountForThisTrick = 1;		break;
+			case 2:	  trickName = "GREAT LANDING!";						pointsForThisTrick = 75;  muffinFillAmountForThisTrick = 1;		break;
+			case 3:	  trickName = "PERFECT LANDING!";					pointsForThisTrick = 125;  muffinFillAmountForThisTrick = 1;		break;
+			case 4:	  trickName = "AIR";									pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 5:	  trickName = "BIG AIR!";							pointsForThisTrick = 150;  muffinFillAmountForThisTrick = 1;		break;
+			case 6:	  trickName = "MONSTER DIVE!";						pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 7:	  trickName = "FLIP!";								pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 8:	  trickName = "BACKFLIP";							pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 9:	  trickName = "WACKY BACK WHEELIE!";					pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
+			case 10:  trickName = "NICE BACK WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 11:  trickName = "BIG BACK WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 12:  trickName = "HUGE BACK WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 13:  trickName = "MONSTER BACK WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 14:  trickName = "GREETS TO THE CLOUDS BACK WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
+			case 15:  trickName = "WACKY FRONT WHEELIE!";				pointsForThisTrick = 5;  muffinFillAmountForThisTrick = 1;		break;
+			case 16:  trickName = "NICE FRONT WHEELIE!";					pointsForThisTrick = 50;  muffinFillAmountForThisTrick = 1;		break;
+			case 17:  trickName = "BIG FRONT WHEELIE!";					pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 18:  trickName = "HUGE FRONT WHEELIE!";					pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 1;		break;
+			case 19:  trickName = "MONSTER FRONT WHEELIE!";				pointsForThisTrick = 400;  muffinFillAmountForThisTrick = 1;		break;
+			case 20:  trickName = "GREETS TO THE CLOUDS FRONT WHEELIE!";	pointsForThisTrick = 800;  muffinFillAmountForThisTrick = 1;		break;
+			case 21:  trickName = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
+			case 22:  trickName = "NICE, 90!°";							pointsForThisTrick = 100;  muffinFillAmountForThisTrick = 1;		break;
+			case 23:  trickName = "WELL, 180°!";							pointsForThisTrick = 180;  muffinFillAmountForThisTrick = 1;		break;
+			case 24:  trickName = "SMASHER!";							pointsForThisTrick = 200;  muffinFillAmountForThisTrick = 2;		break;
+			case 25:  trickName = "";				pointsForThisTrick = 1;  muffinFillAmountForThisTrick = 1;		break;
 		}
 		
 		if( isRunningOnMobile )						
@@ -352,7 +352,7 @@ public class EndofControl : MonoBehaviour
 		Blackbox.gameplayCurrentPowerBoosterValue = Mathf.Min( Blackbox.maximumAmountOfNitroOneCanGet, Blackbox.gameplayCurrentPowerBoosterValue+muffinFillAmountForThisTrick );
 			
 		trickDisplay2OffsetTime = Time.time;
-		trick2LabelTrickName = text;
+		trick2LabelTrickName = trickName;
 		trick2LabelTrickPoints = pointsForThisTrick;
 		pointsThisLevel += pointsForThisTrick;
 		shouldShowTrickDisplay2 = true;
