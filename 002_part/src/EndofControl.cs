@@ -1216,26 +1216,26 @@ public class EndofControl : MonoBehaviour
         if( shouldShowAchievementsWindow || shouldShowLevelSelectionMenu  ) {
 			return;
 		}
-        var tempXOff = 0;
+        var menuOffsetX = 0;
         GUI.color=Color.white;
 		var temp_alpha=0.87f;
 		var temp_color=GUI.color;
 		temp_color.a=temp_alpha;
 		GUI.color=temp_color;
-        GUI.DrawTexture(new Rect(tempXOff+0,0,200,Screen.height),blackBg);
+        GUI.DrawTexture(new Rect(menuOffsetX+0,0,200,Screen.height),blackBg);
 		temp_alpha=1;
 		temp_color=GUI.color;
 		temp_color.a=temp_alpha;
 		GUI.color=temp_color;
-        tempXOff = -60;
-        GUI.Label(new Rect(tempXOff+110,100-mainmenuarrow*2,69, 64),backgroundimage3);
-        GUI.Label(new Rect(tempXOff+110,361+mainmenuarrow1*2,69, 64),backgroundimage6);
+        menuOffsetX = -60;
+        GUI.Label(new Rect(menuOffsetX+110,100-mainmenuarrow*2,69, 64),backgroundimage3);
+        GUI.Label(new Rect(menuOffsetX+110,361+mainmenuarrow1*2,69, 64),backgroundimage6);
 		var temp_alpha2=Mathf.PingPong(Time.time,1);
 		var temp_color2=GUI.color;
 		temp_color2.a=temp_alpha2;
 		GUI.color=temp_color2;
-        GUI.Label(new Rect(tempXOff+98,305-mainmenuarrow1/2,83,94+mainmenuarrow1),backgroundimage5[0]);
-        GUI.Label(new Rect(tempXOff+98,133-mainmenuarrow/2,83,94+mainmenuarrow),backgroundimage4[0]);
+        GUI.Label(new Rect(menuOffsetX+98,305-mainmenuarrow1/2,83,94+mainmenuarrow1),backgroundimage5[0]);
+        GUI.Label(new Rect(menuOffsetX+98,133-mainmenuarrow/2,83,94+mainmenuarrow),backgroundimage4[0]);
         var temp_alpha3=1;
 		var temp_color3=GUI.color;
 		temp_color3.a=temp_alpha3;
@@ -1246,7 +1246,7 @@ public class EndofControl : MonoBehaviour
 		GUI.skin=button;
 		showLevelInfoLabel();
 
-        if((upArrowDown && (!upkey)) || GUI.Button(new Rect(tempXOff+61,108, 157, 98),"")) 
+        if((upArrowDown && (!upkey)) || GUI.Button(new Rect(menuOffsetX+61,108, 157, 98),"")) 
          {
           if(mainmenuselectionitemroll<0) {
           mainmenuselectionitem-=40;
@@ -1262,7 +1262,7 @@ public class EndofControl : MonoBehaviour
           }
          }
          if(upArrowDown==false) upkey=false; 
-         if((downArrowDown && (!downkey)) || GUI.Button(new Rect(tempXOff+61,313, 157,98),"")) 
+         if((downArrowDown && (!downkey)) || GUI.Button(new Rect(menuOffsetX+61,313, 157,98),"")) 
          {
           if(mainmenuselectionitemroll>-(Menu1.Length-3)) {
           mainmenuselectionitem+=40;
@@ -1287,16 +1287,16 @@ public class EndofControl : MonoBehaviour
 		if(downArrowDown==false) downkey=false; 
 		if(mainmenuarrow >= 0) mainmenuarrow=(int)(mainmenuarrow-arrowdelay); 
 		if(mainmenuarrow1 >= 0) mainmenuarrow1=(int)(mainmenuarrow1-arrowdelay);
-		GUI.DrawTexture(new Rect(tempXOff+43,225, 64,64),arrowIcon);
+		GUI.DrawTexture(new Rect(menuOffsetX+43,225, 64,64),arrowIcon);
 		GUI.skin = ski1AlignLeft;
-		if(Mathf.Abs(mainmenuselectionitemroll)-1>=0) GUI.Label(new Rect(tempXOff+109,50+menubutton1,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)-1]);
+		if(Mathf.Abs(mainmenuselectionitemroll)-1>=0) GUI.Label(new Rect(menuOffsetX+109,50+menubutton1,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)-1]);
 		GUI.skin = skiAlignLeft;
-		GUI.Label(new Rect(tempXOff+106,50+menubutton2,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)]);
+		GUI.Label(new Rect(menuOffsetX+106,50+menubutton2,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)]);
 		GUI.skin = ski1AlignLeft;
-		GUI.Label(new Rect(tempXOff+107,50+menubutton3,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)+1]);
+		GUI.Label(new Rect(menuOffsetX+107,50+menubutton3,265,40), Menu1[Mathf.Abs(mainmenuselectionitemroll)+1]);
 		GUI.skin = button;          
         if( (Input.GetButton("MenuEnter") && (!triggeredUnPauseThisFrame) && !triggeredPauseThisFrame) ||
-        	(GUI.Button(new Rect(tempXOff+61,208, 157,98),"")) || 
+        	(GUI.Button(new Rect(menuOffsetX+61,208, 157,98),"")) || 
         	(GUI.Button(new Rect(Screen.width-25,Screen.height-99,223,115),"")))  
          {
           if(!returnkey) {
@@ -1350,8 +1350,8 @@ public class EndofControl : MonoBehaviour
 			GUI.DrawTexture(new Rect(5, Screen.height-60, 64, 50), sponsorLogoTexture);
 		} 
 		
-		var tempX = 0f;
-		var tempY = 0f;
+		var labelX = 0f;
+		var labelY = 0f;
 		if( Blackbox.getStop()==1 ) {
 			drawBlackFrameBox();
 		}
@@ -1397,19 +1397,19 @@ public class EndofControl : MonoBehaviour
 				var temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				tempX = Screen.width/2-175;
-				tempY = (Screen.height-100+50);
-				GUI.Label(new Rect(tempX-1,tempY,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+1,tempY,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY-1,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY+1,350,50),trickDisplayLabelText);
+				labelX = Screen.width/2-175;
+				labelY = (Screen.height-100+50);
+				GUI.Label(new Rect(labelX-1,labelY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+1,labelY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY-1,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY+1,350,50),trickDisplayLabelText);
 				
 				GUI.color = Color.white;
 				temp_alpha=trickDisplayLabelLingerAlpha;
 				temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				GUI.Label(new Rect(tempX+0,tempY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY,350,50),trickDisplayLabelText);
 				var temp_alpha_alpha=1;
 				var temp_color_color=GUI.color;
 				temp_color_color.a=temp_alpha_alpha;
@@ -1432,19 +1432,19 @@ public class EndofControl : MonoBehaviour
 				var temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				tempX = Screen.width/2-175;
-				tempY = (Screen.height-100);
-				GUI.Label(new Rect(tempX-1,tempY,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+1,tempY,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY-1,350,50),trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY+1,350,50),trickDisplayLabelText);
+				labelX = Screen.width/2-175;
+				labelY = (Screen.height-100);
+				GUI.Label(new Rect(labelX-1,labelY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+1,labelY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY-1,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY+1,350,50),trickDisplayLabelText);
 				
 				GUI.color = Color.white;
 				temp_alpha=trickDisplayLabelLingerAlpha;
 				temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				GUI.Label(new Rect(tempX+0,tempY,350,50),trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY,350,50),trickDisplayLabelText);
 				var temp_alpha_alpha=1;
 				var temp_color_color=GUI.color;
 				temp_color_color.a=temp_alpha_alpha;
@@ -1453,10 +1453,10 @@ public class EndofControl : MonoBehaviour
 
 			GUI.skin = guiskin;
 			if( car && car.carDamage > 0 ) {
-				tempX = Screen.width/2-125;
-				tempY = Mathf.Max(74,Screen.height/7);
+				labelX = Screen.width/2-125;
+				labelY = Mathf.Max(74,Screen.height/7);
 				if( Blackbox.isRetinaDPI )
-					tempY = tempY+20;
+					labelY = labelY+20;
 				
 				trickDisplayLabelLingerAlpha = Mathf.Min(1,1.8f-Mathf.Max(0,100-car.carDamage)*0.01f);
 				
@@ -1473,10 +1473,10 @@ public class EndofControl : MonoBehaviour
 				var temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				GUI.Label(new Rect(tempX-1,tempY,250,40), trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+1,tempY,250,40), trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY-1,250,40), trickDisplayLabelText);
-				GUI.Label(new Rect(tempX+0,tempY+1,250,40), trickDisplayLabelText);
+				GUI.Label(new Rect(labelX-1,labelY,250,40), trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+1,labelY,250,40), trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY-1,250,40), trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY+1,250,40), trickDisplayLabelText);
 				GUI.color = Color.white;
 				if( car.carDamage > 70 )
 					GUI.color = Color.red;
@@ -1485,7 +1485,7 @@ public class EndofControl : MonoBehaviour
 				temp_color=GUI.color;
 				temp_color.a=temp_alpha;
 				GUI.color=temp_color;
-				GUI.Label(new Rect(tempX+0,tempY,250,40), trickDisplayLabelText);
+				GUI.Label(new Rect(labelX+0,labelY,250,40), trickDisplayLabelText);
 				var temp_alpha_alpha=1; 
 				var temp_color_color=GUI.color;
 				temp_color_color.a=temp_alpha_alpha;
@@ -1511,11 +1511,11 @@ public class EndofControl : MonoBehaviour
 					else if( breathingAirLeftAmount < -4 )
 						GUI.color = Color.red;
 					
-					tempX = 10;
+					labelX = 10;
 					if( Blackbox.isRetinaDPI )
-						GUI.Label(new Rect(tempX, 200, 290, 40), "Air left: "+Mathf.Floor(Mathf.Max(0,breathingAirLeftAmount)) );
+						GUI.Label(new Rect(labelX, 200, 290, 40), "Air left: "+Mathf.Floor(Mathf.Max(0,breathingAirLeftAmount)) );
 					else
-						GUI.Label(new Rect(tempX, 150, 290, 40), "Air left: "+Mathf.Floor(Mathf.Max(0,breathingAirLeftAmount)) );	
+						GUI.Label(new Rect(labelX, 150, 290, 40), "Air left: "+Mathf.Floor(Mathf.Max(0,breathingAirLeftAmount)) );	
 					GUI.color = Color.white;
 				}
 				var temp_alpha_alpha=1;
@@ -1537,9 +1537,9 @@ public class EndofControl : MonoBehaviour
 			var temp_color=GUI.color;
 			temp_color.a=temp_alpha;
 			GUI.color=temp_color;
-			tempX = Screen.width-110;
+			labelX = Screen.width-110;
 			if( endthegame == false )
-				GUI.Label(new Rect(tempX, 5, 200, 200), "Checkpoint");
+				GUI.Label(new Rect(labelX, 5, 200, 200), "Checkpoint");
 			displayCheckpointLabelTimeLeft -= 0.15f;
 			temp_alpha=1;
 			temp_color=GUI.color;
