@@ -150,7 +150,7 @@ public class EndofControl : MonoBehaviour
 	private string playernametemp2;
 	private bool enableranking = true;
 	public int medal = 1;
-	private int tempmedal = 1;
+	private int earnedMedal = 1;
 	private string displaytime;
 	public Texture2D[] LevelAccomplished;
 	public int levelcompleted;
@@ -451,7 +451,7 @@ public class EndofControl : MonoBehaviour
 
 	private void increaseNumberOfLevelsBeaten() {
 		Blackbox.setCurrentLevelBeaten( 1 );
-		if( Blackbox.getGoldMedalInLevelCollected(curLevelInfo.levelId) != 1 && tempmedal == 1 ) {
+		if( Blackbox.getGoldMedalInLevelCollected(curLevelInfo.levelId) != 1 && earnedMedal == 1 ) {
 			if( curLevelInfo != null && curLevelInfo.levelId >= 0) {
 				Blackbox.setGoldMedalInLevelCollected( curLevelInfo.levelId, 1 );
 			}
@@ -807,7 +807,7 @@ public class EndofControl : MonoBehaviour
 			medal=1;
 			levelcompleted=0;
 		}
-		tempmedal=medal;
+		earnedMedal=medal;
 	}
 	
 	public virtual void playerscores() {
@@ -1849,8 +1849,8 @@ public class EndofControl : MonoBehaviour
 		Blackbox.setScoreOfLeaderboardPlayerScoreName( player4score, convert( Blackbox.getLeaderboardPlayerNum(player4) ) );
 		Blackbox.setScoreOfLeaderboardPlayerScoreName( player5score, convert( Blackbox.getLeaderboardPlayerNum(player5) ) );
 
-		Blackbox.playercoin=tempmedal;
-		if (tempmedal != 0) {
+		Blackbox.playercoin=earnedMedal;
+		if (earnedMedal != 0) {
 			temp_alpha=0.7f;
 			temp_color=GUI.color;
 			temp_color.a=temp_alpha;
@@ -1863,7 +1863,7 @@ public class EndofControl : MonoBehaviour
 		}
 		
 		GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX+279,levelEndLocalScoresMenuOffsetY+170,392,335),	excapebackgroundmenu);
-		GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX+355,levelEndLocalScoresMenuOffsetY+475,310,100),	coins[tempmedal]);
+		GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX+355,levelEndLocalScoresMenuOffsetY+475,310,100),	coins[earnedMedal]);
 		
 		if( levelcompleted == 0 ) {
 			GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX+434,levelEndLocalScoresMenuOffsetY+511,83,37),displaytime);
@@ -1881,7 +1881,7 @@ public class EndofControl : MonoBehaviour
 		GUI.color=temp_color;
 		GUI.DrawTexture(new Rect(levelEndLocalScoresMenuOffsetX+170,levelEndLocalScoresMenuOffsetY+270,490,400), dollarBG);
 		
-		if (tempmedal == 1 || tempmedal == 2 || tempmedal == 13 )
+		if (earnedMedal == 1 || earnedMedal == 2 || earnedMedal == 13 )
 			GUI.DrawTexture(new Rect(levelEndLocalScoresMenuOffsetX+170,levelEndLocalScoresMenuOffsetY+321,490,400), dollarBG);
 		
  		temp_alpha=1;
@@ -1892,11 +1892,11 @@ public class EndofControl : MonoBehaviour
 		GUI.skin = skinScoreTable;
 		if (Blackbox.levelCompleted==0) {
 			GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX-2,levelEndLocalScoresMenuOffsetY+384,800,100),"You earned $"+(Blackbox.gameplayDollarPower));
-			if (tempmedal == 1) {
+			if (earnedMedal == 1) {
 				GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX-2,levelEndLocalScoresMenuOffsetY+434,800,100),"Bonus $"+"300");
-			} else if (tempmedal == 2) {
+			} else if (earnedMedal == 2) {
 				GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX-2,levelEndLocalScoresMenuOffsetY+434,800,100),"Bonus $"+"200");
-			} else if (tempmedal==3) {
+			} else if (earnedMedal==3) {
 				GUI.Label(new Rect(levelEndLocalScoresMenuOffsetX-2,levelEndLocalScoresMenuOffsetY+434,800,100),"Bonus $"+"100");
 			}
 		} else {
@@ -2660,9 +2660,9 @@ public class EndofControl : MonoBehaviour
 			if (dollerones==true) {
 				dollerones=false;
 				playerdoller += Blackbox.gameplayDollarPower;
-				if (tempmedal == 1) playerdoller += 300;
-				if (tempmedal == 2) playerdoller += 200;
-				if (tempmedal == 3) playerdoller += 100;
+				if (earnedMedal == 1) playerdoller += 300;
+				if (earnedMedal == 2) playerdoller += 200;
+				if (earnedMedal == 3) playerdoller += 100;
 				Blackbox.setSavedMoneyCollectedAmount(playerdoller);
 			}
 			Screencamera1.cameraplayanimation=true;
