@@ -426,15 +426,15 @@ public class QualityManager : UnityEngine.MonoBehaviour
 				UnityEngine.Terrain[] terrainList = terrains;
 				for (int i = 0; i < terrainList.Length; i++)
 				{
-					UnityEngine.Terrain c = terrainList[i];
-					c.treeDistance = UnityEngine.Mathf.Min(c.treeDistance, 1000f);
-					c.treeBillboardDistance = UnityEngine.Mathf.Min(c.treeBillboardDistance, 10f);
-					c.treeCrossFadeLength = UnityEngine.Mathf.Min(c.treeCrossFadeLength, 2f);
-					c.treeMaximumFullLODCount = UnityEngine.Mathf.Min(c.treeMaximumFullLODCount, 10);
-					c.detailObjectDistance = UnityEngine.Mathf.Min(c.detailObjectDistance, 50f);
-					c.detailObjectDensity = UnityEngine.Mathf.Min(c.detailObjectDensity, 0.1f);
-					c.heightmapPixelError = UnityEngine.Mathf.Max(c.heightmapPixelError, 9f);
-					c.basemapDistance = UnityEngine.Mathf.Min(c.basemapDistance, 1200f);
+					UnityEngine.Terrain t = terrainList[i];
+					t.treeDistance = UnityEngine.Mathf.Min(t.treeDistance, 1000f);
+					t.treeBillboardDistance = UnityEngine.Mathf.Min(t.treeBillboardDistance, 10f);
+					t.treeCrossFadeLength = UnityEngine.Mathf.Min(t.treeCrossFadeLength, 2f);
+					t.treeMaximumFullLODCount = UnityEngine.Mathf.Min(t.treeMaximumFullLODCount, 10);
+					t.detailObjectDistance = UnityEngine.Mathf.Min(t.detailObjectDistance, 50f);
+					t.detailObjectDensity = UnityEngine.Mathf.Min(t.detailObjectDensity, 0.1f);
+					t.heightmapPixelError = UnityEngine.Mathf.Max(t.heightmapPixelError, 9f);
+					t.basemapDistance = UnityEngine.Mathf.Min(t.basemapDistance, 1200f);
 				}
 			}
 			distances[4] = 2f;
@@ -739,8 +739,8 @@ public class QualityManager : UnityEngine.MonoBehaviour
 					AntialiasingAsPostEffect[] aaList = antiAlasingPostEffects;
 					for (int i = 0; i < aaList.Length; i++)
 					{
-						AntialiasingAsPostEffect aaa = aaList[i];
-						aaa.enabled = false;
+						AntialiasingAsPostEffect aaEffect = aaList[i];
+						aaEffect.enabled = false;
 					}
 				}
 				{
