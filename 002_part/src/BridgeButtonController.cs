@@ -11,7 +11,7 @@ public class BridgeButtonController : MonoBehaviour
     public float x;
     public float y;
     public float z;
-    private GameObject @object;
+    private GameObject shownObject;
     public GameObject show;
     public UnityEngine.Vector3 pos;
     public AudioClip sound;
@@ -28,7 +28,7 @@ public class BridgeButtonController : MonoBehaviour
     public void Start ()
     {
         pos = new UnityEngine.Vector3(transform.position.x + x,transform.position.y + y,transform.position.z + z);
-        @object = (GameObject)Object.Instantiate(show, pos, transform.rotation);
+        shownObject = (GameObject)Object.Instantiate(show, pos, transform.rotation);
         var newY = pos2;
         var position = button.transform.localPosition;
         position.y = newY;
@@ -50,7 +50,7 @@ public class BridgeButtonController : MonoBehaviour
             brigerot1.two = true;
             brigerot.speed = 6;
             brigerot1.speed = 6;
-            Object.Destroy(@object);
+            Object.Destroy(shownObject);
         }
         var newY = pos1;
         var position = button.transform.localPosition;

@@ -10,7 +10,7 @@ public class Button : MonoBehaviour
     public float x;
     public float y;
     public float z;
-    private GameObject @object;
+    private GameObject shownObject;
     public GameObject show;
     public UnityEngine.Vector3 pos;
     public AudioClip sound;
@@ -24,7 +24,7 @@ public class Button : MonoBehaviour
     public void Start ()
     {
         pos = new UnityEngine.Vector3(transform.position.x + x,transform.position.y + y,transform.position.z + z);
-        @object = (GameObject)Object.Instantiate(show, pos, transform.rotation);
+        shownObject = (GameObject)Object.Instantiate(show, pos, transform.rotation);
         var newY = pos2;
         var position = button.transform.localPosition;
         position.y = newY;
@@ -44,7 +44,7 @@ public class Button : MonoBehaviour
                 brigerot.one = false;
                 brigerot.two = true;
                 brigerot.speed = 6;
-                Object.Destroy(@object);
+                Object.Destroy(shownObject);
             }
             var newY = pos1;
             var position = button.transform.localPosition;

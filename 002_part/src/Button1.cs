@@ -15,7 +15,7 @@ public class Button1 : MonoBehaviour
     public float x;
     public float y;
     public float z;
-    private GameObject @object;
+    private GameObject shownObject;
     public GameObject show;
     public UnityEngine.Vector3 pos;
 
@@ -30,7 +30,7 @@ public class Button1 : MonoBehaviour
     public void Start ()
     {
         pos = new UnityEngine.Vector3(transform.position.x + x,transform.position.y + y,transform.position.z + z);
-        @object = (GameObject)Object.Instantiate(show, pos, transform.rotation);
+        shownObject = (GameObject)Object.Instantiate(show, pos, transform.rotation);
     }
 
     public void OnTriggerEnter (UnityEngine.Collider other)
@@ -40,7 +40,7 @@ public class Button1 : MonoBehaviour
         position.y = newY;
         button.transform.localPosition = position;
         one = true;
-        Object.Destroy(@object);
+        Object.Destroy(shownObject);
         two = false;
     }
 

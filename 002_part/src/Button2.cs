@@ -19,13 +19,13 @@ public class Button2 : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-	private UnityEngine.Object @object;
+	private UnityEngine.Object shownObject;
 	public Vector3 pos;
 
 	public virtual void Start()
 	{
 		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
-		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
 		localPosition.y = (float)pos2;
 		button.transform.localPosition = localPosition;
@@ -42,7 +42,7 @@ public class Button2 : MonoBehaviour
 			brigerot2.two = false;
 			brigerot2.speed = (float)0.1;
 			enter = true;
-			UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+			UnityEngine.Object.Destroy(shownObject);
 		}
 		Vector3 localPosition = button.transform.localPosition;
 		localPosition.y = (float)pos1;

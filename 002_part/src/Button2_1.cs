@@ -16,14 +16,14 @@ public class Button2_1 : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-	private UnityEngine.Object @object;
+	private UnityEngine.Object shownObject;
 	public GameObject show;
 	public Vector3 pos;
 
 	public virtual void Start()
 	{
 		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
-		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
 		localPosition.y = (float)pos2;
 		button.transform.localPosition = localPosition;
@@ -34,7 +34,7 @@ public class Button2_1 : MonoBehaviour
 		brigerot1.one = false;
 		brigerot1.two = true;
 		brigerot1.speed = (float)0.1;
-		UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+		UnityEngine.Object.Destroy(shownObject);
 		brigerot2.one = false;
 		brigerot2.two = true;
 		brigerot2.speed = (float)0.1;

@@ -19,7 +19,7 @@ public class Button3 : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-	private UnityEngine.Object @object;
+	private UnityEngine.Object shownObject;
 	public GameObject show;
 	public Vector3 pos;
 	public bool enter;
@@ -41,7 +41,7 @@ public class Button3 : MonoBehaviour
 	public virtual void Start()
 	{
 		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
-		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		audio.volume = Blackbox.gameSettingsMasterVolume;
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
@@ -64,7 +64,7 @@ public class Button3 : MonoBehaviour
 				}
 				enter = (bool)true;
 			}
-			UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+			UnityEngine.Object.Destroy(shownObject);
 		}
 	}
 

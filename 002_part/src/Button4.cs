@@ -19,7 +19,7 @@ public class Button4 : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-	private UnityEngine.Object @object;
+	private UnityEngine.Object shownObject;
 	public GameObject show;
 	public Vector3 pos;
 	public bool enter;
@@ -44,7 +44,7 @@ public class Button4 : MonoBehaviour
 	{
 		useGUILayout = (bool)false;
 		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
-		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		audio.volume = Blackbox.gameSettingsMasterVolume;
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
@@ -67,7 +67,7 @@ public class Button4 : MonoBehaviour
 			dis = (bool)true;
 			if (count >= 3)
 			{
-				UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+				UnityEngine.Object.Destroy(shownObject);
 				foreach (Animation animationComponent in anim)
 				{
 					animationComponent.Play();

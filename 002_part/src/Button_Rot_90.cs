@@ -15,7 +15,7 @@ public class Button_Rot_90 : MonoBehaviour
 	public float x;
 	public float y;
 	public float z;
-	private UnityEngine.Object @object;
+	private UnityEngine.Object shownObject;
 	public GameObject show;
 	private bool ones;
 	public AudioClip sound;
@@ -25,7 +25,7 @@ public class Button_Rot_90 : MonoBehaviour
 	public virtual void Start()
 	{
 		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
-		@object = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
+		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
 		localPosition.y = (float)pos2;
 		button.transform.localPosition = localPosition;
@@ -34,7 +34,7 @@ public class Button_Rot_90 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		ones = (bool)true;
-		UnityEngine.Object.Destroy((UnityEngine.Object)RuntimeServices.Coerce(@object, typeof(UnityEngine.Object)));
+		UnityEngine.Object.Destroy(shownObject);
 		Vector3 localPosition = button.transform.localPosition;
 		localPosition.y = (float)pos1;
 		button.transform.localPosition = localPosition;
