@@ -24,10 +24,10 @@ public class Button2 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 
@@ -37,15 +37,15 @@ public class Button2 : MonoBehaviour
 		{
 			brigerot1.one = true;
 			brigerot1.two = false;
-			brigerot1.speed = (float)0.1;
+			brigerot1.speed = 0.1f;
 			brigerot2.one = true;
 			brigerot2.two = false;
-			brigerot2.speed = (float)0.1;
+			brigerot2.speed = 0.1f;
 			enter = true;
 			UnityEngine.Object.Destroy(shownObject);
 		}
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos1;
+		localPosition.y = pos1;
 		button.transform.localPosition = localPosition;
 	}
 
@@ -57,7 +57,7 @@ public class Button2 : MonoBehaviour
 		brigerot2.two = false;
 		enter = false;
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 

@@ -22,10 +22,10 @@ public class Button2_1 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 
@@ -33,20 +33,20 @@ public class Button2_1 : MonoBehaviour
 	{
 		brigerot1.one = false;
 		brigerot1.two = true;
-		brigerot1.speed = (float)0.1;
+		brigerot1.speed = 0.1f;
 		UnityEngine.Object.Destroy(shownObject);
 		brigerot2.one = false;
 		brigerot2.two = true;
-		brigerot2.speed = (float)0.1;
+		brigerot2.speed = 0.1f;
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos1;
+		localPosition.y = pos1;
 		button.transform.localPosition = localPosition;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 

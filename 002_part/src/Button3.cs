@@ -34,13 +34,13 @@ public class Button3 : MonoBehaviour
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
-		ones = (bool)true;
-		animationspeed = (float)1;
+		ones = true;
+		animationspeed = 1;
 	}
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		audio.volume = Blackbox.gameSettingsMasterVolume;
 		anim = brigerot.GetComponentsInChildren<Animation>();
@@ -49,20 +49,20 @@ public class Button3 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)PressedHeight;
+		localPosition.y = PressedHeight;
 		button.transform.localPosition = localPosition;
-		if (((((UnityEngine.Component)other)).gameObject.layer == 8))
+		if (other.gameObject.layer == 8)
 		{
 			audio.PlayOneShot(sound);
 			if (ones)
 			{
-				ones = (bool)false;
+				ones = false;
 				audio.PlayOneShot(sound1);
 				foreach (Animation animationComponent in anim)
 				{
 					animationComponent.Play();
 				}
-				enter = (bool)true;
+				enter = true;
 			}
 			UnityEngine.Object.Destroy(shownObject);
 		}
@@ -71,7 +71,7 @@ public class Button3 : MonoBehaviour
 	public virtual void OnTriggerExit(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)ReleasedHeight;
+		localPosition.y = ReleasedHeight;
 		button.transform.localPosition = localPosition;
 	}
 

@@ -31,12 +31,12 @@ public class Button3_rec : MonoBehaviour
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
-		ones = (bool)true;
+		ones = true;
 	}
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
@@ -44,16 +44,16 @@ public class Button3_rec : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)PressedHeight;
+		localPosition.y = PressedHeight;
 		button.transform.localPosition = localPosition;
 		if (ones)
 		{
-			ones = (bool)false;
+			ones = false;
 			foreach (Animation animationComponent in anim)
 			{
 				animationComponent.Play();
 			}
-			enter = (bool)true;
+			enter = true;
 		}
 		UnityEngine.Object.Destroy(shownObject);
 	}
@@ -61,7 +61,7 @@ public class Button3_rec : MonoBehaviour
 	public virtual void OnTriggerExit(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)ReleasedHeight;
+		localPosition.y = ReleasedHeight;
 		button.transform.localPosition = localPosition;
 	}
 

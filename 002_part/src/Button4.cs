@@ -28,7 +28,7 @@ public class Button4 : MonoBehaviour
 	public float waitTimer;
 	public UnityEngine.Texture2D[] Textur;
 	public AudioClip impact;
-	private bool dis;
+	private bool showCountTexture;
 	private Animation[] anim;
 
 	public Button4() : base()
@@ -37,13 +37,13 @@ public class Button4 : MonoBehaviour
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
-		ones = (bool)true;
+		ones = true;
 	}
 
 	public virtual void Start()
 	{
-		useGUILayout = (bool)false;
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		useGUILayout = false;
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		audio.volume = Blackbox.gameSettingsMasterVolume;
 		anim = brigerot.GetComponentsInChildren<Animation>();
@@ -51,20 +51,20 @@ public class Button4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		waitTimer += (float)(2 * Time.deltaTime);
+		waitTimer += 2 * Time.deltaTime;
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)PressedHeight;
+		localPosition.y = PressedHeight;
 		button.transform.localPosition = localPosition;
 		audio.PlayOneShot(impact);
 		if (ones)
 		{
-			ones = (bool)false;
+			ones = false;
 			count++;
-			dis = (bool)true;
+			showCountTexture = true;
 			if (count >= 3)
 			{
 				UnityEngine.Object.Destroy(shownObject);
@@ -73,7 +73,7 @@ public class Button4 : MonoBehaviour
 					animationComponent.Play();
 				}
 			}
-			enter = (bool)true;
+			enter = true;
 		}
 	}
 
@@ -81,15 +81,15 @@ public class Button4 : MonoBehaviour
 	{
 		if (count > 3)
 		{
-			count = (int)3;
+			count = 3;
 		}
-		if ((waitTimer > (float)0.100000001490116))
+		if (waitTimer > 0.1f)
 		{
-			ones = (bool)true;
-			waitTimer = (float)0;
+			ones = true;
+			waitTimer = 0;
 		}
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)ReleasedHeight;
+		localPosition.y = ReleasedHeight;
 		button.transform.localPosition = localPosition;
 	}
 
@@ -97,15 +97,15 @@ public class Button4 : MonoBehaviour
 
 	public virtual void display()
 	{
-		if (dis)
+		if (showCountTexture)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2), (float)(Screen.height / 2), (float)392, (float)335), (Texture)Textur[count]);
-			DisplayTimer += (float)(2 * Time.deltaTime);
+			GUI.Label(new Rect(Screen.width / 2, Screen.height / 2, 392, 335), Textur[count]);
+			DisplayTimer += 2 * Time.deltaTime;
 		}
-		if ((DisplayTimer >= (float)2))
+		if (DisplayTimer >= 2)
 		{
-			DisplayTimer = (float)0;
-			dis = (bool)false;
+			DisplayTimer = 0;
+			showCountTexture = false;
 		}
 	}
 

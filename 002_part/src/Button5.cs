@@ -34,12 +34,12 @@ public class Button5 : MonoBehaviour
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
-		ones = (bool)true;
+		ones = true;
 	}
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
@@ -47,19 +47,19 @@ public class Button5 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)PressedHeight;
+		localPosition.y = PressedHeight;
 		button.transform.localPosition = localPosition;
-		if (((((UnityEngine.Component)other)).gameObject.layer == 8))
+		if (other.gameObject.layer == 8)
 		{
 			if (ones)
 			{
-				ones = (bool)false;
+				ones = false;
 				foreach (Animation animationComponent in anim)
 				{
 					animationComponent.Play();
 				}
-				enter = (bool)true;
-				two = (bool)true;
+				enter = true;
+				two = true;
 			}
 			UnityEngine.Object.Destroy(shownObject);
 		}
@@ -69,7 +69,7 @@ public class Button5 : MonoBehaviour
 	{
 		Component[] anims;
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)ReleasedHeight;
+		localPosition.y = ReleasedHeight;
 		button.transform.localPosition = localPosition;
 		if (two)
 		{
@@ -80,12 +80,12 @@ public class Button5 : MonoBehaviour
 				while (enumerator.MoveNext())
 				{
 					AnimationState animationState = (AnimationState)RuntimeServices.Coerce(enumerator.Current, typeof(AnimationState));
-					animationState.speed = (float)-0.5;
+					animationState.speed = -0.5f;
 					UnityRuntimeServices.Update(enumerator, animationState);
 				}
 				((Animation)animationComponent).Play();
 			}
-			two = (bool)false;
+			two = false;
 		}
 	}
 

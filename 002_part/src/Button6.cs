@@ -36,13 +36,13 @@ public class Button6 : MonoBehaviour
 		ReleasedHeight = (float)-0.204833984;
 		FirstMovement = (float)972.892;
 		SecondMovement = (float)903.4747;
-		ones = (bool)true;
-		animationspeed = (float)1;
+		ones = true;
+		animationspeed = 1;
 	}
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		anim = brigerot.GetComponentsInChildren<Animation>();
 	}
@@ -51,10 +51,10 @@ public class Button6 : MonoBehaviour
 	{
 		if (down)
 		{
-			if ((brige.transform.position.y >= (float)-74.67468))
+			if (brige.transform.position.y >= -74.67468f)
 			{
 				Vector3 position = brige.transform.position;
-				position.y = (float)(brige.transform.position.y - (float)(4 * Time.deltaTime) / (float)100);
+				position.y = brige.transform.position.y - 4 * Time.deltaTime / 100;
 				brige.transform.position = position;
 			}
 		}
@@ -63,21 +63,21 @@ public class Button6 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)PressedHeight;
+		localPosition.y = PressedHeight;
 		button.transform.localPosition = localPosition;
-		if (((((UnityEngine.Component)other)).gameObject.layer == 8))
+		if (other.gameObject.layer == 8)
 		{
 			audio.PlayOneShot(sound);
 			if (ones)
 			{
-				ones = (bool)false;
-				down = (bool)false;
+				ones = false;
+				down = false;
 				audio.PlayOneShot(sound1);
 				foreach (Animation animationComponent in anim)
 				{
 					animationComponent.Play();
 				}
-				enter = (bool)true;
+				enter = true;
 			}
 			UnityEngine.Object.Destroy(shownObject);
 		}
@@ -85,9 +85,9 @@ public class Button6 : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider other)
 	{
-		down = (bool)true;
+		down = true;
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)ReleasedHeight;
+		localPosition.y = ReleasedHeight;
 		button.transform.localPosition = localPosition;
 	}
 

@@ -24,26 +24,26 @@ public class Button_Rot_90 : MonoBehaviour
 
 	public virtual void Start()
 	{
-		pos = new Vector3((float)(transform.position.x + x), (float)(transform.position.y + y), (float)(transform.position.z + z));
+		pos = new Vector3(transform.position.x + x, transform.position.y + y, transform.position.z + z);
 		shownObject = (GameObject)UnityEngine.Object.Instantiate(show, pos, transform.rotation);
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		ones = (bool)true;
+		ones = true;
 		UnityEngine.Object.Destroy(shownObject);
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos1;
+		localPosition.y = pos1;
 		button.transform.localPosition = localPosition;
 	}
 
 	public virtual void OnTriggerExit(Collider other)
 	{
 		Vector3 localPosition = button.transform.localPosition;
-		localPosition.y = (float)pos2;
+		localPosition.y = pos2;
 		button.transform.localPosition = localPosition;
 	}
 
@@ -51,10 +51,10 @@ public class Button_Rot_90 : MonoBehaviour
 	{
 		if (ones)
 		{
-			if ((brigerot.transform.localRotation.x <= (float)0.707000017166138))
+			if (brigerot.transform.localRotation.x <= 0.707f)
 			{
 				Quaternion localRotation = brigerot.transform.localRotation;
-				localRotation.x = (float)(brigerot.transform.localRotation.x + Time.deltaTime);
+				localRotation.x = brigerot.transform.localRotation.x + Time.deltaTime;
 				brigerot.transform.localRotation = localRotation;
 			}
 		}
