@@ -17,28 +17,28 @@ public class CameraAnimation : MonoBehaviour
 
 	public CameraAnimation() : base()
 	{
-		ones = (bool)true;
+		ones = true;
 	}
 
 	public virtual void Update()
 	{
-		if (((bool)button.enter && (bool)brige.one))
+		if (button.enter && brige.one)
 		{
-			cam.target = ((UnityEngine.Component)this).transform;
+			cam.target = transform;
 			if (ones)
 			{
-				((UnityEngine.Component)this).animation.Play();
-				ones = (bool)false;
+				animation.Play();
+				ones = false;
 			}
-			car.carcontrol = (bool)true;
-			car.motorSpeed = (float)0;
+			car.carcontrol = true;
+			car.motorSpeed = 0;
 		}
-		if (((bool)brige.completed))
+		if (brige.completed)
 		{
-			ones = (bool)true;
+			ones = true;
 			cam.target = cameratarget;
-			car.carcontrol = (bool)false;
-			button.done = (bool)true;
+			car.carcontrol = false;
+			button.done = true;
 		}
 	}
 

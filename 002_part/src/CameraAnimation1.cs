@@ -16,11 +16,11 @@ public class CameraAnimation1 : MonoBehaviour
 	public bool start;
 	public float animationtime;
 	private string cutsceneanimtionname;
-	private float tim;
+	private float cutsceneTime;
 
 	public CameraAnimation1() : base()
 	{
-		ones = (bool)true;
+		ones = true;
 	}
 
 	public virtual void Start()
@@ -30,24 +30,24 @@ public class CameraAnimation1 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (((bool)button.enter))
+		if (button.enter)
 		{
-			cam.target = ((UnityEngine.Component)this).transform;
-			tim += (float)(2 * Time.deltaTime);
+			cam.target = transform;
+			cutsceneTime += 2 * Time.deltaTime;
 			if (ones)
 			{
-				((UnityEngine.Component)this).animation[cutsceneanimtionname].speed = (float)0.5;
-				((UnityEngine.Component)this).animation.Play();
-				ones = (bool)false;
+				animation[cutsceneanimtionname].speed = 0.5f;
+				animation.Play();
+				ones = false;
 			}
-			Blackbox.gameplayCarControl = (byte)1;
-			Blackbox.setCarMotorSpeed1((float)1);
+			Blackbox.gameplayCarControl = 1;
+			Blackbox.setCarMotorSpeed1(1);
 		}
-		if ((ones1 >= (float)1))
+		if (ones1 >= 1)
 		{
-			button.enter = (bool)false;
-			Blackbox.gameplayCarControl = (byte)0;
-			Blackbox.setCarMotorSpeed1((float)0);
+			button.enter = false;
+			Blackbox.gameplayCarControl = 0;
+			Blackbox.setCarMotorSpeed1(0);
 			cam.target = cameratarget;
 		}
 	}
