@@ -53,7 +53,7 @@ public class CameraFollowing : MonoBehaviour
     /// while below 15, i.e. for 150 calls.
     /// </summary>
     float camerawait = 0;
-    float tr;
+    float motorInputWarmup;
     /// <summary>
     /// Flag and start time of the current jump zoom; normal distance and field of view return only
     /// 3 seconds after that start, or sooner on landing or near the ground.
@@ -84,7 +84,7 @@ public class CameraFollowing : MonoBehaviour
     public float calculatetime;
     bool ones = true;
     bool introSkipPressed;
-    int tempcamera;
+    int savedCameraMode;
     bool fieldOfViewones = true;
     public bool cameraplayanimation;
 
@@ -109,7 +109,7 @@ public class CameraFollowing : MonoBehaviour
 	float motorInput;
     public Countdown countdown;
 
-    Transform temptarget;
+    Transform savedTarget;
     Quaternion currentRotation;
     float currentHeight;
     float wantedHeight;
@@ -117,8 +117,8 @@ public class CameraFollowing : MonoBehaviour
     float wantedRotationAngle;
     
     /// <summary>
-    /// Order matters: target is saved into temptarget before it is cleared, and the Inspector mode
-    /// is saved into tempcamera before mode 5 replaces it.
+    /// Order matters: target is saved into savedTarget before it is cleared, and the Inspector mode
+    /// is saved into savedCameraMode before mode 5 replaces it.
     /// </summary>
     public void Start() 
 	{
@@ -132,12 +132,12 @@ public class CameraFollowing : MonoBehaviour
 		
 		useGUILayout = false;
         car = (Car)FindObjectOfType(typeof(Car));
-        //temptarget is the original target of the camera 
-        temptarget = target;
+        //savedTarget is the original target of the camera 
+        savedTarget = target;
 
         target = null;
         Blackbox.cameratocar = 0;
-        tempcamera = changecameratarget;
+        savedCameraMode = changecameratarget;
         changecameratarget = 5;
 	}
     
@@ -182,10 +182,10 @@ public class CameraFollowing : MonoBehaviour
         if (animation.IsPlaying(Application.loadedLevelName) == false || Input.GetButtonDown("MenuEnter")==true || introSkipPressed)
             if (ones == true)
         {
-            target = temptarget;
+            target = savedTarget;
             Blackbox.gameplayDisplayInfo = 1;
             Blackbox.cameratocar = 1;            
-            changecameratarget = tempcamera;
+            changecameratarget = savedCameraMode;
             countdown.star= true;
             ones = false;
             animation.Stop();
@@ -248,8 +248,8 @@ public class CameraFollowing : MonoBehaviour
                 if (endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint != 0 && Blackbox.uni_check_z > 150) {
                     transform.position = lastcheckpoint_collider;
                 }
-            if (tr>= 25) motorInput = car.motorInput;
-            tr += 0.1f;
+            if (motorInputWarmup>= 25) motorInput = car.motorInput;
+            motorInputWarmup += 0.1f;
             // changes camera sides with pressing the "c"
             
             if (Input.GetKeyDown("c") && ckey == false)
@@ -283,7 +283,7 @@ public class CameraFollowing : MonoBehaviour
             	if(car.inAir == true && car.inAirTimespan > 5){
 					distance = Mathf.Lerp(distance, 100, Time.deltaTime * zoomSmoothing);
 				}else{
-            		distance = Mathf.Lerp(distance, (float) (90), Time.deltaTime * zoomSmoothing);
+            		distance = Mathf.Lerp(distance, 90, Time.deltaTime * zoomSmoothing);
 				}               
                 height = -3.5f;
 				CameraYawOffset = 49;
@@ -335,13 +335,13 @@ public class CameraFollowing : MonoBehaviour
             //changes the offset camera
             if (changecameratarget == 2)
             {
-				distance = Mathf.Lerp(distance, (float) (90), Time.deltaTime * zoomSmoothing);
-				height = Mathf.Lerp(height, (float) 20, Time.deltaTime * zoomSmoothing);
+				distance = Mathf.Lerp(distance, 90, Time.deltaTime * zoomSmoothing);
+				height = Mathf.Lerp(height, 20, Time.deltaTime * zoomSmoothing);
                 CameraYawOffset = 40;
             }
             //this is how the side view looks like
             if(changecameratarget == 4) 
-            	distance = Mathf.Lerp(distance, (float) (30), Time.deltaTime * zoomSmoothing);
+            	distance = Mathf.Lerp(distance, 30, Time.deltaTime * zoomSmoothing);
             if (Input.GetKeyDown("c") == false)
                 ckey = false;
 

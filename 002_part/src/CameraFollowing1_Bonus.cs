@@ -19,7 +19,7 @@ public class CameraFollowing1_Bonus : MonoBehaviour
     public Transform target; //Where's the camera focused at
     public Transform target1;    //Another target to be switched with the cameratarget
     public Countdown countdown;
-    Transform temptarget;
+    Transform savedTarget;
 
     public int changecameratarget = 1;  //changes the target
 
@@ -35,7 +35,7 @@ public class CameraFollowing1_Bonus : MonoBehaviour
     public float CameraYawOffset;  //changes the angle of camera
     public float UnusedDistanceScale;
     float camerawait;
-    float tr;
+    float motorInputWarmup;
     bool t;
     bool ckey;
     bool firsttime;
@@ -49,7 +49,7 @@ public class CameraFollowing1_Bonus : MonoBehaviour
     /// <summary>
     /// Held as a float and cast back to int at the handoff.
     /// </summary>
-    float tempcamera;
+    float savedCameraMode;
     bool fieldOfViewones = true;
     public bool cameraplayanimation;
     float currentHeight;
@@ -72,18 +72,16 @@ public class CameraFollowing1_Bonus : MonoBehaviour
     	endOfControl = (EndofControl) FindObjectOfType(typeof(EndofControl));
     	
     	useGUILayout = false;
-        //temptarget is the original target of the camera 
-        temptarget = target;
+        //savedTarget is the original target of the camera 
+        savedTarget = target;
 
         target = null;
         Blackbox.cameratocar = 0;
-        tempcamera = changecameratarget;
+        savedCameraMode = changecameratarget;
         changecameratarget = 5;
 
         // The clip is named after the loaded level, the name that FixedUpdate checks.
-        string name1 = Application.loadedLevelName;
-
-        animation.Play(name1);
+        animation.Play(Application.loadedLevelName);
     }
 
     /// <summary>
@@ -112,10 +110,10 @@ public class CameraFollowing1_Bonus : MonoBehaviour
         if (animation.IsPlaying(Application.loadedLevelName) == false || Input.GetButtonDown("MenuEnter")==true)
             if (ones == true)
         {
-            target = temptarget;
+            target = savedTarget;
             Blackbox.gameplayDisplayInfo = 1;
             Blackbox.cameratocar = 1;            
-            changecameratarget = (int)tempcamera;
+            changecameratarget = (int)savedCameraMode;
             countdown.star= true;
 
             ones = false;
@@ -138,8 +136,8 @@ public class CameraFollowing1_Bonus : MonoBehaviour
                 if (endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint != 0 &&  Blackbox.uni_check_z > 150) {
                     transform.position = lastcheckpoint_collider;
                 }
-            if (tr >= 25) motorInput = car.motorInput;
-            tr += 0.1f;
+            if (motorInputWarmup >= 25) motorInput = car.motorInput;
+            motorInputWarmup += 0.1f;
 
             // changes camera sides with pressing the "c"
             if (Input.GetKeyDown("c") && ckey == false)
