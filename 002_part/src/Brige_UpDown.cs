@@ -13,7 +13,7 @@ public class Brige_UpDown : MonoBehaviour {
 	public float bottomHeight;
 	public float restHeight;
 
-	private float tim;
+	private float restTimer;
 	
 	private bool par = true;
 	
@@ -36,12 +36,12 @@ public class Brige_UpDown : MonoBehaviour {
 
 	if(transform.position.y <= restHeight )
 	{
-	tim += 2 * Time.deltaTime;
+	restTimer += 2 * Time.deltaTime;
 	
-	if(tim > 2 )
+	if(restTimer > 2 )
 	{
 	one = true;
-	tim = 0;
+	restTimer = 0;
 	
 	
 	}

@@ -16,8 +16,8 @@ public class Brige_rot_Z : MonoBehaviour
     public float overallwaittime;
     public float overalltime;
     public Car car;
-    private bool carspeed;
-    private float tempcarspeed;
+    private bool stopsCar;
+    private float startMotorSpeed;
     public float display;
 
     public Brige_rot_Z ()
@@ -33,7 +33,7 @@ public class Brige_rot_Z : MonoBehaviour
     public void Start ()
     {
         if (car) {
-            tempcarspeed = car.motorSpeed;
+            startMotorSpeed = car.motorSpeed;
         }
     }
 
@@ -42,7 +42,7 @@ public class Brige_rot_Z : MonoBehaviour
         if(!(Time.timeScale > 0)) return;
         overalltime += 2.0f * Time.deltaTime;
         if (!(overalltime <= overallwaittime)) {
-            carspeed = one;
+            stopsCar = one;
             if (!(transform.localRotation.z > ForwardStartZ) && one) {
                 var newZ = transform.localRotation.z + speed * Time.deltaTime / 100.0f;
                 var rotation = transform.localRotation;
@@ -78,10 +78,10 @@ public class Brige_rot_Z : MonoBehaviour
     public void OnCollisionEnter (UnityEngine.Collision collision)
     {
         if (car) {
-            if (carspeed) {
+            if (stopsCar) {
                 car.motorSpeed = 0;
             } else {
-                car.motorSpeed = tempcarspeed;
+                car.motorSpeed = startMotorSpeed;
             }
         }
     }

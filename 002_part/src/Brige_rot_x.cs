@@ -16,8 +16,8 @@ public class Brige_rot_x : MonoBehaviour
     public float overallwaittime;
     public float overalltime;
     public Car car;
-    private bool carspeed;
-    private float tempcarspeed;
+    private bool stopsCar;
+    private float startMotorSpeed;
     
     public Brige_rot_x ()
     {
@@ -32,7 +32,7 @@ public class Brige_rot_x : MonoBehaviour
     public void Start ()
     {
         if (car) {
-            tempcarspeed = car.motorSpeed;
+            startMotorSpeed = car.motorSpeed;
         }
     }
 
@@ -41,7 +41,7 @@ public class Brige_rot_x : MonoBehaviour
         audio.volume = Blackbox.gameSettingsMasterVolume;
         overalltime += 2.0f * Time.deltaTime;
         if (!(overalltime <= overallwaittime)) {
-            carspeed = one;
+            stopsCar = one;
             if (!(transform.localRotation.x > ForwardStartX) && one) {
                 var newX = transform.localRotation.x + speed * Time.deltaTime / 100.0f;
                 var rotation = transform.localRotation;
@@ -75,13 +75,13 @@ public class Brige_rot_x : MonoBehaviour
 
     public void OnCollisionEnter (UnityEngine.Collision collision)
     {
-        if (carspeed) {
+        if (stopsCar) {
             if (car) {
                 car.motorSpeed = 0;
             }
         } else {
             if (car) {
-                car.motorSpeed = tempcarspeed;
+                car.motorSpeed = startMotorSpeed;
             }
         }
     }
