@@ -25,7 +25,7 @@ public class AnimationControl : MonoBehaviour
     {
         foreach (AnimationState animationState in this.animation)
         {
-            animationState.speed = (float)this.speed;
+            animationState.speed = this.speed;
         }
     }
 

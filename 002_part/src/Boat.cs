@@ -272,8 +272,8 @@ rigidbody.AddTorque(transform.up * forwardVelo*forwardVelo * rudder * steer);
 
 	public virtual void OnCollisionEnter (Collision collisionInfo) {
 	
-	  Brige_mov_x test = collisionInfo.gameObject.GetComponent(typeof(Brige_mov_x)) as Brige_mov_x;
-			if(test != null)
+	  Brige_mov_x bridge = collisionInfo.gameObject.GetComponent(typeof(Brige_mov_x)) as Brige_mov_x;
+			if(bridge != null)
 	 {
 	 Blackbox.boatsound = 1;
 	

@@ -4,17 +4,17 @@ using UnityEngine;
 [Serializable]
 public class Boat_Stop : MonoBehaviour {
 
-	private Boat collisionSoundEffect;
+	private Boat hitBoat;
 	
 	public Boat_Stop() {
 	}
 
 	public virtual void OnTriggerEnter (Collider other) {
-		collisionSoundEffect = other.gameObject.GetComponent(typeof(Boat)) as Boat;
-		if(collisionSoundEffect!=null)
+		hitBoat = other.gameObject.GetComponent(typeof(Boat)) as Boat;
+		if(hitBoat!=null)
 		{
 			
-			collisionSoundEffect.ones1 = false;
+			hitBoat.ones1 = false;
 			print("yey");
 		}
 	}

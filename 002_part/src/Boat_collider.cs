@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Boat_collider : MonoBehaviour {
 public Boat boat;
-private Boat endofcontrol;
+private Boat hitBoat;
 
 	public Boat_collider() {
 	}
@@ -17,12 +17,12 @@ private Boat endofcontrol;
 	
 	public virtual void OnCollisionEnter (Collision collision) {
 		
-		endofcontrol = collision.gameObject.GetComponent(typeof(Boat)) as Boat;
-		if(endofcontrol)
+		hitBoat = collision.gameObject.GetComponent(typeof(Boat)) as Boat;
+		if(hitBoat)
 		{
 		
-		endofcontrol.display1 = true;
-		endofcontrol.display = false;
+		hitBoat.display1 = true;
+		hitBoat.display = false;
 		
 		}
 	}
@@ -30,12 +30,12 @@ private Boat endofcontrol;
 	
 	public virtual void OnTriggerEnter (Collider collision) {
 		
-		endofcontrol = collision.gameObject.GetComponent(typeof(Boat)) as Boat;
-		if(endofcontrol)
+		hitBoat = collision.gameObject.GetComponent(typeof(Boat)) as Boat;
+		if(hitBoat)
 		{
 		
-		endofcontrol.display1 = true;
-		endofcontrol.display = false;
+		hitBoat.display1 = true;
+		hitBoat.display = false;
 		
 		}
 	}
