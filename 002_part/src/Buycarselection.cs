@@ -13,10 +13,10 @@ public class Buycarselection : MonoBehaviour
 	public GameObject car2;
 	public GameObject car3;
 	public GameObject car4;
-	private GameObject powerbooster1;
-	private GameObject powerbooster2;
-	private GameObject powerbooster3;
-	private GameObject powerbooster4;
+	private GameObject shownCar1;
+	private GameObject shownCar2;
+	private GameObject shownCar3;
+	private GameObject shownCar4;
 	private bool one;
 	private bool two;
 	private bool three;
@@ -44,10 +44,10 @@ public class Buycarselection : MonoBehaviour
         if(prevFrameChosenPlayerProfileId != Blackbox.chosenPlayerProfile.uniqueIndexId) {
             prevFrameChosenPlayerProfileId = Blackbox.chosenPlayerProfile.uniqueIndexId;
             one = true; two = true; three = true; four = true;
-            if ((bool)(UnityEngine.Object)powerbooster1) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster1);
-			if ((bool)(UnityEngine.Object)powerbooster2) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster2);
-			if ((bool)(UnityEngine.Object)powerbooster3) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster3);
-			if ((bool)(UnityEngine.Object)powerbooster4) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster4);
+            if (shownCar1) UnityEngine.Object.Destroy(shownCar1);
+			if (shownCar2) UnityEngine.Object.Destroy(shownCar2);
+			if (shownCar3) UnityEngine.Object.Destroy(shownCar3);
+			if (shownCar4) UnityEngine.Object.Destroy(shownCar4);
              
         }
         if(globalMenuCongtroller.MainMenuState == "buyedcarmenu" || globalMenuCongtroller.MainMenuState == "buycarmenu")
@@ -57,11 +57,11 @@ public class Buycarselection : MonoBehaviour
 
         if(targetCarIndex == 1 && one)
         {
-			powerbooster1 = (GameObject)UnityEngine.Object.Instantiate(car1, transform.position, transform.rotation);
-			if ((bool)(UnityEngine.Object)containerTransform) powerbooster1.transform.parent = containerTransform;
-            if ((bool)(UnityEngine.Object)powerbooster2) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster2);
-			if ((bool)(UnityEngine.Object)powerbooster3) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster3);
-			if ((bool)(UnityEngine.Object)powerbooster4) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster4);
+			shownCar1 = (GameObject)UnityEngine.Object.Instantiate(car1, transform.position, transform.rotation);
+			if (containerTransform) shownCar1.transform.parent = containerTransform;
+            if (shownCar2) UnityEngine.Object.Destroy(shownCar2);
+			if (shownCar3) UnityEngine.Object.Destroy(shownCar3);
+			if (shownCar4) UnityEngine.Object.Destroy(shownCar4);
 			one = (bool)false;
 			two = (bool)true;
 			three = (bool)true;
@@ -69,11 +69,11 @@ public class Buycarselection : MonoBehaviour
 		}
 		if (targetCarIndex == 2 && two)
 		{
-			powerbooster2 = (GameObject)UnityEngine.Object.Instantiate(car2, transform.position, transform.rotation);
-			if ((bool)(UnityEngine.Object)containerTransform) powerbooster2.transform.parent = containerTransform;
-            if ((bool)(UnityEngine.Object)powerbooster1) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster1);
-			if ((bool)(UnityEngine.Object)powerbooster3) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster3);
-			if ((bool)(UnityEngine.Object)powerbooster4) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster4);
+			shownCar2 = (GameObject)UnityEngine.Object.Instantiate(car2, transform.position, transform.rotation);
+			if (containerTransform) shownCar2.transform.parent = containerTransform;
+            if (shownCar1) UnityEngine.Object.Destroy(shownCar1);
+			if (shownCar3) UnityEngine.Object.Destroy(shownCar3);
+			if (shownCar4) UnityEngine.Object.Destroy(shownCar4);
 			one = (bool)true;
 			two = (bool)false;
 			three = (bool)true;
@@ -81,11 +81,11 @@ public class Buycarselection : MonoBehaviour
 		}
 		if (targetCarIndex == 3 && three)
 		{
-			powerbooster3 = (GameObject)UnityEngine.Object.Instantiate(car3, transform.position, transform.rotation);
-			if ((bool)(UnityEngine.Object)containerTransform) powerbooster3.transform.parent = containerTransform;
-            if ((bool)(UnityEngine.Object)powerbooster1) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster1);
-			if ((bool)(UnityEngine.Object)powerbooster2) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster2);
-			if ((bool)(UnityEngine.Object)powerbooster4) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster4);
+			shownCar3 = (GameObject)UnityEngine.Object.Instantiate(car3, transform.position, transform.rotation);
+			if (containerTransform) shownCar3.transform.parent = containerTransform;
+            if (shownCar1) UnityEngine.Object.Destroy(shownCar1);
+			if (shownCar2) UnityEngine.Object.Destroy(shownCar2);
+			if (shownCar4) UnityEngine.Object.Destroy(shownCar4);
 			one = (bool)true;
 			two = (bool)true;
 			three = (bool)false;
@@ -93,11 +93,11 @@ public class Buycarselection : MonoBehaviour
 		}
 		if (targetCarIndex == 4 && four)
 		{
-			powerbooster4 = (GameObject)UnityEngine.Object.Instantiate(car4, transform.position, transform.rotation);
-			if ((bool)(UnityEngine.Object)containerTransform) powerbooster4.transform.parent = containerTransform;
-            if ((bool)(UnityEngine.Object)powerbooster1) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster1);
-			if ((bool)(UnityEngine.Object)powerbooster2) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster2);
-			if ((bool)(UnityEngine.Object)powerbooster3) UnityEngine.Object.Destroy((UnityEngine.Object)powerbooster3);
+			shownCar4 = (GameObject)UnityEngine.Object.Instantiate(car4, transform.position, transform.rotation);
+			if (containerTransform) shownCar4.transform.parent = containerTransform;
+            if (shownCar1) UnityEngine.Object.Destroy(shownCar1);
+			if (shownCar2) UnityEngine.Object.Destroy(shownCar2);
+			if (shownCar3) UnityEngine.Object.Destroy(shownCar3);
 			one = (bool)true;
 			two = (bool)true;
 			three = (bool)true;
