@@ -82,9 +82,9 @@ public class BezierCurve
         // Gives about two samples per unit of length. A length of 100 gives a step of 0.005 and
         // 200 samples, and t stops just below 1, so the exact end point is left out. A length of 0
         // makes the step infinite, which leaves a single sample.
-        float st = 0.5f / aproxLength;
+        float step = 0.5f / aproxLength;
 
-        for (float t = 0; t < 1; t += st)
+        for (float t = 0; t < 1; t += step)
         {
             list.Add(Mathfx.CubicBezier(t, p0, p1, p2, p3));
         }
