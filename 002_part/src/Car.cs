@@ -57,8 +57,8 @@ public class Car : MonoBehaviour
     private float frontWheelTimer;
     private float airTime;
     private float airTimeOffset = Time.time;
-    private float time1;
-    private float time2;
+    private float currentPitch;
+    private float turnedPitch;
     private float turn;
     private float vx;
     private float vy;
@@ -388,15 +388,15 @@ public class Car : MonoBehaviour
         useVel = motorSpeed;
         lastClockwiseRotations = clockWiseRotations;
         lastCounterClockwiseRotations = counterClockWiseRotations;
-        time1 = transform.eulerAngles.x;
-        time2 = transform.eulerAngles.x + rotationFactor;
-        if (time1 > time2)
+        currentPitch = transform.eulerAngles.x;
+        turnedPitch = transform.eulerAngles.x + rotationFactor;
+        if (currentPitch > turnedPitch)
         {
             turn = 1f;
         }
         else
         {
-            if (time1 < time2)
+            if (currentPitch < turnedPitch)
             {
                 turn = 2f;
             }
@@ -441,7 +441,7 @@ public class Car : MonoBehaviour
         }
         if ((myAntiClockwiseRotate >= 110f) || (myClockwiseRotate >= 110f))
         {
-            if (lousy90Timer >= 100f && useVel > (float)5)
+            if (lousy90Timer >= 100f && useVel > 5)
             {
                 extinguishFire(2f);
                 endOfControl.addNDisplayTrickscore2(22);
@@ -451,7 +451,7 @@ public class Car : MonoBehaviour
         }
         if ((myAntiClockwiseRotate >= 160f) || (myClockwiseRotate >= 160f))
         {
-            if (well180Timer >= 160f && useVel > (float)5)
+            if (well180Timer >= 160f && useVel > 5)
             {
                 endOfControl.addNDisplayTrickscore2(23);
                 well180Timer = 0f;
@@ -479,7 +479,7 @@ public class Car : MonoBehaviour
     }
     private void checkForTricks()
     {
-        bool flag = true;
+        bool alwaysTrue = true;
         if (Blackbox.gamePlayPlayerIsStuck)
         {
             return;
@@ -520,7 +520,7 @@ public class Car : MonoBehaviour
         else
         {
             riderPower = 0.75f + unlockedSteeringVersion / 7 + 0.2f;
-            if (previousFrameWasInAir == flag)
+            if (previousFrameWasInAir == alwaysTrue)
             {
                 if (!carRoofTouchesGround && (!inAir) && inAirTimespan >= 250f)
                 {
@@ -529,7 +529,7 @@ public class Car : MonoBehaviour
                     {
                         if ((num < 6) && (num >= 4))
                         {
-                            if ((((wheel1ClipCollision || wheel0ClipCollision))? true : false))
+                            if (wheel1ClipCollision || wheel0ClipCollision)
                             {
                                 endOfControl.addNDisplayTrickscore(1);
                             }
@@ -538,7 +538,7 @@ public class Car : MonoBehaviour
                         {
                             if ((num < 5) && (num >= 2))
                             {
-                                if ((((wheel1ClipCollision && wheel0ClipCollision))? true : false))
+                                if (wheel1ClipCollision && wheel0ClipCollision)
                                 {
                                     endOfControl.addNDisplayTrickscore(2);
                                 }
@@ -573,7 +573,7 @@ public class Car : MonoBehaviour
                     }
                     else
                     {
-                        if (((inAirTimespan <= 5.65f) ? false : true))
+                        if (!(inAirTimespan <= 5.65f))
                         {
                             eventScreenShake(12, 12, 6);
                             eventScreenShake(12, 12, 6);
@@ -595,33 +595,33 @@ public class Car : MonoBehaviour
     private void stopBackWheelyTimer()
     {
         useVel = motorSpeed;
-        float num = Mathf.Abs(useVel);
-        if (backWheelTimer >= 1.5f && backWheelTimer <= 1.75f && (((num > 10) ? true : false)))
+        float speed = Mathf.Abs(useVel);
+        if (backWheelTimer >= 1.5f && backWheelTimer <= 1.75f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(9);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 1.75f && backWheelTimer <= 2f && (((num > 10) ? true : false)))
+        if (backWheelTimer > 1.75f && backWheelTimer <= 2f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(10);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 2f && backWheelTimer <= 2.25f && (((num > 10) ? true : false)))
+        if (backWheelTimer > 2f && backWheelTimer <= 2.25f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(11);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 2.25f && backWheelTimer <= 2.5f && (((num > 20) ? true : false)))
+        if (backWheelTimer > 2.25f && backWheelTimer <= 2.5f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(12);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 2.5f && backWheelTimer <= 2.75f && (((num > 20) ? true : false)))
+        if (backWheelTimer > 2.5f && backWheelTimer <= 2.75f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(13);
             backWheelTimer = 0f;
         }
-        if (backWheelTimer > 2.75f && (((num > (float)20) ? true : false)))
+        if (backWheelTimer > 2.75f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(14);
             backWheelyTimeOffset = Time.time;
@@ -632,33 +632,33 @@ public class Car : MonoBehaviour
     }
     private void stopFrontWheelyTimer()
     {
-        float num = Mathf.Abs(useVel);
-        if (frontWheelTimer >= 1.5f && frontWheelTimer <= 1.75f && (((num > 10) ? true : false)))
+        float speed = Mathf.Abs(useVel);
+        if (frontWheelTimer >= 1.5f && frontWheelTimer <= 1.75f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(15);
             frontWheelTimer = 0f;
         }
-        if (frontWheelTimer > 1.75f && frontWheelTimer <= 2f && (((num > 10) ? true : false)))
+        if (frontWheelTimer > 1.75f && frontWheelTimer <= 2f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(16);
             frontWheelTimer = 0f;
         }
-        if (frontWheelTimer > 2f && frontWheelTimer <= 2.25f && (((num > 10) ? true : false)))
+        if (frontWheelTimer > 2f && frontWheelTimer <= 2.25f && speed > 10)
         {
             endOfControl.addNDisplayTrickscore(17);
             frontWheelTimer = 0f;
         }
-        if (frontWheelTimer > 2.25f && frontWheelTimer <= 2.5f && (((num > 20) ? true : false)))
+        if (frontWheelTimer > 2.25f && frontWheelTimer <= 2.5f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(18);
             frontWheelTimer = 0f;
         }
-        if (frontWheelTimer > 2.5f && frontWheelTimer <= 2.75f && (((num > 20) ? true : false)))
+        if (frontWheelTimer > 2.5f && frontWheelTimer <= 2.75f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(19);
             frontWheelTimer = 0f;
         }
-        if (frontWheelTimer > 2.75f && (((num > 20) ? true : false)))
+        if (frontWheelTimer > 2.75f && speed > 20)
         {
             endOfControl.addNDisplayTrickscore(20);
             frontWheelTimer = 0f;
@@ -673,7 +673,7 @@ public class Car : MonoBehaviour
     }
     private void checkForWheelies()
     {
-        bool flag = true;
+        bool alwaysTrue = true;
         useVel = motorSpeed;
         backWheelsInAirPreviousFrameForWheelieDetection = backWheelsInAirForWheelieDetection;
         frontWheelsInAirPreviousFrameForWheelieDetection = frontWheelsInAirForWheelieDetection;
@@ -684,7 +684,7 @@ public class Car : MonoBehaviour
         }
         else
         {
-            if (previousFrameWasInAir == flag)
+            if (previousFrameWasInAir == alwaysTrue)
             {
                 frontWheelyTimeOffset = Time.time;
                 backWheelyTimeOffset = Time.time;
@@ -700,7 +700,7 @@ public class Car : MonoBehaviour
         {
             frontWheelsInAirForWheelieDetection = true;
         }
-        if ((((((!carRoofTouchesGround && backWheelsInAirForWheelieDetection && frontWheelsInAirForWheelieDetection && inAir && backWheelsInAirPreviousFrameForWheelieDetection) ? true : false)) ? true : false)) && frontWheelsInAirPreviousFrameForWheelieDetection)
+        if (!carRoofTouchesGround && backWheelsInAirForWheelieDetection && frontWheelsInAirForWheelieDetection && inAir && backWheelsInAirPreviousFrameForWheelieDetection && frontWheelsInAirPreviousFrameForWheelieDetection)
         {
             if (previousFrameWasInAir == false)
             {
@@ -738,7 +738,7 @@ public class Car : MonoBehaviour
                     }
                     if ((!frontWheelsInAirForWheelieDetection && !frontWheelsInAirPreviousFrameForWheelieDetection))
                     {
-                        if ((((Mathf.Abs(useVel) <= 10) ? false : true)))
+                        if (!(Mathf.Abs(useVel) <= 10))
                         {
                             frontWheelTimer = Time.time - frontWheelyTimeOffset;
                             stopFrontWheelyTimer();
@@ -758,7 +758,7 @@ public class Car : MonoBehaviour
                     }
                     if ((!backWheelsInAirForWheelieDetection && !backWheelsInAirPreviousFrameForWheelieDetection))
                     {
-                        if ((((Mathf.Abs(useVel) <= 10) ? false : true)))
+                        if (!(Mathf.Abs(useVel) <= 10))
                         {
                             backWheelTimer = Time.time - backWheelyTimeOffset;
                             stopBackWheelyTimer();
