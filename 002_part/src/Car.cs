@@ -335,7 +335,7 @@ public class Car : MonoBehaviour
     {
         if (hit.moveDirection.y <= 0.01f)
         {
-            if (((hit.moveDirection.y >= -0.9f) ? false : (hit.normal.y <= 0.9f) ? false : true))
+            if (!(hit.moveDirection.y >= -0.9f) && !(hit.normal.y <= 0.9f))
             {
                 activePlatform = hit.collider.transform;
             }
@@ -774,8 +774,7 @@ public class Car : MonoBehaviour
     }
     public virtual void onChassisEnergyReduceColliderHit(bool isOtherOnstuffCarCanDriveThroughLayer)
     {
-        Car flight = this;
-        flight.increaseDamage(isOtherOnstuffCarCanDriveThroughLayer);
+        increaseDamage(isOtherOnstuffCarCanDriveThroughLayer);
     }
     private void stopBlinking()
     {
@@ -790,7 +789,6 @@ public class Car : MonoBehaviour
     }
     private void increaseDamage(bool isOtherOnstuffCarCanDriveThroughLayer)
     {
-        Car flight = this;
         if (Blackbox.gamePlayPlayerIsStuck)
         {
             return;
@@ -808,7 +806,7 @@ public class Car : MonoBehaviour
         {
             carDamage += 18f;
         }
-        flight.showDamage();
+        showDamage();
         if (carDamage >= 40f)
         {
             if (carDamage >= 50f)
@@ -833,7 +831,7 @@ public class Car : MonoBehaviour
         }
         if (carDamage >= 100f)
         {
-            flight.showExplosion();
+            showExplosion();
             Blackbox.setPlayerStuck(true, true);
             carDamage = 0f;
         }
@@ -945,7 +943,6 @@ public class Car : MonoBehaviour
     }
     public virtual void onPlayerRespawn()
     {
-        Car flight = this;
         jumpTriggeringEnabled = true;
         jumpingRightNow = false;
         currentJumpAmountsWithoutLanding = 0;
@@ -956,7 +953,7 @@ public class Car : MonoBehaviour
         explosionParticleEffect.emit = false;
         lastDamageAddedTime = (-10f);
         carDamage = 0f;
-        flight.stopBlinking();
+        stopBlinking();
         CancelInvoke("stopBlinking");
         explosionParticleEffect.enabled = false;
         previousFrameWasInAir = false;
@@ -999,7 +996,7 @@ public class Car : MonoBehaviour
     }
     private void depletePlayerBreathingAirLeft()
     {
-        if ((((Blackbox.getGameOver() == 1) ? true : false)))
+        if (Blackbox.getGameOver() == 1)
         {
             CancelInvoke("depletePlayerBreathingAirLeft");
             breathingAirLeftAmount = 100f;
@@ -1009,7 +1006,7 @@ public class Car : MonoBehaviour
             if (playerIsInDeepIcyWater)
             {
                 breathingAirLeftAmount = Mathf.Max(-10f, breathingAirLeftAmount - 1f);
-                if ((((breathingAirLeftAmount == -10f) ? true : false)))
+                if (breathingAirLeftAmount == -10f)
                 {
                     CancelInvoke("depletePlayerBreathingAirLeft");
                     breathingAirLeftAmount = 100f;
@@ -1042,7 +1039,7 @@ public class Car : MonoBehaviour
             backWheelTimer = 0f;
             backWheelyTimeOffset = Time.time;
         }
-        if (carDamage > 0f && Blackbox.gamePlayPlayerIsStuck && ((!((Time.time <= Blackbox.playerStuckOffsetTime + 1)? true : false))? true : false))
+        if (carDamage > 0f && Blackbox.gamePlayPlayerIsStuck && !(Time.time <= Blackbox.playerStuckOffsetTime + 1))
         {
             carDamage = 0f;
             self.stopBlinking();
@@ -1054,7 +1051,7 @@ public class Car : MonoBehaviour
             bodyRenderer.material.color = Color.Lerp(originalMainColor, Color.red, blinkPhase);
             bodyRenderer.material.SetColor("_ReflectColor", Color.Lerp(originalReflectionColor, Color.red, blinkPhase));
         }
-        if (inAir && !carRoofTouchesGround && (bool)endOfControl && Blackbox.gameplayDisplayInfo != 0 && alreadyTouchedGround && (!((Blackbox.gamePlayPlayerIsStuck)? true : false)))
+        if (inAir && !carRoofTouchesGround && (bool)endOfControl && Blackbox.gameplayDisplayInfo != 0 && alreadyTouchedGround && !Blackbox.gamePlayPlayerIsStuck)
         {
             AchievementManager.Instance.IncrementProgress(2, Time.deltaTime);
         }
@@ -1094,14 +1091,14 @@ public class Car : MonoBehaviour
                 AchievementManager.Instance.SetProgressToAchievement(2, 0f);
             }
         }
-        if ((!((alreadyTouchedGround)? true : false))? true : false)
+        if (!alreadyTouchedGround)
         {
             airTimeOffset = Time.time;
         }
-        if ((((((inAir || previousFrameWasInAir))? true : false)? false : true)? false : true) && !Blackbox.gamePlayPlayerIsStuck && alreadyTouchedGround && Blackbox.startcarcontrol == 1)
+        if ((inAir || previousFrameWasInAir) && !Blackbox.gamePlayPlayerIsStuck && alreadyTouchedGround && Blackbox.startcarcontrol == 1)
         {
             self.checkForTricks();
-            if ((!inAir)? true : false)
+            if (!inAir)
             {
                 previousFrameWasInAir = false;
             }
@@ -1116,7 +1113,7 @@ public class Car : MonoBehaviour
         {
             self.checkForWheelies();
         }
-        if ((!previousFrameWasInAir)? true : false)
+        if (!previousFrameWasInAir)
         {
             if (inAir == alwaysTrue)
             {
@@ -1144,7 +1141,7 @@ public class Car : MonoBehaviour
             if (breathingAirLeftAmount < 100f)
             {
                 breathingAirLeftAmount += 0.1f;
-                if (((((breathingAirLeftAmount > 70f && Blackbox.uni_camera_Blur == 0 && Time.time > leftWetSurfaceTime + 3f))) ? true : false))
+                if (breathingAirLeftAmount > 70f && Blackbox.uni_camera_Blur == 0 && Time.time > leftWetSurfaceTime + 3f)
                 {
                     setSurfaceFXWaterEnabled(false, false);
                 }
@@ -1210,7 +1207,7 @@ public class Car : MonoBehaviour
         }
         if (Blackbox.Lockkey != 0)
         {
-            if (endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint != 0 && (!carcontrol) && (!((!Blackbox.gamePlayPlayerIsStuck)? true : false)))
+            if (endOfControl.isRetryButtonPressed() && Blackbox.gameplayAlreadyTriggeredACheckpoint != 0 && (!carcontrol) && Blackbox.gamePlayPlayerIsStuck)
             {
                 Spawn();
                 carDamage = 0f;
@@ -1224,7 +1221,7 @@ public class Car : MonoBehaviour
                 self.stopBlinking();
                 Blackbox.setPlayerStuck(false, false);
             }
-            if (endOfControl.isRetryButtonPressed() && (!carcontrol) && ((!((Blackbox.gamePlayPlayerIsStuck)? true : false))? true : false))
+            if (endOfControl.isRetryButtonPressed() && (!carcontrol) && !Blackbox.gamePlayPlayerIsStuck)
             {
                 if ((bool)endOfControl)
                 {
@@ -1413,7 +1410,7 @@ public class Car : MonoBehaviour
         if (frontWheelDrive || rearWheelDrive)
         {
             motorTorque = Mathf.Lerp(maxTorque, minTorque, motorSpeed / maxMotorSpeed) * Mathf.Abs(motorInput);
-            if (((motorTorque >= 1f) ? false : true))
+            if (!(motorTorque >= 1f))
             {
                 motorTorque = 1f;
             }
@@ -1526,12 +1523,12 @@ public class Car : MonoBehaviour
     {
         setSurfaceFXWaterEnabled(false, false);
     }
-    public virtual void OnCollisionExit(Collision other1)
+    public virtual void OnCollisionExit(Collision other)
     {
         collision = true;
         audioup = 20f;
         carair = 1f;
-        if ((other1.gameObject.layer != 8 && other1.gameObject.CompareTag("surfaceWet")))
+        if (other.gameObject.layer != 8 && other.gameObject.CompareTag("surfaceWet"))
         {
             Invoke("triggerDisablingUnderWaterEffects", 2f);
             leftWetSurfaceTime = Time.time;
@@ -1554,9 +1551,9 @@ public class Car : MonoBehaviour
             setSurfaceFXWaterEnabled(true, true);
         }
     }
-    public virtual void OnTriggerExit(Collider other1)
+    public virtual void OnTriggerExit(Collider other)
     {
-        if (((other1.gameObject.layer != 8 && other1.gameObject.CompareTag("surfaceWet"))? true : false))
+        if (other.gameObject.layer != 8 && other.gameObject.CompareTag("surfaceWet"))
         {
             Invoke("triggerDisablingUnderWaterEffects", 2f);
             leftWetSurfaceTime = Time.time;
@@ -1573,7 +1570,7 @@ public class Car : MonoBehaviour
     public virtual void setSurfaceFXWaterEnabled(bool enabled, bool setGameObjectEnabled)
     {
         CancelInvoke("triggerDisablingUnderWaterEffects");
-        if ((((Blackbox.gamePlayPlayerIsStuck || (Time.time < respawnTime + 4f)) ? true : false)))
+        if (Blackbox.gamePlayPlayerIsStuck || Time.time < respawnTime + 4f)
         {
             enabled = false;
             setGameObjectEnabled = true;
