@@ -76,10 +76,10 @@ public class Car : MonoBehaviour
     private float backWheelyTimeOffset;
     private bool wheel0ClipCollision;
     private bool wheel1ClipCollision;
-    private float useVel = (float)6;
-    private float riderPower = (float)2;
+    private float useVel = 6;
+    private float riderPower = 2;
     private float preLastRotationFactor;
-    private float unlockedSteeringVersion = (float)3;
+    private float unlockedSteeringVersion = 3;
     public GameObject explosionGO;
     public AudioSource explosionSfx;
     public ParticleEmitter explosionParticleEffect;
@@ -109,7 +109,7 @@ public class Car : MonoBehaviour
     public ParticleEmitter underWaterFXBubbles;
     public ParticleEmitter[] surfaceCollisionFxWater;
     [HideInInspector]
-    public float breathingAirLeftAmount = (float)100;
+    public float breathingAirLeftAmount = 100;
     private bool playerIsInDeepWater;
     [HideInInspector]
     public bool playerIsInDeepIcyWater;
@@ -192,7 +192,7 @@ public class Car : MonoBehaviour
     public bool carcontrol;
     private float audioup;
     private bool booster = true;
-    private float exptemp;
+    private float explosionPower;
     public bool startgame;
     public bool displayinfo;
     public bool lockx = true;
@@ -216,7 +216,7 @@ public class Car : MonoBehaviour
         steeringInput = 0;
         int i = 0;
         Wheel[] array = wheelObjects;
-        for (int num = array.Length; i < num; i++)
+        for (int count = array.Length; i < count; i++)
         {
             Wheel wheel = array[i];
             wheel.gameObject.SetActiveRecursively(true);
@@ -240,10 +240,10 @@ public class Car : MonoBehaviour
         }
         if (!inAir)
         {
-            float num = movement.speedSmoothing * Time.deltaTime;
-            float num2 = Mathf.Min(Mathf.Abs(axisRaw), 1f);
-            num2 *= movement.runSpeed;
-            movement.speed = Mathf.Lerp(movement.speed, num2, num);
+            float curSmooth = movement.speedSmoothing * Time.deltaTime;
+            float targetSpeed = Mathf.Min(Mathf.Abs(axisRaw), 1f);
+            targetSpeed *= movement.runSpeed;
+            movement.speed = Mathf.Lerp(movement.speed, targetSpeed, curSmooth);
             movement.hangTime = 0;
         }
     }
@@ -258,11 +258,11 @@ public class Car : MonoBehaviour
             }
             if (!inAir)
             {
-                Debug.Log((string)((("ApplyJumping ():jump.enabled:" + jump.enabled) + ",jump.lastButtonTime:" + jump.lastButtonTime) + ",jump.timeout:" + jump.timeout));
+                Debug.Log(((("ApplyJumping ():jump.enabled:" + jump.enabled) + ",jump.lastButtonTime:" + jump.lastButtonTime) + ",jump.timeout:" + jump.timeout));
                 if (jump.enabled && (Time.time < (jump.lastButtonTime + jump.timeout)))
                 {
                     Debug.Log("in here, too");
-                    movement.verticalSpeed = CalculateJumpVerticalSpeed((float)jump.height);
+                    movement.verticalSpeed = CalculateJumpVerticalSpeed(jump.height);
                     movement.inAirVelocity = lastPlatformVelocity;
                     SendMessage("DidJump", SendMessageOptions.DontRequireReceiver);
                 }
@@ -271,10 +271,10 @@ public class Car : MonoBehaviour
     }
     public virtual void ApplyGravity()
     {
-        bool flag = Input.GetButton("Jump");
+        bool jumpButton = Input.GetButton("Jump");
         if (!canControl)
         {
-            flag = false;
+            jumpButton = false;
         }
         if (jump.jumping && (!jump.reachedApex) && movement.verticalSpeed <= 0f)
         {
@@ -316,7 +316,7 @@ public class Car : MonoBehaviour
         ParticleEmitter particleEmitter;
         int i = 0;
         ParticleEmitter[] array = jumpThrustParticleEmitters;
-        for (int num = array.Length; i < num; i++)
+        for (int count = array.Length; i < count; i++)
         {
             particleEmitter = array[i];
             particleEmitter.emit = shouldBeEnabled;
@@ -843,10 +843,10 @@ public class Car : MonoBehaviour
             explosionParticleEffect.enabled = true;
         }
         explosionParticleEffect.maxEmission = carDamage;
-        Color[] array = damageIndicatorParticleAnimator.colorAnimation;
-        array[0] = Color.grey;
-        array[0].a = (carDamage + 5f) * 0.01f;
-        damageIndicatorParticleAnimator.colorAnimation = array;
+        Color[] colors = damageIndicatorParticleAnimator.colorAnimation;
+        colors[0] = Color.grey;
+        colors[0].a = (carDamage + 5f) * 0.01f;
+        damageIndicatorParticleAnimator.colorAnimation = colors;
         explosionParticleEffect.emit = true;
         shouldBlink = true;
     }
@@ -857,7 +857,7 @@ public class Car : MonoBehaviour
         explosionSfx.Play();
         int i = 0;
         Wheel[] array = wheelObjects;
-        for (int num = array.Length; i < num; i++)
+        for (int count = array.Length; i < count; i++)
         {
             Wheel wheel = array[i];
             wheel.gameObject.SetActiveRecursively(false);
@@ -1298,15 +1298,15 @@ public class Car : MonoBehaviour
                 rigidbody.angularDrag = rotationalMovement.ComputeDrag(steeringInput, rigidbody.angularVelocity);
                 motorInput = 0f;
                 motorInput = Input.GetAxis("Vertical");
-                float axisRaw = Input.GetAxisRaw("VerticalPositiveJoypad");
-                if (axisRaw > 0)
+                float joypadForward = Input.GetAxisRaw("VerticalPositiveJoypad");
+                if (joypadForward > 0)
                 {
-                    motorInput = axisRaw;
+                    motorInput = joypadForward;
                 }
-                float axisRaw2 = Input.GetAxisRaw("VerticalNegativeJoypad");
-                if (axisRaw2 > 0.1f)
+                float joypadBackward = Input.GetAxisRaw("VerticalNegativeJoypad");
+                if (joypadBackward > 0.1f)
                 {
-                    motorInput = 0f - axisRaw2;
+                    motorInput = 0f - joypadBackward;
                 }
                 counter = startcounter;
                 if (motorInput >= 0.5f && keyboardreset)
@@ -1334,12 +1334,12 @@ public class Car : MonoBehaviour
             motorSpeed = 0f;
         }
         steeringInput *= ((!(steeringInput > 0f)) ? rotationalMovement.negativeAcceleration : rotationalMovement.positiveAcceleration);
-        bool flag;
+        bool menuEnterHeld;
         float x;
-        float y;
+        float upwardSpeed;
         Vector3 velocity;
         Vector3 vector;
-        float z;
+        float cappedUpwardSpeed;
         Vector3 vector3;
         if (!Blackbox.gamePlayPlayerIsStuck)
         {
@@ -1365,9 +1365,9 @@ public class Car : MonoBehaviour
             }
             if (Blackbox.startcarcontrol == 1 && Input.GetButton("Jump") && jumpingRightNow && (!(Time.time > jumpOffsetTime + 0.5f)))
             {
-                y = Mathf.Max(rigidbody.velocity.y, 0f);
+                upwardSpeed = Mathf.Max(rigidbody.velocity.y, 0f);
                 velocity = rigidbody.velocity;
-                velocity.y = x = y;
+                velocity.y = x = upwardSpeed;
                 rigidbody.velocity = vector = velocity;
                 if (inAir)
                 {
@@ -1382,10 +1382,10 @@ public class Car : MonoBehaviour
             {
                 jumpingRightNow = false;
             }
-            z = Mathf.Min(rigidbody.velocity.y, 90f);
+            cappedUpwardSpeed = Mathf.Min(rigidbody.velocity.y, 90f);
             vector3 = rigidbody.velocity;
             float z2;
-            vector3.y = z2 = z;
+            vector3.y = z2 = cappedUpwardSpeed;
             rigidbody.velocity = vector3;
         }
         if (!inAir)
@@ -1394,8 +1394,8 @@ public class Car : MonoBehaviour
             jumpingRightNow = false;
         }
 
-        flag = (Input.GetButton("MenuEnter"));
-        if (((bool)nitroTouchPad && nitroTouchPad.IsFingerDown()) || (flag || Input.GetButton("Nitro") || Input.GetButtonDown("JoypadTriggerNitro") || Input.GetButton("JoypadTriggerNitro") || Input.GetAxis("JoypadTriggerNitro") >= 0.4f || Input.GetAxisRaw("JoypadTriggerNitro") != 0 || Input.GetAxisRaw("JoypadTriggerNitro") >= 0.4f))
+        menuEnterHeld = (Input.GetButton("MenuEnter"));
+        if (((bool)nitroTouchPad && nitroTouchPad.IsFingerDown()) || (menuEnterHeld || Input.GetButton("Nitro") || Input.GetButtonDown("JoypadTriggerNitro") || Input.GetButton("JoypadTriggerNitro") || Input.GetAxis("JoypadTriggerNitro") >= 0.4f || Input.GetAxisRaw("JoypadTriggerNitro") != 0 || Input.GetAxisRaw("JoypadTriggerNitro") >= 0.4f))
         {
             boostUseAttemptByPlayer = true;
         }
@@ -1436,10 +1436,10 @@ public class Car : MonoBehaviour
                 }
                 if (Blackbox.uni_powerExplosion >= 1f)
                 {
-                    exptemp = Blackbox.uni_powerExplosion;
+                    explosionPower = Blackbox.uni_powerExplosion;
                     rigidbody.AddExplosionForce(350f, rigidbody.transform.position, 150f, 100f);
-                    exptemp -= 6f * Time.deltaTime;
-                    Blackbox.uni_powerExplosion = exptemp;
+                    explosionPower -= 6f * Time.deltaTime;
+                    Blackbox.uni_powerExplosion = explosionPower;
                 }
                 if (motorSpeed <= -65f)
                 {
@@ -1579,11 +1579,11 @@ public class Car : MonoBehaviour
         ParticleEmitter particleEmitter;
         if ((enabled && !surfaceCollisionFxWater[0].emit) || (!enabled && surfaceCollisionFxWater[0].emit))
         {
-            int num = 0;
+            int i = 0;
             ParticleEmitter[] array = surfaceCollisionFxWater;
-            for (int num2 = array.Length; num < num2; num++)
+            for (int count = array.Length; i < count; i++)
             {
-                particleEmitter = array[num];
+                particleEmitter = array[i];
                 if ((bool)particleEmitter)
                 {
                     if (enabled)
