@@ -11,7 +11,7 @@ public class CameraMove : MonoBehaviour
 	public CameraFollowing cam;
 	public Car car;
 	public Countdown count;
-	private UnityEngine.Object temp;
+	private UnityEngine.Object originalTarget;
 	private bool ones;
 	private bool anim;
 	public float introTimer;
@@ -19,36 +19,36 @@ public class CameraMove : MonoBehaviour
 
 	public CameraMove() : base()
 	{
-		ones = (bool)true;
-		anim = (bool)true;
+		ones = true;
+		anim = true;
 	}
 
 	public virtual void Start()
 	{
-		temp = (UnityEngine.Object)cam.target;
+		originalTarget = cam.target;
 	}
 
 	public virtual void Update()
 	{
-		if (((bool)anim))
+		if (anim)
 		{
-			introTimer += (float)(2 * Time.deltaTime);
-			cam.target = ((UnityEngine.Component)this).transform;
+			introTimer += 2 * Time.deltaTime;
+			cam.target = transform;
 			if (ones)
 			{
-				((UnityEngine.Component)this).animation.Play();
-				ones = (bool)false;
+				animation.Play();
+				ones = false;
 			}
-			car.carcontrol = (bool)true;
-			car.motorSpeed = (float)0;
+			car.carcontrol = true;
+			car.motorSpeed = 0;
 		}
 		if (Input.GetButton("Enter"))
 		{
-			anim = (bool)false;
-			car.carcontrol = (bool)false;
-			car.startgame = (bool)true;
-			Blackbox.Lockkey = (byte)1;
-			cam.target = (Transform)RuntimeServices.Coerce(temp, typeof(Transform));
+			anim = false;
+			car.carcontrol = false;
+			car.startgame = true;
+			Blackbox.Lockkey = 1;
+			cam.target = (Transform)RuntimeServices.Coerce(originalTarget, typeof(Transform));
 		}
 	}
 

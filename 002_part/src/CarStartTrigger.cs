@@ -17,22 +17,22 @@ public class CarStartTrigger : MonoBehaviour
 
 	public CarStartTrigger() : base()
 	{
-		ones = (bool)true;
-		start = (bool)true;
+		ones = true;
+		start = true;
 	}
 
 	public virtual void Update()
 	{
-		if (((bool)button.enter))
+		if (button.enter)
 		{
-			cam.target = ((UnityEngine.Component)this).transform;
+			cam.target = transform;
 			if (ones)
 			{
-				((UnityEngine.Component)this).animation.Play();
-				ones = (bool)false;
+				animation.Play();
+				ones = false;
 			}
-			car.carcontrol = (bool)true;
-			car.motorSpeed = (float)0;
+			car.carcontrol = true;
+			car.motorSpeed = 0;
 		}
 	}
 
