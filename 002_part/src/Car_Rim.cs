@@ -17,17 +17,17 @@ public class Car_Rim : UnityEngine.MonoBehaviour
 		}
 		if (follow1.position.y < follow2.position.y)
 		{
-			float num = (follow2.position.y) * 100;
+			float angle = (follow2.position.y) * 100;
 			UnityEngine.Vector3 rotation = transform.eulerAngles;
-			rotation.z = num;
+			rotation.z = angle;
 			transform.eulerAngles = rotation;
 			UnityEngine.MonoBehaviour.print(transform.rotation.z);
 		}
 		if (follow1.position.y > follow2.position.y)
 		{
-			float num = (follow1.position.y) * 100;
+			float angle = (follow1.position.y) * 100;
 			UnityEngine.Vector3 rotation = transform.eulerAngles;
-			rotation.z = num;
+			rotation.z = angle;
 			transform.eulerAngles = rotation;
 		}
 	}

@@ -12,7 +12,7 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
 {
     public virtual void Start()
     {
-        endOfControl = (EndofControl)((object)UnityEngine.Object.FindObjectOfType(typeof(EndofControl)));
+        endOfControl = (EndofControl)UnityEngine.Object.FindObjectOfType(typeof(EndofControl));
         // Cars are looked up by instance name for indexes 1 to 4; any other index leaves the car
         // fields as they were.
         if (Blackbox.getChosenCarIndex() == 1)

@@ -9,7 +9,7 @@ public class CheckpointTrigger3 : UnityEngine.MonoBehaviour
 {
     public virtual void Start()
     {
-        endOfControl = (EndofControl)((object)UnityEngine.Object.FindObjectOfType(typeof(EndofControl)));
+        endOfControl = (EndofControl)UnityEngine.Object.FindObjectOfType(typeof(EndofControl));
     }
 
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
@@ -27,7 +27,7 @@ public class CheckpointTrigger3 : UnityEngine.MonoBehaviour
             for (; i < UnityScript.Lang.Extensions.get_length(deleteobject); i++)
             {
                 // Entries that were already destroyed or never set are skipped.
-                if ((UnityEngine.Object)deleteobject[i] != null)
+                if (deleteobject[i] != null)
                 {
                     UnityEngine.Object.Destroy(deleteobject[i]);
                 }

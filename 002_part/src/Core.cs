@@ -30,18 +30,18 @@ public class Core : MonoBehaviour
 	{
 		// Each group becomes one route, and the group's own transform is skipped because
 		// GetComponentsInChildren includes it.
-		for (int i = 0; i < ((System.Array)waypointGroup).Length; i++)
+		for (int i = 0; i < waypointGroup.Length; i++)
 		{
 			waypoints = new UnityScript.Lang.Array();
 			UnityScript.Lang.Array array = (UnityScript.Lang.Array)(System.Array)waypointGroup[i].GetComponentsInChildren(typeof(Transform));
 			System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
 			while (enumerator.MoveNext())
 			{
-				Transform transform = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
-				if (transform != waypointGroup[i].transform)
+				Transform waypoint = (Transform)RuntimeServices.Coerce(enumerator.Current, typeof(Transform));
+				if (waypoint != waypointGroup[i].transform)
 				{
-					waypoints[waypoints.length] = transform;
-					UnityRuntimeServices.Update(enumerator, transform);
+					waypoints[waypoints.length] = waypoint;
+					UnityRuntimeServices.Update(enumerator, waypoint);
 				}
 			}
 			waypointList.Add(waypoints);
@@ -65,7 +65,7 @@ public class Core : MonoBehaviour
 			// Random.Range with int arguments excludes the upper bound, so spawnPoint is 1 to 4
 			// with equal chance, and resetting TimeSpawn means the next gull comes at least five
 			// seconds later.
-			float spawnPoint = (float)Mathf.Round(UnityEngine.Random.Range(1, 5));
+			float spawnPoint = Mathf.Round(UnityEngine.Random.Range(1, 5));
 			if (spawnPoint == 1)
 			{
 				Instantiate(Gull, Spawn1.transform.position, Quaternion.identity);

@@ -13,21 +13,21 @@ public class car_IK_support : UnityEngine.MonoBehaviour
         {
             return;
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 1f)
+        if (Blackbox.chosenWheelsIndex == 1)
         {
             // supportOffset is added in world axes and does not rotate with the support point; an
             // index outside 1 to 4 leaves the object where it is.
             transform.position = supportPoint1.position + supportOffset;
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 2f)
+        if (Blackbox.chosenWheelsIndex == 2)
         {
             transform.position = supportPoint2.position + supportOffset;
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 3f)
+        if (Blackbox.chosenWheelsIndex == 3)
         {
             transform.position = supportPoint3.position + supportOffset;
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 4f)
+        if (Blackbox.chosenWheelsIndex == 4)
         {
             transform.position = supportPoint4.position + supportOffset;
         }

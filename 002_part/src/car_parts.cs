@@ -12,17 +12,17 @@ public class car_parts : UnityEngine.MonoBehaviour
     {
         if (variantIndex == 0)
         {
-            // part1mesh holds whichever copy was spawned, whether from part1 or part2.
-            part1mesh = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(part1, transform.position, transform.rotation)));
-            part1mesh.transform.parent = transform;
+            // spawnedPart holds whichever copy was spawned, whether from part1 or part2.
+            spawnedPart = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(part1, transform.position, transform.rotation)));
+            spawnedPart.transform.parent = transform;
             startPosition.x = transform.position.x;
             startPosition.y = transform.position.y;
             startPosition.z = transform.position.z;
         }
         if (variantIndex == 1)
         {
-            part1mesh = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(part2, transform.position, transform.rotation)));
-            part1mesh.transform.parent = transform;
+            spawnedPart = ((UnityEngine.GameObject)(UnityEngine.Object.Instantiate(part2, transform.position, transform.rotation)));
+            spawnedPart.transform.parent = transform;
         }
     }
 
@@ -34,5 +34,5 @@ public class car_parts : UnityEngine.MonoBehaviour
 
     public UnityEngine.Vector3 startPosition;
 
-    private UnityEngine.GameObject part1mesh;
+    private UnityEngine.GameObject spawnedPart;
 }

@@ -7,16 +7,16 @@ public class car_wheel : UnityEngine.MonoBehaviour
     {
         UnityEngine.RaycastHit hit;
         hit = new UnityEngine.RaycastHit();
-        UnityEngine.Vector3 vector = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
-        if (UnityEngine.Physics.Raycast(vector, -CorrespondingCollider.transform.up, out hit, (CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)))
+        UnityEngine.Vector3 wheelCenter = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
+        if (UnityEngine.Physics.Raycast(wheelCenter, -CorrespondingCollider.transform.up, out hit, (CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)))
         {
             transform.position = hit.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
         }
         else
         {
-            transform.position = vector - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+            transform.position = wheelCenter - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
         }
-        transform.rotation = CorrespondingCollider.transform.rotation * UnityEngine.Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, ((float)0));
+        transform.rotation = CorrespondingCollider.transform.rotation * UnityEngine.Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
         RotationValue += CorrespondingCollider.rpm * 6 * UnityEngine.Time.deltaTime;
         UnityEngine.WheelHit wheelHit;
         wheelHit = new UnityEngine.WheelHit();

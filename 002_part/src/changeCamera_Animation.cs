@@ -11,7 +11,7 @@ public class changeCamera_Animation : UnityEngine.MonoBehaviour
     {
         if (other.gameObject.layer == 8 && ones)
         {
-            if ((UnityEngine.Object)followCamera != null)
+            if (followCamera != null)
             {
                 if (followCamera.changecameratarget == 1)
                 {

@@ -377,13 +377,13 @@ public partial class customize_menu_camera : MonoBehaviour
 				GUI.Label(new Rect(210f, Screen.height * 0.12f, 600f, 50f), badWordUsedWarningMessage);
 				GUI.color = Color.white;
 			}
-			GUI.Label(new Rect((float)(Screen.width / 3 - 71), -90f, 550f, 550f), playerprofileimage);
+			GUI.Label(new Rect(Screen.width / 3 - 71, -90f, 550f, 550f), playerprofileimage);
 			GUI.skin = EnterKeySkin;
 			Input.eatKeyPressOnTextFieldFocus = false;
 			GUI.SetNextControlName("playersprofilename");
 			GUI.FocusControl("playersprofilename");
 			Input.eatKeyPressOnTextFieldFocus = false;
-			playersprofilename = GUI.TextField(new Rect((float)(Screen.width / 3 + 118), 135f, 198f, 30f), playersprofilename, 16);
+			playersprofilename = GUI.TextField(new Rect(Screen.width / 3 + 118, 135f, 198f, 30f), playersprofilename, 16);
 			GUI.skin = button;
 			if (wasAlreadyInProfileSelectionList)
 			{
@@ -397,7 +397,7 @@ public partial class customize_menu_camera : MonoBehaviour
 			Color restoredColor = GUI.color;
 			restoredColor.a = 1f;
 			GUI.color = restoredColor;
-			GUI.Label(new Rect((float)(Screen.width / 3 - 78), 130f, 292f, 141f), "Enter your name\nfor score submissions");
+			GUI.Label(new Rect(Screen.width / 3 - 78, 130f, 292f, 141f), "Enter your name\nfor score submissions");
 			if ((Input.GetKeyDown(KeyCode.Return) && !returnkey) || ((Event.current.type == EventType.KeyDown || previousCheckKeycode != Event.current.keyCode) && Event.current.keyCode == KeyCode.Return) || acceptButtonIsPressed || GUI.Button(new Rect(Screen.width - 313, Screen.height - 70, 356f, 85f), string.Empty) || (runningOnTouchDevice && keyboard != null && keyboard.done))
 			{
 				if (!returnkey)
