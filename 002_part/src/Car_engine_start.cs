@@ -7,7 +7,7 @@ public class Car_engine_start : MonoBehaviour
 	public Car car;
 	private bool temp1 = true;
 	private bool ones = true;
-	private float a = 3;
+	private float soundTimer = 3;
 
 	public virtual void Update()  {
 	}
@@ -19,7 +19,7 @@ public class Car_engine_start : MonoBehaviour
 			StartCoroutine_Auto(playsound());
 		} else
 		{
-			a = 3.1f;
+			soundTimer = 3.1f;
 			temp1 = true;
 		}
 	}
@@ -31,15 +31,15 @@ public class Car_engine_start : MonoBehaviour
 			while (true)
 			{
 			
-				if (a >= 3)
+				if (soundTimer >= 3)
 				{
 					temp1 = true;
 					if (audio.enabled)
 						audio.Play();
-					a = 0;
+					soundTimer = 0;
 					yield return new WaitForSeconds(1);
 				}
-				a += 2 * Time.deltaTime;
+				soundTimer += 2 * Time.deltaTime;
 			
 				break;
 			}

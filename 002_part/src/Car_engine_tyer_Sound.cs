@@ -5,9 +5,9 @@ using System.Collections;
 public class Car_engine_tyer_Sound : MonoBehaviour
 {
 	public Car car;
-	private bool temp1;
+	private bool impactSoundPlayed;
 	private float timer = 0;
-	private float a = 3;
+	private float soundTimer = 3;
 	public GameObject smookk;
 	public AudioClip sfxImpactHardSurface;
 	public AudioClip sfxImpactWater;
@@ -31,7 +31,7 @@ public class Car_engine_tyer_Sound : MonoBehaviour
 			targetClip = this.sfxImpactWater;
 			Destroy(props);
 		}
-		a = 3;
+		soundTimer = 3;
 		if (other.gameObject.layer == 4)
 			targetClip = this.sfxImpactWater;
 		if (Blackbox.uni_camera_Blur == 0 && !(audio.isPlaying))
@@ -42,29 +42,29 @@ public class Car_engine_tyer_Sound : MonoBehaviour
 		timer = Time.time - triggerEnterTime;
 		if (timer > 0.05f)
 		{
-			temp1 = false;
+			impactSoundPlayed = false;
 			timer = 0;
 		}
 	}
 
 	public virtual IEnumerator playsound( object targetClip )  {
-		if (!(temp1))
+		if (!(impactSoundPlayed))
 		{
 			while (true)
 			{
 			
-				if (a >= 3)
+				if (soundTimer >= 3)
 				{
-					temp1 = true;
+					impactSoundPlayed = true;
 					if (this.enabled && audio && audio.enabled)
 					{
 						audio.clip = (AudioClip) targetClip;
 						audio.Play();
 					}
-					a = 0;
+					soundTimer = 0;
 					yield return new WaitForSeconds(1);
 				}
-				a += 2 * Time.deltaTime;
+				soundTimer += 2 * Time.deltaTime;
 			
 				break;
 			}

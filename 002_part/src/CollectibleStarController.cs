@@ -6,7 +6,7 @@ public class CollectibleStarController : MonoBehaviour
 	public int starIndex;
 	public AudioClip sound;
 	public float soundVolume = 2;
-	private float temp2;
+	private float ringGrowth;
 	public GameObject explosion;
 	public GameObject explosion1;
 	public GameObject ring;
@@ -31,10 +31,10 @@ public class CollectibleStarController : MonoBehaviour
 	public virtual void Update()  {
 		if (expring)
 		{
-			temp2 = 300 * Time.deltaTime;
-			expring.transform.localScale += new Vector3(temp2, 0, 0);
-			expring.transform.localScale += new Vector3(0, temp2, 0);
-			expring.transform.localScale += new Vector3(0, 0, temp2);
+			ringGrowth = 300 * Time.deltaTime;
+			expring.transform.localScale += new Vector3(ringGrowth, 0, 0);
+			expring.transform.localScale += new Vector3(0, ringGrowth, 0);
+			expring.transform.localScale += new Vector3(0, 0, ringGrowth);
 			if (expring.transform.localScale.y >= 80)
 			{
 				Destroy(expring);

@@ -4,7 +4,7 @@ using System;
 public class Countback : UnityEngine.MonoBehaviour
 {
 	private float factor = 0;
-	private float a = 0;
+	private float elapsed = 0;
 	public Countdown count;
 	public UnityEngine.Texture2D[] text;
 	public virtual void  FixedUpdate()
@@ -16,9 +16,9 @@ public class Countback : UnityEngine.MonoBehaviour
 		factor -= 500 * UnityEngine.Time.deltaTime;
 		if (count.star)
 		{
-			a += 2 * UnityEngine.Time.deltaTime;
+			elapsed += 2 * UnityEngine.Time.deltaTime;
 		}
-		if (a >= 10.3f)
+		if (elapsed >= 10.3f)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}

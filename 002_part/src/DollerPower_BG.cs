@@ -60,13 +60,13 @@ public class DollerPower_BG : MonoBehaviour {
 	}
 
     public virtual string convert(int score) {
-		int a;
-		int b;
-		int c;
-		a=score/100*100;
-		b=Mathf.Abs(a-score)/10*10 ;
-		c=Mathf.Abs(b-Mathf.Abs(a-score));
-		return string.Empty+a/100+string.Empty+b/10+string.Empty+c;
+		int hundreds;
+		int tens;
+		int units;
+		hundreds=score/100*100;
+		tens=Mathf.Abs(hundreds-score)/10*10 ;
+		units=Mathf.Abs(tens-Mathf.Abs(hundreds-score));
+		return string.Empty+hundreds/100+string.Empty+tens/10+string.Empty+units;
 	}
     public virtual void Main(){}
 }
