@@ -34,19 +34,19 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
         // The x recorded here is the value the car is later pinned back to.
         if ((bool)car1)
         {
-            temppos1 = car1.transform.position.x;
+            pinnedX1 = car1.transform.position.x;
         }
         if ((bool)car2)
         {
-            temppos2 = car2.transform.position.x;
+            pinnedX2 = car2.transform.position.x;
         }
         if ((bool)car3)
         {
-            temppos3 = car3.transform.position.x;
+            pinnedX3 = car3.transform.position.x;
         }
         if ((bool)car4)
         {
-            temppos4 = car4.transform.position.x;
+            pinnedX4 = car4.transform.position.x;
         }
     }
 
@@ -76,13 +76,13 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
         {
             // The exact comparison means any drift at all from the recorded x triggers the snap
             // back.
-            if (car1.transform.position.x != temppos1 && ones)
+            if (car1.transform.position.x != pinnedX1 && ones)
             {
                 ones = false;
                 if ((bool)car1)
                 {
                     UnityEngine.Vector3 position = car1.transform.position;
-                    position.x = temppos1;
+                    position.x = pinnedX1;
                     car1.transform.position = position;
                     car1.lockx = true;
                 }
@@ -90,13 +90,13 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
         }
         if ((bool)car2)
         {
-            if (car2.transform.position.x != temppos2 && ones)
+            if (car2.transform.position.x != pinnedX2 && ones)
             {
                 ones = false;
                 if ((bool)car2)
                 {
                     UnityEngine.Vector3 position = car2.transform.position;
-                    position.x = temppos2;
+                    position.x = pinnedX2;
                     car2.transform.position = position;
                     car2.lockx = true;
                 }
@@ -104,22 +104,22 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
         }
         if ((bool)car3)
         {
-            if (car3.transform.position.x != temppos3 && ones)
+            if (car3.transform.position.x != pinnedX3 && ones)
             {
                 ones = false;
                 UnityEngine.Vector3 position = car3.transform.position;
-                position.x = temppos3;
+                position.x = pinnedX3;
                 car3.transform.position = position;
                 car3.lockx = true;
             }
         }
         if ((bool)car4)
         {
-            if (car4.transform.position.x != temppos4 && ones)
+            if (car4.transform.position.x != pinnedX4 && ones)
             {
                 ones = false;
                 UnityEngine.Vector3 position = car4.transform.position;
-                position.x = temppos4;
+                position.x = pinnedX4;
                 car4.transform.position = position;
                 car4.lockx = true;
             }
@@ -134,13 +134,13 @@ public class CheckpointCarLock : UnityEngine.MonoBehaviour
 
     public Car car4;
 
-    private float temppos1;
+    private float pinnedX1;
 
-    private float temppos2;
+    private float pinnedX2;
 
-    private float temppos3;
+    private float pinnedX3;
 
-    private float temppos4;
+    private float pinnedX4;
 
     /// <summary>
     /// Shared by all four car checks, so only the first pinning ever happens.

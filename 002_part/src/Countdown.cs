@@ -68,17 +68,17 @@ public class Countdown : UnityEngine.MonoBehaviour
 					Blackbox.gameplayDisplayInfo = 1;
 					renderer.material.SetTexture("_MainTex", countdown[1] as UnityEngine.Texture);
 				}
-				float num = transform.localScale.x + UnityEngine.Time.deltaTime;
+				float newX = transform.localScale.x + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale = transform.localScale;
-				localScale.x = num;
+				localScale.x = newX;
 				transform.localScale = localScale;
-				float num2 = transform.localScale.y + UnityEngine.Time.deltaTime;
+				float newY = transform.localScale.y + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale2 = transform.localScale;
-				localScale2.y = num2;
+				localScale2.y = newY;
 				transform.localScale = localScale2;
-				float num3 = transform.localScale.z + UnityEngine.Time.deltaTime;
+				float newZ = transform.localScale.z + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale3 = transform.localScale;
-				localScale3.z = num3;
+				localScale3.z = newZ;
 				transform.localScale = localScale3;
 			}
 			if (a > tim)
@@ -94,17 +94,17 @@ public class Countdown : UnityEngine.MonoBehaviour
 					number4 = true;
 					renderer.material.SetTexture("_MainTex", countdown[2] as UnityEngine.Texture);
 				}
-				float num4 = transform.localScale.x + UnityEngine.Time.deltaTime;
+				float newX = transform.localScale.x + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale4 = transform.localScale;
-				localScale4.x = num4;
+				localScale4.x = newX;
 				transform.localScale = localScale4;
-				float num5 = transform.localScale.y + UnityEngine.Time.deltaTime;
+				float newY = transform.localScale.y + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale5 = transform.localScale;
-				localScale5.y = num5;
+				localScale5.y = newY;
 				transform.localScale = localScale5;
-				float num6 = transform.localScale.z + UnityEngine.Time.deltaTime;
+				float newZ = transform.localScale.z + UnityEngine.Time.deltaTime;
 				UnityEngine.Vector3 localScale6 = transform.localScale;
-				localScale6.z = num6;
+				localScale6.z = newZ;
 				transform.localScale = localScale6;
 			}
 			if (a > tim && number4)
