@@ -11,14 +11,14 @@ public class SpeedoMeter_Main : MonoBehaviour
 
     public Texture2D speedometertexture1;
 
-    private int temp3;
+    private int insetWidth;
 	
-	private int temp4;
+	private int insetHeight;
 
     public SpeedoMeter_Main()
     {
-        temp3 = 200;
-		temp4 = 200;
+        insetWidth = 200;
+		insetHeight = 200;
     }
 
     public virtual void Awake()
@@ -39,7 +39,7 @@ public class SpeedoMeter_Main : MonoBehaviour
             this.transform.position = new Vector3(0f, 0f, 0.5f);
             this.transform.localScale = Vector3.zero;
             this.guiTexture.texture = this.speedometertexture[Blackbox.getCustomSpeedometer()];
-            this.guiTexture.pixelInset = new Rect((Screen.width - this.temp1), (Screen.height - (Screen.height + this.temp2)), temp3, temp4);
+            this.guiTexture.pixelInset = new Rect((Screen.width - this.temp1), (Screen.height - (Screen.height + this.temp2)), insetWidth, insetHeight);
         }
         else
         {

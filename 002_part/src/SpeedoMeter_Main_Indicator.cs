@@ -63,8 +63,8 @@ public class SpeedoMeter_Main_Indicator : MonoBehaviour
         {
         
         Matrix4x4 matrix = GUI.matrix;
-        float separator = this.currentSpeed / this.topSpeed;
-        float angle = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, separator);
+        float fraction = this.currentSpeed / this.topSpeed;
+        float angle = Mathf.Lerp(this.stopAngle, this.topSpeedAngle, fraction);
         GUIUtility.RotateAroundPivot(angle, this.pivotPoint);
         GUI.DrawTexture(new Rect(this.pivotPoint.x, this.pivotPoint.y - this.needleTex.height / 2, this.needleTex.width, this.needleTex.height), this.needleTex);
         GUI.matrix = matrix; }

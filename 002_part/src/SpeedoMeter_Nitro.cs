@@ -11,14 +11,14 @@ public class SpeedoMeter_Nitro : MonoBehaviour
 
     public Texture2D speedometertexture1;
 
-    private int temp3;
+    private int insetWidth;
 
-    private int temp4;
+    private int insetHeight;
 
     public SpeedoMeter_Nitro()
     {
-        temp3 = 150;
-        temp4 = 150;
+        insetWidth = 150;
+        insetHeight = 150;
     }
 
     public virtual void Awake()
@@ -37,7 +37,7 @@ public class SpeedoMeter_Nitro : MonoBehaviour
         this.transform.localScale = Vector3.zero;
         if (Blackbox.gameplayDisplayInfo != 0){
             this.guiTexture.texture = this.speedometertexture[Blackbox.getCustomSpeedometer()];
-            this.guiTexture.pixelInset = new Rect((Screen.width - this.temp1), (Screen.height - (Screen.height + this.temp2)), temp3, temp4);
+            this.guiTexture.pixelInset = new Rect((Screen.width - this.temp1), (Screen.height - (Screen.height + this.temp2)), insetWidth, insetHeight);
         }
         else{
             this.guiTexture.texture = this.speedometertexture1;
