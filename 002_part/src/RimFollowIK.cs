@@ -16,23 +16,23 @@ public class RimFollowIK : UnityEngine.MonoBehaviour
             return;
         }
         // An index outside 1 to 4 leaves the position where it was.
-        if (((float)Blackbox.chosenWheelsIndex) == 1f)
+        if (Blackbox.chosenWheelsIndex == 1)
         {
             transform.position = follow.position + follow.TransformDirection(followRel);
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 2f)
+        if (Blackbox.chosenWheelsIndex == 2)
         {
             transform.position = follow1.position + follow1.TransformDirection(followRel);
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 3f)
+        if (Blackbox.chosenWheelsIndex == 3)
         {
             transform.position = follow2.position + follow2.TransformDirection(followRel);
         }
-        if (((float)Blackbox.chosenWheelsIndex) == 4f)
+        if (Blackbox.chosenWheelsIndex == 4)
         {
             transform.position = follow3.position + follow3.TransformDirection(followRel);
         }
-        if ((bool)lookAt)
+        if (lookAt)
         {
             transform.LookAt(lookAt.position, lookAt.up);
             // lookRel is added after LookAt, so it adjusts the aim in local Euler angles.

@@ -14,11 +14,11 @@ public class RimFollowSimple : UnityEngine.MonoBehaviour
         {
             return;
         }
-        if ((bool)follow)
+        if (follow)
         {
             transform.position = follow.position + follow.TransformDirection(followRel);
         }
-        if ((bool)lookAt)
+        if (lookAt)
         {
             transform.LookAt(lookAt.position, lookAt.up);
             transform.localEulerAngles = transform.localEulerAngles + lookRel;

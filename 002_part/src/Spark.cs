@@ -9,7 +9,7 @@ public class Spark : MonoBehaviour
 
     public Car car;
 
-    private float temp;
+    private float carSpeedZ;
 	
 	public AudioClip sfxImpactHardSurface;
 	
@@ -35,7 +35,7 @@ public class Spark : MonoBehaviour
     public virtual void Update()
     {
         if (this.car)
-            this.temp = Mathf.Abs(this.car.rigidbody.velocity.z);
+            this.carSpeedZ = Mathf.Abs(this.car.rigidbody.velocity.z);
     }
 	
 	public void playsound(AudioClip targetClip)
@@ -52,7 +52,7 @@ public class Spark : MonoBehaviour
         }
 
         this.car.carRoofTouchesGround = true;
-        if (this.temp > 1f)
+        if (this.carSpeedZ > 1f)
         {
             if (Blackbox.uni_camera_Blur == 0)
             {
@@ -66,7 +66,7 @@ public class Spark : MonoBehaviour
     {
         if (this.car)
             this.car.carRoofTouchesGround = false;
-		if((bool)this.exp){
+		if(this.exp){
 			this.exp.emit = false;
 		}
     }
