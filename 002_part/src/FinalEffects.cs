@@ -9,7 +9,7 @@ using UnityEngine;
 public class FinalEffects : MonoBehaviour
 {
 	public GameObject obj;
-	private object powerbooster;
+	private object spawned;
 	public bool start = true;
 	public bool start1 = true;
 	public float timer;
@@ -20,7 +20,7 @@ public class FinalEffects : MonoBehaviour
 				{
 						GetComponent<AudioSource>().volume = Blackbox.gameSettingsMasterVolume;
 						GetComponent<AudioSource>().Play();
-						powerbooster = Instantiate(obj, transform.position, transform.rotation);
+						spawned = Instantiate(obj, transform.position, transform.rotation);
 						start = false;
 						start1 = false;
 				}

@@ -11,11 +11,11 @@ public class Generator : MonoBehaviour
 	public GameObject Objec;
 	public float SpawnInterval;
 	public float SpawnTimer;
-	private object powerbooster;
+	private object spawned;
 
 	public virtual void  Start ()
 	{
-		powerbooster = Instantiate(Objec, transform.position, transform.rotation);
+		spawned = Instantiate(Objec, transform.position, transform.rotation);
 	}
 
 	public virtual void  Update ()
@@ -23,7 +23,7 @@ public class Generator : MonoBehaviour
 		SpawnTimer = SpawnTimer + (2 * Time.deltaTime);
 				if (!(SpawnTimer < SpawnInterval))
 				{
-			powerbooster = Instantiate(Objec, transform.position, transform.rotation);
+			spawned = Instantiate(Objec, transform.position, transform.rotation);
 						SpawnTimer = 0;
 				}
 		}

@@ -20,7 +20,7 @@ public class PowerBoosterPickup : MonoBehaviour
 	public float soundVolume = 2;
 	public GameObject Power;
 	private GameObject powerbooster;
-	private float temp2;
+	private float ringGrowth;
 	
 	public GameObject explosion;
 	public GameObject explosion1;
@@ -75,16 +75,16 @@ public class PowerBoosterPickup : MonoBehaviour
 			// The ring grows 300 units per second on each axis. At 60 fps that is 5 per frame, so
 			// a ring starting at scale 1 passes 80 after about 16 frames, roughly a quarter of a
 			// second.
-			temp2 = 300*Time.deltaTime;
+			ringGrowth = 300*Time.deltaTime;
 			
 			Vector3 scale = expring.transform.localScale;
-			scale.x = (expring.transform.localScale.x +  temp2);
+			scale.x = (expring.transform.localScale.x +  ringGrowth);
 			expring.transform.localScale = scale;
 			scale = expring.transform.localScale;
-			scale.y = (expring.transform.localScale.y +  temp2);
+			scale.y = (expring.transform.localScale.y +  ringGrowth);
 			expring.transform.localScale = scale;
 			scale = expring.transform.localScale;
-			scale.z = (expring.transform.localScale.z +  temp2);
+			scale.z = (expring.transform.localScale.z +  ringGrowth);
 			expring.transform.localScale = scale;
 			if (expring.transform.localScale.y > 80) {
 				Destroy(expring);

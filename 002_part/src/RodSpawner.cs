@@ -8,7 +8,7 @@ public class RodSpawner : MonoBehaviour
 	public bool enablescale;
 	public GameObject @object;
 	bool ones=true;
-	float d;
+	float stuckTimer;
 	public bool create;
 	bool twos=true;
 	private	EndofControl endOfControl;
@@ -59,14 +59,14 @@ public class RodSpawner : MonoBehaviour
 		}
 			if(Blackbox.gamePlayPlayerIsStuck)
 	    {
-		if(d>2)
+		if(stuckTimer>2)
 		{
-			d=0;
+			stuckTimer=0;
 			ones=false;
 			Destroy(@object);
 			@object= Instantiate(RodPrefab,transform.position,transform.rotation) as GameObject;
 		}
-		d+=Time.deltaTime*10/2;
+		stuckTimer+=Time.deltaTime*10/2;
 		}
 	}
 }
