@@ -98,9 +98,9 @@ public class DragRotateObject : MonoBehaviour
         IEnumerator enumerator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(previousDirList);
         while (enumerator1.MoveNext())
         {
-            Vector3 dir2 = (Vector3)enumerator1.Current;
-            avgPreviousDir += dir2;
-            UnityScript.Lang.UnityRuntimeServices.Update(enumerator1, dir2);
+            Vector3 previousDir = (Vector3)enumerator1.Current;
+            avgPreviousDir += previousDir;
+            UnityScript.Lang.UnityRuntimeServices.Update(enumerator1, previousDir);
         }
         // If the drag lasted fewer frames than numberAverages, the leftover zero entries pull this
         // average toward zero.

@@ -34,8 +34,8 @@ public class EngineAudioController : MonoBehaviour
         {
             return;
         }
-        float num = 100f;
-        float target = Mathf.Clamp(1f + (this.car.motorSpeed + this.audioup - num) / num, 0.5f, 2f);
+        float speedAtUnitPitch = 100f;
+        float target = Mathf.Clamp(1f + (this.car.motorSpeed + this.audioup - speedAtUnitPitch) / speedAtUnitPitch, 0.5f, 2f);
         this.audio.pitch = target;
         if (this.car.motorInput == 0 && this.audio.volume >= 0.5f)
         {

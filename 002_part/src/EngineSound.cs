@@ -54,8 +54,8 @@ public class EngineSound : MonoBehaviour
         {
             return;
         }
-        float b = 90f;
-        float target = Mathf.Clamp(1f + (this.car.motorSpeed + this.audioup - b) / b, 0.5f, 2f);
+        float speedAtUnitPitch = 90f;
+        float target = Mathf.Clamp(1f + (this.car.motorSpeed + this.audioup - speedAtUnitPitch) / speedAtUnitPitch, 0.5f, 2f);
         this.audio.pitch = target;
         if (this.car.motorInput == 0 && this.audio.volume >= 0.5f)
         {

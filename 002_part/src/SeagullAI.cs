@@ -22,10 +22,10 @@ public class SeagullAI : MonoBehaviour
 
     public virtual void Start()
     {
-        int _length = Core.waypointList.length;
+        int pathCount = Core.waypointList.length;
         // Random.Range with int arguments excludes the upper bound, so the index runs from 0 to
-        // _length - 1.
-        waypoints = (Transform[])((UnityScript.Lang.Array)Core.waypointList[UnityEngine.Random.Range(0, _length)]).ToBuiltin(typeof(Transform));
+        // pathCount - 1.
+        waypoints = (Transform[])((UnityScript.Lang.Array)Core.waypointList[UnityEngine.Random.Range(0, pathCount)]).ToBuiltin(typeof(Transform));
         // The int overload gives whole speeds from 10 to 19.
         moveSpeed = UnityEngine.Random.Range(10, 20);
         Core.BirdOnScene += 1;
@@ -77,10 +77,9 @@ public class SeagullAI : MonoBehaviour
         // Gravity together with a -10 vertical velocity makes the bird drop, and Destroy removes
         // it two seconds later.
         rigidbody.useGravity = true;
-        int _velocity = -10;
-        Vector3 _velocityVector = rigidbody.velocity;
-        _velocityVector.y = _velocity;
-        rigidbody.velocity = _velocityVector;
+        Vector3 velocity = rigidbody.velocity;
+        velocity.y = -10;
+        rigidbody.velocity = velocity;
 
         anim.animation.Stop();
         UnityEngine.Object.Destroy(gameObject, 2);
