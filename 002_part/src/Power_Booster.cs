@@ -26,7 +26,7 @@ public class Power_Booster : UnityEngine.MonoBehaviour
 	public void Start()
 	{
 		this.soundVolume = Blackbox.gameSettingsMasterVolume;
-		this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation) as GameObject);
+		this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation));
 		this.audio.volume = Blackbox.gameSettingsMasterVolume;
 		if (this.paren)
 			this.powerbooster.transform.parent = this.paren.transform;
@@ -36,7 +36,7 @@ public class Power_Booster : UnityEngine.MonoBehaviour
 	{
 		if (this.emite && !(this.emitTimer <= 25f))
 		{
-			this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation) as GameObject);
+			this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation));
 			this.emitTimer = 0;
 			this.emite = false;
 			this.ontri = true;
@@ -52,7 +52,7 @@ public class Power_Booster : UnityEngine.MonoBehaviour
 		if (col.gameObject.layer == 8 && this.ontri)
 		{			
 			this.emite = true;
-			this.exp = ((GameObject) UnityEngine.Object.Instantiate(this.explosion,this.transform.position,this.transform.rotation) as GameObject);
+			this.exp = ((GameObject) UnityEngine.Object.Instantiate(this.explosion,this.transform.position,this.transform.rotation));
 			UnityEngine.Object.Destroy(this.powerbooster);
 			this.ontri = false;
 			

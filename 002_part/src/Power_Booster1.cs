@@ -33,7 +33,7 @@ public  float reemittime;
 	public void Start()
 	{
 		this.soundVolume = Blackbox.gameSettingsMasterVolume;
-		this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation) as GameObject);
+		this.powerbooster = ((GameObject) UnityEngine.Object.Instantiate(this.Power,this.transform.position,this.transform.rotation));
 		this.audio.volume = Blackbox.gameSettingsMasterVolume;
 		if (this.paren)
 			this.powerbooster.transform.parent = this.paren.transform;
@@ -59,7 +59,7 @@ public  float reemittime;
 		if (col.gameObject.layer == 8 && this.ontri)
 		{
 			this.emite = true;
-			this.exp = ((GameObject) UnityEngine.Object.Instantiate(this.explosion,this.transform.position,this.transform.rotation) as GameObject);
+			this.exp = ((GameObject) UnityEngine.Object.Instantiate(this.explosion,this.transform.position,this.transform.rotation));
 			UnityEngine.Object.Destroy(this.powerbooster);
 			Blackbox.uni_powerExplosion = this.power;
 			this.ontri = false;

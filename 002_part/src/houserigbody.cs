@@ -88,7 +88,7 @@ public class houserigbody : UnityEngine.MonoBehaviour
 				dollerparticel11 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(dollerparticel100, transform.position, transform.rotation);
 			}
 			GetComponent<UnityEngine.AudioSource>().Play();
-			UnityEngine.Object.Destroy(gameObject, (float)15);
+			UnityEngine.Object.Destroy(gameObject, 15);
 		}
 	}
 

@@ -122,7 +122,7 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
     public virtual void init()
     {
         this.pageWidth = Screen.width;
-        this.pageWidthHalf = (int) ((double) this.pageWidth*0.5);
+        this.pageWidthHalf = (int) (this.pageWidth*0.5);
         this.leftButtonIsPressed = false;
         this.rightButtonIsPressed = false;
         this.fadeOutActionAlreadyDone = false;
@@ -149,13 +149,13 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
         this.page = this.targetCurrentPageVar;
     }
 
-    public virtual void storeCurrentPage(float xnum, float ynum)
+    public virtual void storeCurrentPage(float markerX, float markerY)
     {
-        if (xnum != 0)
+        if (markerX != 0)
             if (this.currentGameMode == "puzzle")
-                this.currentSelectedButtonPuzzleMode = new Vector2(xnum, ynum);
+                this.currentSelectedButtonPuzzleMode = new Vector2(markerX, markerY);
             else
-                this.currentSelectedButtonActionMode = new Vector2(xnum, ynum);
+                this.currentSelectedButtonActionMode = new Vector2(markerX, markerY);
         if (this.currentGameMode == "puzzle")
             this.currentPagePuzzleMode = this.page;
         else
@@ -235,7 +235,7 @@ public class menuScreensLevelSelecScreenGuiControllerForExportOnly : MonoBehavio
         if (this.totalPages > 1)
         {
             if (!Input.GetMouseButton(0))
-                this.pageImageXPos = Mathf.SmoothDamp(this.pageImageXPos, (float) (this.page*- this.pageWidth), ref this.xVelocity, 0.3f);
+                this.pageImageXPos = Mathf.SmoothDamp(this.pageImageXPos, this.page*- this.pageWidth, ref this.xVelocity, 0.3f);
             if (this.totalPages > 2)
             {
                 this.pageImageXPos = Mathf.Max(this.pageImageXPos, (float) (- ((this.totalPages - 1)*this.pageWidth + (this.pageWidth - 30))));
