@@ -5,7 +5,7 @@ public class Terrainsound : MonoBehaviour
 {
 	public Car car;
 	public bool temp;
-	private	concrate_slider car2;
+	private	concrate_slider slider;
 	
 	public void Update ()
 	{
@@ -18,8 +18,8 @@ public class Terrainsound : MonoBehaviour
 				Blackbox.Terrain=1;
 			else
 			{
-		car2 = other.gameObject.GetComponent(typeof(concrate_slider)) as concrate_slider;
-		if(car2)
+		slider = other.gameObject.GetComponent(typeof(concrate_slider)) as concrate_slider;
+		if(slider)
 		Blackbox.Terrain=0;
 			}
 	}

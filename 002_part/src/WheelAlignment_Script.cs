@@ -12,16 +12,16 @@ public class WheelAlignment_Script : UnityEngine.MonoBehaviour
     {
         UnityEngine.RaycastHit hit;
         hit = new UnityEngine.RaycastHit();
-        UnityEngine.Vector3 vector = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
-        if (UnityEngine.Physics.Raycast(vector, -CorrespondingCollider.transform.up, out hit, (CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)))
+        UnityEngine.Vector3 colliderCenter = CorrespondingCollider.transform.TransformPoint(CorrespondingCollider.center);
+        if (UnityEngine.Physics.Raycast(colliderCenter, -CorrespondingCollider.transform.up, out hit, (CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius)))
         {
             transform.position = hit.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
         }
         else
         {
-            transform.position = vector - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+            transform.position = colliderCenter - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
         }
-        transform.rotation = CorrespondingCollider.transform.rotation * UnityEngine.Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, ((float)0));
+        transform.rotation = CorrespondingCollider.transform.rotation * UnityEngine.Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
         // rpm times 6 gives degrees per second, since 360 / 60 = 6; for example, 60 rpm adds 360
         // degrees a second.
         RotationValue += CorrespondingCollider.rpm * 6 * UnityEngine.Time.deltaTime;
@@ -29,7 +29,7 @@ public class WheelAlignment_Script : UnityEngine.MonoBehaviour
         wheelHit = new UnityEngine.WheelHit();
         CorrespondingCollider.GetGroundHit(out wheelHit);
         // SlipPrefab is spawned on every frame while the sideways slip exceeds 2.
-        if (!(UnityEngine.Mathf.Abs(wheelHit.sidewaysSlip) <= 2f) && (bool)SlipPrefab)
+        if (!(UnityEngine.Mathf.Abs(wheelHit.sidewaysSlip) <= 2f) && SlipPrefab)
         {
             UnityEngine.Object.Instantiate(SlipPrefab, wheelHit.point, UnityEngine.Quaternion.identity);
         }

@@ -10,10 +10,10 @@ public class watercolliderdel : MonoBehaviour
 {
 	public void OnTriggerEnter(Collider other)
 	{
-		WaterSpume component = other.gameObject.GetComponent<WaterSpume>() as WaterSpume;
-		if (component)
+		WaterSpume spume = other.gameObject.GetComponent<WaterSpume>();
+		if (spume)
 		{
-			UnityEngine.Object.Destroy(component);
+			UnityEngine.Object.Destroy(spume);
 		}
 	}
 }
