@@ -11,15 +11,15 @@ public class ZmashBullet : MonoBehaviour
 {
     public int damageAmount = 50;
 
-    public float speed = (float)0.035;
+    public float speed = 0.035f;
 
     public Vector3 dir;
 
-    public float spawnRate = (float)0.25;
+    public float spawnRate = 0.25f;
 
     public virtual void Start()
     {
-        UnityEngine.Object.Destroy(gameObject, (float)5);
+        UnityEngine.Object.Destroy(gameObject, 5);
     }
 
     public virtual void Update()
@@ -28,7 +28,7 @@ public class ZmashBullet : MonoBehaviour
         // scales with frame time.
         gameObject.transform.position += new Vector3(
             (this.dir.x * this.speed * global::UnityEngine.Time.deltaTime),
-            (float)0,
+            0,
             (this.dir.z * this.speed * global::UnityEngine.Time.deltaTime)
         );
     }

@@ -13,7 +13,7 @@ public class ZmashExplosionFx : MonoBehaviour
 
     public virtual void Start()
     {
-        UnityEngine.Object.Destroy(gameObject, (float)0.3);
+        UnityEngine.Object.Destroy(gameObject, 0.3f);
     }
 
     public virtual void Update()

@@ -16,11 +16,11 @@ using pumpkin.swf;
 [Serializable]
 public class ZmashGameScreen : MonoBehaviour
 {
-    public float spawnRate = (float)0.5;
+    public float spawnRate = 0.5f;
 
     public float targetZombieCount = 2;
 
-    public float targetZombieIncrement = (float)0.01;
+    public float targetZombieIncrement = 0.01f;
 
     public int maxZombies = 250;
 
@@ -75,8 +75,8 @@ public class ZmashGameScreen : MonoBehaviour
 
         fade.graphics.drawSolidRectangle(
             Color.black,
-            (float)0,
-            (float)0,
+            0,
+            0,
             stage.stageWidth,
             stage.stageHeight
         );
@@ -99,17 +99,17 @@ public class ZmashGameScreen : MonoBehaviour
         // Two large black rectangles cover everything right of and below the stage area.
         letterbox.graphics.drawSolidRectangle(
             Color.black,
-            (float)(stage.stageWidth),
-            (float)0,
-            (float)10000,
-            (float)10000
+            stage.stageWidth,
+            0,
+            10000,
+            10000
         );
         letterbox.graphics.drawSolidRectangle(
             Color.black,
-            (float)0,
-            (float)(stage.stageHeight),
-            (float)10000,
-            (float)10000
+            0,
+            stage.stageHeight,
+            10000,
+            10000
         );
         screen.addChild(letterbox);
     }
