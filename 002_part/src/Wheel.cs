@@ -18,31 +18,31 @@ public class Wheel : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        if (!((bool)car))
+        if (!car)
         {
-            car = (Car)((object)UnityEngine.Object.FindObjectOfType(typeof(Car)));
+            car = (Car)UnityEngine.Object.FindObjectOfType(typeof(Car));
         }
         // Indexes 1 to 4 map to Graphic, Graphic1, Graphic2 and Graphic3; any other value,
         // including 0, also gets Graphic3.
-        if (((float)Blackbox.chosenWheelsIndex) == 1f)
+        if (Blackbox.chosenWheelsIndex == 1)
         {
             graphic = transform.FindChild("Graphic");
         }
         else
         {
-            if (((float)Blackbox.chosenWheelsIndex) == 2f)
+            if (Blackbox.chosenWheelsIndex == 2)
             {
                 graphic = transform.FindChild("Graphic1");
             }
             else
             {
-                if (((float)Blackbox.chosenWheelsIndex) == 3f)
+                if (Blackbox.chosenWheelsIndex == 3)
                 {
                     graphic = transform.FindChild("Graphic2");
                 }
                 else
                 {
-                    if (((float)Blackbox.chosenWheelsIndex) == 4f)
+                    if (Blackbox.chosenWheelsIndex == 4)
                     {
                         graphic = transform.FindChild("Graphic3");
                     }
@@ -78,11 +78,11 @@ public class Wheel : UnityEngine.MonoBehaviour
             compression = (hit.distance / (suspensionRange + wheelRadius));
             compression = (-compression + 1);
             force = ((-down * compression) * suspensionForce);
-            t = transform.InverseTransformDirection(velocityAtTouch);
-            t = new UnityEngine.Vector3(((float)0), t.y, ((float)0));
+            localVelocity = transform.InverseTransformDirection(velocityAtTouch);
+            localVelocity = new UnityEngine.Vector3(0, localVelocity.y, 0);
             // Damping opposes only the wheel-space vertical part of the contact velocity, scaled
             // by suspensionDamp.
-            shockDrag = (transform.TransformDirection(t) * -suspensionDamp);
+            shockDrag = (transform.TransformDirection(localVelocity) * -suspensionDamp);
             // This is the gap between how fast the ground passes under the wheel along its forward
             // axis and the wheel's own speed; forward friction works to close it.
             forwardDifference = (transform.InverseTransformDirection(velocityAtTouch).z - speed);
@@ -103,7 +103,7 @@ public class Wheel : UnityEngine.MonoBehaviour
             {
                 usedForwardFriction = newForwardFriction;
             }
-            forwardForce = (transform.TransformDirection(new UnityEngine.Vector3(((float)0), ((float)0), -forwardDifference)) * usedForwardFriction);
+            forwardForce = (transform.TransformDirection(new UnityEngine.Vector3(0, 0, -forwardDifference)) * usedForwardFriction);
             // Blends a force-based and a velocity-based measure of slip by forwardStiffnessFactor;
             // the result feeds the next step's friction choice and the skid effects.
             forwardSlip = UnityEngine.Mathf.Lerp((forwardForce.magnitude / forwardSlipForce), (forwardDifference / forwardSlipVelocity), forwardStiffnessFactor);
@@ -120,13 +120,13 @@ public class Wheel : UnityEngine.MonoBehaviour
             }
             // Sideways friction follows the forward pattern but opposes all lateral contact
             // velocity, because the wheel has no sideways speed of its own.
-            sideForce = (transform.TransformDirection(new UnityEngine.Vector3(-sidewaysDifference, ((float)0), ((float)0))) * usedSideFriction);
+            sideForce = (transform.TransformDirection(new UnityEngine.Vector3(-sidewaysDifference, 0, 0)) * usedSideFriction);
             sideSlip = UnityEngine.Mathf.Lerp((sideForce.magnitude / sidewaysSlipForce), (sidewaysDifference / sidewaysSlipVelocity), sidewaysStiffnessFactor);
-            t = transform.InverseTransformDirection(velocityAtTouch);
-            t = new UnityEngine.Vector3(((float)0), t.y, ((float)0));
+            localVelocity = transform.InverseTransformDirection(velocityAtTouch);
+            localVelocity = new UnityEngine.Vector3(0, localVelocity.y, 0);
             // sideDrag again damps the vertical contact velocity, this time scaled by
             // sidewaysDamp, and is added on top of shockDrag.
-            sideDrag = (transform.TransformDirection(t) * -sidewaysDamp);
+            sideDrag = (transform.TransformDirection(localVelocity) * -sidewaysDamp);
             // All five forces act at the contact point, so they also tip and turn the car body.
             parent.AddForceAtPosition((((((force + shockDrag) + forwardForce) + sideForce) + sideDrag)), hit.point);
             // A driven wheel passes its forward friction impulse to the Car. A free wheel's speed
@@ -152,12 +152,12 @@ public class Wheel : UnityEngine.MonoBehaviour
         }
         // Spins the model 360 degrees per circumference travelled; for example, radius 1 gives
         // about 6.28, so a speed of 6.28 turns it 360 degrees a second.
-        graphic.transform.Rotate(((((float)360) * (speed / wheelCircumference)) * UnityEngine.Time.fixedDeltaTime), ((float)0), ((float)0));
+        graphic.transform.Rotate(((360 * (speed / wheelCircumference)) * UnityEngine.Time.fixedDeltaTime), 0, 0);
         if (carwheelrot)
         {
             // carwheelrot adds a fixed spin on top of the speed-based spin and asks call1 for
             // landing dust.
-            graphic.transform.Rotate(((((float)360) * (((float)-10) / wheelCircumference)) * UnityEngine.Time.fixedDeltaTime * 20f), ((float)0), ((float)0));
+            graphic.transform.Rotate(((360 * (-10 / wheelCircumference)) * UnityEngine.Time.fixedDeltaTime * 20f), 0, 0);
             call1(true);
         }
         else
@@ -219,7 +219,7 @@ public class Wheel : UnityEngine.MonoBehaviour
         // Without skidding, a light constant skid mark appears on every 6th tick when wheel speed
         // exceeds 90 and the world z of the forward force exceeds 5, and only at Fantastic
         // quality.
-        if (!Boo.Lang.Runtime.RuntimeServices.ToBool(isSlippingSkidmark) && (int)(ticks % 6) == 0 && !(UnityEngine.Mathf.Abs(speed) <= 90) && !(UnityEngine.Mathf.Abs(forwardForce.z) <= 5) && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic)
+        if (!Boo.Lang.Runtime.RuntimeServices.ToBool(isSlippingSkidmark) && ticks % 6 == 0 && !(UnityEngine.Mathf.Abs(speed) <= 90) && !(UnityEngine.Mathf.Abs(forwardForce.z) <= 5) && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic)
         {
             point = hit.point;
             point.y = point.y + 0.5f;
@@ -239,12 +239,12 @@ public class Wheel : UnityEngine.MonoBehaviour
         if (!(waitcall3 <= 0.3f))
         {
             waitcall3 = 0;
-            if (Boo.Lang.Runtime.RuntimeServices.ToBool(isLandingParticle) && (bool)sand)
+            if (Boo.Lang.Runtime.RuntimeServices.ToBool(isLandingParticle) && sand)
             {
                 UnityEngine.Object.Instantiate(sand, hit.point, rot);
             }
         }
-        if ((bool)sand && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic && (int)(ticks % 20) == 0 && !(UnityEngine.Mathf.Abs(speed) <= 7) && !(UnityEngine.Time.time <= lastDustSpawnTime + 0.2f) && (bool)sand && !car.wheels[myWheelIndex].inAir)
+        if (sand && UnityEngine.QualitySettings.currentLevel == UnityEngine.QualityLevel.Fantastic && ticks % 20 == 0 && !(UnityEngine.Mathf.Abs(speed) <= 7) && !(UnityEngine.Time.time <= lastDustSpawnTime + 0.2f) && sand && !car.wheels[myWheelIndex].inAir)
         {
             UnityEngine.Object.Instantiate(sand, hit.point, rot);
             lastDustSpawnTime = UnityEngine.Time.time;
@@ -370,7 +370,7 @@ public class Wheel : UnityEngine.MonoBehaviour
 
     public bool carwheelrot;
 
-    private UnityEngine.Vector3 t;
+    private UnityEngine.Vector3 localVelocity;
 
     private UnityEngine.Vector3 force;
 
