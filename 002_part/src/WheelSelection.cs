@@ -43,7 +43,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
         }
         if (Blackbox.chosenWheelsIndex == 1 && wheel1State == 1)
         {
-            if ((bool)selectionwheel1)
+            if (selectionwheel1)
             {
                 // A copy made earlier is reused by reactivating it instead of instantiating again.
                 selectionwheel1.SetActiveRecursively(true);
@@ -51,7 +51,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
             else
             {
                 // New copies take this object's pose and are parented to it so they move with it.
-                selectionwheel1 = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(Wheel1, transform.position, transform.rotation)));
+                selectionwheel1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Wheel1, transform.position, transform.rotation);
                 selectionwheel1.transform.parent = transform;
             }
             Disable(selectionwheel2);
@@ -66,13 +66,13 @@ public class WheelSelection : UnityEngine.MonoBehaviour
         }
         if (Blackbox.chosenWheelsIndex == 2 && wheel2State == 1)
         {
-            if ((bool)selectionwheel2)
+            if (selectionwheel2)
             {
                 selectionwheel2.SetActiveRecursively(true);
             }
             else
             {
-                selectionwheel2 = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(Wheel2, transform.position, transform.rotation)));
+                selectionwheel2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Wheel2, transform.position, transform.rotation);
                 selectionwheel2.transform.parent = transform;
             }
             Disable(selectionwheel1);
@@ -85,13 +85,13 @@ public class WheelSelection : UnityEngine.MonoBehaviour
         }
         if (Blackbox.chosenWheelsIndex == 3 && wheel3State == 1)
         {
-            if ((bool)selectionwheel3)
+            if (selectionwheel3)
             {
                 selectionwheel3.SetActiveRecursively(true);
             }
             else
             {
-                selectionwheel3 = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(Wheel3, transform.position, transform.rotation)));
+                selectionwheel3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Wheel3, transform.position, transform.rotation);
                 selectionwheel3.transform.parent = transform;
             }
             Disable(selectionwheel1);
@@ -104,13 +104,13 @@ public class WheelSelection : UnityEngine.MonoBehaviour
         }
         if (Blackbox.chosenWheelsIndex == 4 && wheel4State == 1)
         {
-            if ((bool)selectionwheel4)
+            if (selectionwheel4)
             {
                 selectionwheel4.SetActiveRecursively(true);
             }
             else
             {
-                selectionwheel4 = ((UnityEngine.GameObject)((object)UnityEngine.Object.Instantiate(Wheel4, transform.position, transform.rotation)));
+                selectionwheel4 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(Wheel4, transform.position, transform.rotation);
                 selectionwheel4.transform.parent = transform;
             }
             Disable(selectionwheel1);
@@ -128,7 +128,7 @@ public class WheelSelection : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Disable(UnityEngine.GameObject gameObjectRef)
     {
-        if ((bool)gameObjectRef)
+        if (gameObjectRef)
         {
             gameObjectRef.SetActiveRecursively(false);
         }
