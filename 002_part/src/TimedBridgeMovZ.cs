@@ -3,53 +3,53 @@ using UnityEngine;
 [System.Serializable]
 public class TimedBridgeMovZ : MonoBehaviour
 {
-    private bool one;
-    private bool two;
+    private bool movingForward;
+    private bool movingBack;
 
     public float ForwardStartZ;
     public float ForwardEndZ;
     public float BackStartZ;
     public float BackEndZ;
     public float speed;
-    private float wai;
+    private float waitTimer;
     public float waittime;
     public int DestroyDelay;
 
     public TimedBridgeMovZ ()
     {
-        one = true;
+        movingForward = true;
         speed = 1.5f;
     }
 
     public void Update ()
     {
-        if (!(transform.localPosition.z > ForwardStartZ) && one) {
+        if (!(transform.localPosition.z > ForwardStartZ) && movingForward) {
             var newZ = transform.position.z + Time.deltaTime * speed;
             var position = transform.position;
             position.z = newZ;
             transform.position = position;
         }
         if (!(transform.position.z < ForwardEndZ)) {
-            if (!(wai <= waittime)) {
-                wai = 0;
-                one = false;
-                two = true;
+            if (!(waitTimer <= waittime)) {
+                waitTimer = 0;
+                movingForward = false;
+                movingBack = true;
             }
-            wai += 2.0f * Time.deltaTime;
+            waitTimer += 2.0f * Time.deltaTime;
         }
-        if (!(transform.position.z < BackStartZ) && two) {
+        if (!(transform.position.z < BackStartZ) && movingBack) {
             var newZ = transform.position.z - Time.deltaTime * speed;
             var position = transform.position;
             position.z = newZ;
             transform.position = position;
         }
         if (!(transform.position.z > BackEndZ)) {
-            if (!(wai <= waittime)) {
-                wai = 0;
-                one = true;
-                two = false;
+            if (!(waitTimer <= waittime)) {
+                waitTimer = 0;
+                movingForward = true;
+                movingBack = false;
             }
-            wai += 2.0f * Time.deltaTime;
+            waitTimer += 2.0f * Time.deltaTime;
         }
         Destroy(gameObject, DestroyDelay);
     }
