@@ -10,13 +10,13 @@ public class Sphere_Ball : MonoBehaviour
 	public Transform target;
 	public object targettemp;
 	public Brige_rot_Down brig;
-	float temp;
-	int tempspeed=20;
-	bool ones=true;
+	float startZ;
+	int rollSpeed=20;
+	bool cameraSwitchPending=true;
 	
 	public void Start ()
 	{
-		temp=transform.position.z;
+		startZ=transform.position.z;
 		targettemp=cam.target;
 	}
 	
@@ -35,33 +35,33 @@ public class Sphere_Ball : MonoBehaviour
 	{
 		if(anim)
 		{
-			transform.Rotate(tempspeed*Time.deltaTime,0,0);
+			transform.Rotate(rollSpeed*Time.deltaTime,0,0);
 			pos.x=transform.position.x;
 			pos.y=transform.position.y;
-			pos.z=transform.position.z+tempspeed*Time.deltaTime;
+			pos.z=transform.position.z+rollSpeed*Time.deltaTime;
 			Blackbox.gameplayCarControl=1;
 			Blackbox.uni_carspeed=0;
 			transform.position=pos;
 		}
-		if(transform.position.z>=temp+200)
+		if(transform.position.z>=startZ+200)
 		{
 			brige.objectsleep=false;
 			brig.one=true;
-			tempspeed=40;
+			rollSpeed=40;
 		}
-			if(transform.position.z>=temp+260)
+			if(transform.position.z>=startZ+260)
 		{
 			Blackbox.gameplayCarControl=0;
 		}
-		if(transform.position.z>=temp+600)
+		if(transform.position.z>=startZ+600)
 		{
 			anim=false;	
 		}
-		if(transform.position.z>=temp+250&&ones)
+		if(transform.position.z>=startZ+250&&cameraSwitchPending)
 		{
 			if(cam)
 		cam.target=target;
-		ones=false;
+		cameraSwitchPending=false;
 		}
 	
 	}

@@ -8,11 +8,11 @@ public class SwkingRod : MonoBehaviour
 	public float scaleZ=5.053642f;
 	public bool enablescale;
 	public GameObject @object;
-	bool ones=true;
+	bool retryRespawnArmed=true;
 	float d;
 	public bool create;
-	bool twos=true;
-	bool onesstruck=true;
+	bool firstRodPending=true;
+	bool stuckRespawnArmed=true;
 	
 	private	EndofControl endOfControl;
 	
@@ -28,9 +28,9 @@ public class SwkingRod : MonoBehaviour
 			return ;
 		}
 		
-		if(create&&twos)
+		if(create&&firstRodPending)
 		{
-			twos=false;
+			firstRodPending=false;
 			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
 			if (!shouldDestroyWaterWhenPlayerTouchesIt) {
 				FloatableWater floatableWater = @object.GetComponent(typeof(FloatableWater)) as FloatableWater;
@@ -47,10 +47,10 @@ public class SwkingRod : MonoBehaviour
 			}
 		}
 		if(!endOfControl.isRetryButtonPressed())
-			ones=true;
-		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&ones&&create)
+			retryRespawnArmed=true;
+		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&retryRespawnArmed&&create)
 		{
-			ones=false;
+			retryRespawnArmed=false;
 			if(shouldDestroyWaterWhenPlayerTouchesIt) {
 				Destroy(@object);
 				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
@@ -59,10 +59,10 @@ public class SwkingRod : MonoBehaviour
 					@object.transform.localScale=new Vector3(@object.transform.localScale.x,@object.transform.localScale.y,scaleZ);
 			}
 		}
-		if(Blackbox.gamePlayPlayerIsStuck && create && onesstruck )
+		if(Blackbox.gamePlayPlayerIsStuck && create && stuckRespawnArmed )
 		{
-			onesstruck=false;
-			ones=false;
+			stuckRespawnArmed=false;
+			retryRespawnArmed=false;
 			if(shouldDestroyWaterWhenPlayerTouchesIt) {
 				Destroy(@object);
 				@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
@@ -72,6 +72,6 @@ public class SwkingRod : MonoBehaviour
 			}
 		}
 		if(!Blackbox.gamePlayPlayerIsStuck)
-			onesstruck=true;
+			stuckRespawnArmed=true;
 	}
 }

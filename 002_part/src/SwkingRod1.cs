@@ -5,7 +5,7 @@ public class SwkingRod1 : MonoBehaviour
 {
 	public GameObject Rod;
 	public object @object;
-	bool ones=true;
+	bool respawnArmed=true;
 	float d;
 	
 	private	EndofControl endOfControl;
@@ -22,16 +22,16 @@ public class SwkingRod1 : MonoBehaviour
 			return ;
 		}
 		if(!endOfControl.isRetryButtonPressed())
-			ones=true;
-		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&ones)
+			respawnArmed=true;
+		if(endOfControl.isRetryButtonPressed()&&Blackbox.gameplayAlreadyTriggeredACheckpoint!=0&&respawnArmed)
 		{
-			ones=false;
+			respawnArmed=false;
 			Destroy((@object as Object));
 			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
 		}
-			if(Blackbox.gamePlayPlayerIsStuck && ones && Blackbox.gameplayAlreadyTriggeredACheckpoint==0 )
+			if(Blackbox.gamePlayPlayerIsStuck && respawnArmed && Blackbox.gameplayAlreadyTriggeredACheckpoint==0 )
 	    {
-			ones=false;
+			respawnArmed=false;
 			Destroy((@object as Object));
 			@object= Instantiate(Rod,transform.position,transform.rotation) as GameObject;
 		}
