@@ -1,21 +1,21 @@
 [System.Serializable]
 public class struck_point : UnityEngine.MonoBehaviour
 {
-	private carbody collisionSoundEffect;
+	private carbody carBodyPart;
 
-	private Wheel collisionSoundEffect1;
+	private Wheel wheelPart;
 
-	private Car collisionSoundEffect2;
+	private Car carPart;
 
-	private DestoryMe collisionSoundEffect3;
+	private DestoryMe destroyMePart;
 
-	private DestoryMeWheel1 collisionSoundEffect4;
+	private DestoryMeWheel1 destroyMeWheel1Part;
 
-	private DestoryMeWheel2 collisionSoundEffect5;
+	private DestoryMeWheel2 destroyMeWheel2Part;
 
-	private DestoryMeWheel3 collisionSoundEffect6;
+	private DestoryMeWheel3 destroyMeWheel3Part;
 
-	private Car_engine_tyer_Sound collisionSoundEffect7;
+	private Car_engine_tyer_Sound engineSoundPart;
 
 	public virtual void OnTriggerEnter(UnityEngine.Collider other)
 	{
@@ -25,15 +25,15 @@ public class struck_point : UnityEngine.MonoBehaviour
 		}
 		if (enabled && other.gameObject.layer == 8)
 		{
-			collisionSoundEffect = other.gameObject.GetComponent<carbody>();
-			collisionSoundEffect1 = other.gameObject.GetComponent<Wheel>();
-			collisionSoundEffect2 = other.gameObject.GetComponent<Car>();
-			collisionSoundEffect3 = other.gameObject.GetComponent<DestoryMe>();
-			collisionSoundEffect4 = other.gameObject.GetComponent<DestoryMeWheel1>();
-			collisionSoundEffect5 = other.gameObject.GetComponent<DestoryMeWheel2>();
-			collisionSoundEffect6 = other.gameObject.GetComponent<DestoryMeWheel3>();
-			collisionSoundEffect7 = other.gameObject.GetComponent<Car_engine_tyer_Sound>();
-			if (collisionSoundEffect || collisionSoundEffect1 || collisionSoundEffect2 || collisionSoundEffect3 || collisionSoundEffect4 || collisionSoundEffect5 || collisionSoundEffect6 || collisionSoundEffect7)
+			carBodyPart = other.gameObject.GetComponent<carbody>();
+			wheelPart = other.gameObject.GetComponent<Wheel>();
+			carPart = other.gameObject.GetComponent<Car>();
+			destroyMePart = other.gameObject.GetComponent<DestoryMe>();
+			destroyMeWheel1Part = other.gameObject.GetComponent<DestoryMeWheel1>();
+			destroyMeWheel2Part = other.gameObject.GetComponent<DestoryMeWheel2>();
+			destroyMeWheel3Part = other.gameObject.GetComponent<DestoryMeWheel3>();
+			engineSoundPart = other.gameObject.GetComponent<Car_engine_tyer_Sound>();
+			if (carBodyPart || wheelPart || carPart || destroyMePart || destroyMeWheel1Part || destroyMeWheel2Part || destroyMeWheel3Part || engineSoundPart)
 			{
 				Blackbox.setPlayerStuck(true, false);
 			}
