@@ -27,7 +27,7 @@ public class WaterSpume : MonoBehaviour
 	private int index = 0;
 	
 	// temporary variables
-	private float fnum; 
+	private float spawnAmount; 
 	private Vector3 rnd;
 	private float sizeFactor;
 	/// <summary>
@@ -78,20 +78,20 @@ public class WaterSpume : MonoBehaviour
 		intensity = Mathf.Clamp01(intensity);
 
 		// Example: extents of length 4 give sizeFactor 2; with intensity 0.5 and deltaTime 0.02,
-		// fnum = 0.5 * 2 * 0.02 * 50 = 1.
+		// spawnAmount = 0.5 * 2 * 0.02 * 50 = 1.
 		sizeFactor = Mathf.Sqrt(ext.magnitude);
 		
 		if (sizeFactor < 1) 
 			intensity *= sizeFactor;
 		
-		fnum = intensity * sizeFactor * Time.deltaTime * 50;
-		int num;
-		num = (int)Mathf.Floor(fnum);
-		// The fractional part becomes one extra particle with that probability, so fnum 2.3 yields
+		spawnAmount = intensity * sizeFactor * Time.deltaTime * 50;
+		int spawnCount;
+		spawnCount = (int)Mathf.Floor(spawnAmount);
+		// The fractional part becomes one extra particle with that probability, so spawnAmount 2.3 yields
 		// 3 particles 30% of the time.
-		num += fnum - num > Random.value ? 1 : 0;	
+		spawnCount += spawnAmount - spawnCount > Random.value ? 1 : 0;	
 		
-		for (; num > 0; num--)
+		for (; spawnCount > 0; spawnCount--)
 		{
 			
 			rnd = Random.insideUnitSphere; 
