@@ -112,8 +112,8 @@ public class UnderwaterEffects : MonoBehaviour
 
 	public virtual void  Update ()
 	{
-				float m = 1.0f;
-				int p = 0;
+				float movingCamSpeed = 1.0f;
+				int stoppedCamSpeed = 0;
 
 		// All effect changes are skipped while retry is pressed and no checkpoint has been
 		// reached.
@@ -187,9 +187,9 @@ public class UnderwaterEffects : MonoBehaviour
 			
 			// camspeed is 1 while motorSpeed is positive, otherwise 0.
 			if (car.motorSpeed > 0)
-				camspeed = (int)m;
+				camspeed = (int)movingCamSpeed;
 			else
-				camspeed = p;
+				camspeed = stoppedCamSpeed;
 				
 		// Glow
 		if (!glowEffect)
