@@ -103,12 +103,12 @@ public class ZmashPlayer : PumpkinBehaviour
 
 				/// retrieve the mouse position in the 3d world
 				Vector3 mousePosition_3d = Vector3.zero;
-				Plane p = new Plane();
-				p.SetNormalAndPosition(Vector3.up, gameObject.transform.position);
+				Plane groundPlane = new Plane();
+				groundPlane.SetNormalAndPosition(Vector3.up, gameObject.transform.position);
 				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 				float dist = 0f;
 				// hit +y positive? 
-				if ( p.Raycast(ray, out dist) )
+				if ( groundPlane.Raycast(ray, out dist) )
 				{
 					mousePosition_3d = ray.GetPoint(dist);
 				}

@@ -84,9 +84,7 @@ public class ZmashZombie : PumpkinBehaviour {
 		//Move the object by the speed
 		rigidbody.velocity = m_MoveVec * speed;
 		//Rotate the object
-		float x;
-		x = (float) (System.Math.Atan2(m_MoveVec.x, m_MoveVec.z) * 180 / System.Math.PI - 90);
-		zombieAngle = x;
+		zombieAngle = (float) (System.Math.Atan2(m_MoveVec.x, m_MoveVec.z) * 180 / System.Math.PI - 90);
 	}
 
 
