@@ -5,9 +5,9 @@ using System.Collections;
 public class underwater_detection : MonoBehaviour
 {
 	public AudioClip win;
-	float b=2.0f;
-	private	bool ones=false;
-	private	bool oness=true;
+	float splashTimer=2.0f;
+	private	bool inWater=false;
+	private	bool firstEntryPending=true;
 	object temp;
 	public SnowVisibility snowEffect;
 	
@@ -32,15 +32,15 @@ public class underwater_detection : MonoBehaviour
 			if(snowEffect)
 				snowEffect.display=false;
 		}
-		if(!ones)
-			ones=true;
+		if(!inWater)
+			inWater=true;
 	}
 	
 	public void OnTriggerEnter (Collider other)
 	{
-		if(other.gameObject.layer==8&&oness)
+		if(other.gameObject.layer==8&&firstEntryPending)
 		{
-		oness=false;
+		firstEntryPending=false;
 		if(Blackbox.getUniCameraBlur()==0&&car)
 			car.setSurfaceFXWaterEnabled(false,false);
 		Blackbox.setUniCameraBlur(1);
@@ -55,7 +55,7 @@ public class underwater_detection : MonoBehaviour
 	{
 		audio.Stop();
 		if (other.gameObject.layer==8)
-		{	ones=false;
+		{	inWater=false;
 			Blackbox.setUniCameraBlur(0);
 			if(snowEffect)
 				snowEffect.display=true;
@@ -66,9 +66,9 @@ public class underwater_detection : MonoBehaviour
 	{	
 		if(!Blackbox.gamePlayPlayerIsStuck)
 		{
-			if(!ones)
+			if(!inWater)
 			{
-				ones=true;
+				inWater=true;
 				
 				if (carRigid) {
 					highestVelocity = Mathf.Max(Mathf.Abs(carRigid.velocity.z), Mathf.Max(Mathf.Abs(carRigid.velocity.x), Mathf.Abs(carRigid.velocity.y)));
@@ -76,10 +76,10 @@ public class underwater_detection : MonoBehaviour
 				}
 				
 				audio.PlayOneShot(win);
-				b=0;
+				splashTimer=0;
 				yield return new WaitForSeconds(1);
 			}
-	    b+=2*Time.deltaTime;
+	    splashTimer+=2*Time.deltaTime;
 		}
 	}
 }
