@@ -265,7 +265,7 @@ public class Wheel : UnityEngine.MonoBehaviour
     public virtual void Main()
     {
         parent = transform.root.rigidbody;
-        wheelCircumference = ((wheelRadius * 3.1415927f) * 2);
+        wheelCircumference = ((wheelRadius * UnityEngine.Mathf.PI) * 2);
     }
 
     /// <summary>
