@@ -479,7 +479,6 @@ public class Car : MonoBehaviour
     }
     private void checkForTricks()
     {
-        bool alwaysTrue = true;
         if (Blackbox.gamePlayPlayerIsStuck)
         {
             return;
@@ -520,7 +519,7 @@ public class Car : MonoBehaviour
         else
         {
             riderPower = 0.75f + unlockedSteeringVersion / 7 + 0.2f;
-            if (previousFrameWasInAir == alwaysTrue)
+            if (previousFrameWasInAir)
             {
                 if (!carRoofTouchesGround && (!inAir) && inAirTimespan >= 250f)
                 {
@@ -673,7 +672,6 @@ public class Car : MonoBehaviour
     }
     private void checkForWheelies()
     {
-        bool alwaysTrue = true;
         useVel = motorSpeed;
         backWheelsInAirPreviousFrameForWheelieDetection = backWheelsInAirForWheelieDetection;
         frontWheelsInAirPreviousFrameForWheelieDetection = frontWheelsInAirForWheelieDetection;
@@ -684,7 +682,7 @@ public class Car : MonoBehaviour
         }
         else
         {
-            if (previousFrameWasInAir == alwaysTrue)
+            if (previousFrameWasInAir)
             {
                 frontWheelyTimeOffset = Time.time;
                 backWheelyTimeOffset = Time.time;
@@ -1019,7 +1017,6 @@ public class Car : MonoBehaviour
     }
     public virtual void Update()
     {
-        bool alwaysTrue = true;
         Car self = this;
         if (Time.timeScale <= 0)
         {
@@ -1115,7 +1112,7 @@ public class Car : MonoBehaviour
         }
         if (!previousFrameWasInAir)
         {
-            if (inAir == alwaysTrue)
+            if (inAir)
             {
                 insaneGrindTimer = 0f;
                 airTimeOffset = Time.time;
