@@ -321,13 +321,13 @@ public virtual void init(){
 		page = targetCurrentPageVar;
 	}
 	
-public virtual void storeCurrentPage(float xnum, float ynum){
+public virtual void storeCurrentPage(float markerX, float markerY){
 	
-		if (xnum!=0) {
+		if (markerX!=0) {
 			if( currentGameMode == "puzzle" )
-				currentSelectedButtonPuzzleMode= new Vector2 (xnum, ynum);
+				currentSelectedButtonPuzzleMode= new Vector2 (markerX, markerY);
 			else//action mode
-				currentSelectedButtonActionMode = new Vector2 (xnum, ynum);
+				currentSelectedButtonActionMode = new Vector2 (markerX, markerY);
 		}
 		
 		if (currentGameMode == "puzzle"){
